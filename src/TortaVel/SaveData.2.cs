@@ -1,0 +1,1219 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Windows.Forms;
+using Aspose.Email;
+using Aspose.Email.Mapi;
+using Aspose.Email.Calendar;
+using Aspose.Email.Storage.Pst;
+using Aspose.Email.Storage.Mbox;
+using SevenZip;
+using MRG.Controls.UI;
+using Cve6rF1y4fA4YJjOa5;
+
+namespace TortaVel
+{
+    public partial class SaveData : Form
+    {
+        /// <summary>
+        /// Runs as a BackgroundWorker DoWork handler, so every control access below checks
+        /// InvokeRequired and marshals to the UI thread when needed. For each entry in
+        /// sourceFileListData it points OLMReader at that archive's temp path, folder list and zip
+        /// file. It then writes every checked folder in the format chosen by ExportType: one PST
+        /// store, one file per item, or MBOX. In the trial edition each item loop stops once its
+        /// counter passes 29.
+        /// </summary>
+        public void LoadData(object sender, DoWorkEventArgs doWorkEventArgs)
+        {
+            // When sourceFileListData is null the method returns at once and no control is
+            // disabled or shown.
+            if (sourceFileListData != null)
+            {
+                // This catch swallows every exception from the whole run, including a bad
+                // split-size value and failures of the completion step, so nothing reaches the
+                // caller or the RunWorkerCompleted error.
+                try
+                {
+                    // This value is read from txtSplitSize but not used afterwards in this method.
+                    int converthtml = 1;
+
+                    // The controls are locked before any conversion starts, so the user cannot
+                    // change format, source or destination while a run is in progress.
+                    if (btnConvert.InvokeRequired)
+                    {
+                        btnConvert.Invoke(new MethodInvoker(delegate
+                        {
+                            btnConvert.Enabled = false;
+                            btnBrowse.Enabled = false;
+                            btnBack.Enabled = false;
+                            cmbFormat.Enabled = false;
+                            ChkTolaod.Enabled = false;
+
+                            // Convert.ToInt32 throws FormatException on non-numeric text. Inside
+                            // Invoke that exception reaches the outer catch, so the run ends
+                            // before any folder is converted.
+                            converthtml = Convert.ToInt32(txtSplitSize.Text);
+                            ProgressDetailsPanel.Visible = true;
+                            WaitProgressbar.Active = true;
+                        }));
+                    }
+                    else
+                    {
+                        // This branch repeats the Invoke body above for the case where the method
+                        // is already on the UI thread.
+                        btnConvert.Enabled = false;
+                        btnBrowse.Enabled = false;
+                        btnBack.Enabled = false;
+                        cmbFormat.Enabled = false;
+                        ChkTolaod.Enabled = false;
+
+                        converthtml = Convert.ToInt32(txtSplitSize.Text);
+                        ProgressDetailsPanel.Visible = true;
+                        WaitProgressbar.Active = true;
+                    }
+                    // Each source entry carries its own temp path, folder list and archive. The
+                    // shared fields are overwritten per entry, so the code below only ever sees
+                    // the current archive.
+                    foreach (sourceFileList x in sourceFileListData)
+                    {
+                        // The assignment inside the argument sets the form field and passes the
+                        // same value to OLMReader, keeping the two in step for later calls such as
+                        // GetArchiveFileNames and EraseDirectory.
+                        OLMReader.SetTempPath(tempPath = x.tempPath);
+                        OLMReader.SetFolderInfo(olmfolderInfo = x.olmfolderInfo);
+                        OLMReader.SetFileInfo(olmfileInfo = x.olmfileInfo);
+                        OLMReader.SetZipFile(zipfile = x.zipfile);
+                        // DestinationStoreName is the store name given to CreatePST in the PST
+                        // branch.
+                        DestinationStoreName = x.FileName;
+                        FolderList = x.FolderList;
+
+                        // PST branch. One store is created per source entry and released by
+                        // ReleaseStore at the end of that entry.
+                        if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(17216))
+                        {
+                            // The store must exist before the folder loop, because AddFolder and
+                            // getPSTFolderAccess below work on it.
+                            CreatePST(getPSTPath(savepath), DestinationStoreName);
+                            // Every archive folder is visited; unchecked ones are skipped after
+                            // the temp folder is reset.
+                            foreach (OLMFolderInfo FL in olmfolderInfo)
+                            {
+                                try
+                                {
+                                    // The checked state is recomputed from the tree before it is
+                                    // read below. Failures here are swallowed, so a folder whose
+                                    // state cannot be computed keeps its previous Checked value.
+                                    FL.TreeNode.Checked = GetNodeCheckState(FL.TreeNode);
+                                    // The temp folder is emptied and recreated before each folder,
+                                    // so files left by the previous folder are not carried over.
+                                    EraseDirectory(tempPath, true);
+                                    Directory.CreateDirectory(tempPath);
+                                }
+                                catch
+                                {
+                                }
+
+                                // A folder whose processing throws anywhere inside is abandoned
+                                // silently by the surrounding catch, and the loop moves on to the
+                                // next folder.
+                                if (FL.TreeNode.Checked)
+                                {
+                                    try
+                                    {
+                                        // The tree path is cleaned by removing a fixed set of
+                                        // substrings in this order. The result is used both as the
+                                        // PST folder name and in the status text.
+                                        string FolderName = FL.FolderTreePath;
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4020), "");
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4036), "");
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4052), "");
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4106), "");
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4160), "");
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4166), "");
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4172), "");
+
+                                        // A folder is skipped when its archive path contains the
+                                        // excluded marker or when cleaning leaves an empty name.
+                                        // The single & evaluates both operands, so FolderPath must
+                                        // not be null even when the name is empty.
+                                        if (!FL.FolderPath.Contains(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4178)) & !string.IsNullOrEmpty(FolderName))
+                                        {
+                                            // An empty container class is passed here; the contact
+                                            // and calendar branches below create typed subfolders
+                                            // when they need them.
+                                            AddFolder(FolderName, "");
+                                            // PSTFolder is the shared target for all items of this
+                                            // folder and is replaced when a typed subfolder is
+                                            // created.
+                                            PSTFolder = getPSTFolderAccess(FolderName.ToString());
+                                            try
+                                            {
+                                                if (EnronWebProgress.InvokeRequired)
+                                                {
+                                                    EnronWebProgress.Invoke(new MethodInvoker(delegate
+                                                    {
+                                                        // The first assignment is immediately overwritten by
+                                                        // the second; Refresh repaints the label at once
+                                                        // instead of waiting for the message loop.
+                                                        labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4288);
+                                                        labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31348) + FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                        labelfordldnameconvstart.Refresh();
+                                                    }));
+                                                }
+                                                else
+                                                {
+                                                    labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4288);
+                                                    labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31348) + FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                    labelfordldnameconvstart.Refresh();
+                                                }
+
+                                                // FileName holds the archive path of the current
+                                                // folder and is the argument for listing its
+                                                // entries.
+                                                FileName = FL.FolderPath;
+
+                                                List<SevenZip.ArchiveFileInfo> OLMMessageInfos = new List<SevenZip.ArchiveFileInfo>();
+                                                // The empty list created on the line above is
+                                                // replaced at once by the result of
+                                                // GetArchiveFileNames.
+                                                OLMMessageInfos = GetArchiveFileNames(FileName);
+
+                                                // One counter serves as the trial limit, the
+                                                // progress bar value and the number shown in the
+                                                // status line. Each item type below resets it to 0,
+                                                // so the trial cap applies per item list rather than
+                                                // per folder.
+                                                int EnronEMLProgress = 0;
+                                                if (EnronWebProgress.InvokeRequired)
+                                                {
+                                                    EnronWebProgress.Invoke(new MethodInvoker(delegate
+                                                    {
+                                                        // The bar maximum is the entry count plus 2; for 10
+                                                        // entries the maximum is 12. The mail branch here
+                                                        // never sets Value, so the bar only moves in the
+                                                        // contact, calendar, task and note branches, which
+                                                        // replace Maximum with their own list count.
+                                                        EnronWebProgress.Maximum = OLMMessageInfos.Count + 2;
+                                                    }));
+                                                }
+                                                else
+                                                {
+                                                    EnronWebProgress.Maximum = OLMMessageInfos.Count + 2;
+                                                }
+
+                                                // Each archive entry is read into one OLMMessageInfo
+                                                // whose messagetype decides which branch runs.
+                                                // Contact, calendar, task and note entries carry
+                                                // whole lists, while a mail entry is a single
+                                                // message.
+                                                foreach (SevenZip.ArchiveFileInfo OLMMessageInfox in OLMMessageInfos)
+                                                {
+                                                    OLMMessageInfo ms = OLMReader.ReadOLMMessage(OLMMessageInfox, OLMMessageInfox.FileName);
+
+                                                    // Mail entry. It is added to the current PST folder
+                                                    // unless the date filter excludes it.
+                                                    if (ms.messagetype == UlrMn7P5x68jdRjSiq.HkUgpETMHX(4400))
+                                                    {
+                                                        // This break leaves the loop over archive entries,
+                                                        // not just the mail branch. In the trial edition no
+                                                        // entry of any type after the 30th counted mail is
+                                                        // processed for this folder. The counter passes 0 to
+                                                        // 29, then 30 triggers the break.
+                                                        if (SoftwareAs.ToLower() != UlrMn7P5x68jdRjSiq.HkUgpETMHX(4414) && EnronEMLProgress > 29)
+                                                        {
+                                                            break;
+                                                        }
+                                                        Aspose.Email.MailMessage mailMessage = OLMReader.MailMessageFromOLM(ms);
+                                                        // CondtnRslt true means excluded. It only becomes
+                                                        // true when the date filter is on and CheckDateRange
+                                                        // returns false.
+                                                        bool CondtnRslt = false;
+                                                        if (ChkDateRng.Checked)
+                                                        {
+                                                            if (CheckDateRange(mailMessage.DeliveryTime, FromDate.Value, ToDate.Value))
+                                                            {
+                                                                CondtnRslt = false;
+                                                            }
+                                                            else
+                                                            {
+                                                                CondtnRslt = true;
+                                                            }
+                                                        }
+
+                                                        if (!CondtnRslt)
+                                                        {
+                                                            PSTFolder.AddMessage(mailMessage);
+                                                        }
+
+                                                        // The counter advances for every mail read,
+                                                        // including ones the date filter skipped, so
+                                                        // filtered mails also count toward the trial cap of
+                                                        // 30.
+                                                        EnronEMLProgress = EnronEMLProgress + 1;
+                                                        // On the worker thread the subject is used without a
+                                                        // null check. On the UI thread the label is only
+                                                        // updated when the subject is not null.
+                                                        if (lblemlcount.InvokeRequired)
+                                                        {
+                                                            lblemlcount.Invoke(new MethodInvoker(delegate
+                                                            {
+                                                                lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                            }));
+                                                        }
+                                                        else if (mailMessage.Subject != null)
+                                                        {
+                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                        }
+                                                    }
+
+                                                    else if (ms.messagetype == UlrMn7P5x68jdRjSiq.HkUgpETMHX(2886))
+                                                    {
+                                                        // Resetting here also means a later mail entry
+                                                        // continues from this list's count, not from the
+                                                        // earlier mail count.
+                                                        EnronEMLProgress = 0;
+                                                        if (lblemlcount.InvokeRequired)
+                                                        {
+                                                            lblemlcount.Invoke(new MethodInvoker(delegate
+                                                            {
+                                                                // ms.ContactInfo.Count is read before the null check
+                                                                // at the next step. A null list throws here and the
+                                                                // folder's catch abandons the rest of the folder.
+                                                                EnronWebProgress.Maximum = ms.ContactInfo.Count;
+                                                            }));
+                                                        }
+                                                        else
+                                                        {
+                                                            EnronWebProgress.Maximum = ms.ContactInfo.Count;
+                                                        }
+
+                                                        if (ms.ContactInfo != null)
+                                                        {
+                                                            // Contacts need a contact-class folder. When the
+                                                            // current folder has another class, a subfolder
+                                                            // named with the contact suffix and created with the
+                                                            // contact class becomes the target for the rest of
+                                                            // this folder, including later mail entries.
+                                                            if (PSTFolder.ContainerClass != UlrMn7P5x68jdRjSiq.HkUgpETMHX(2446))
+                                                            {
+                                                                // FolderName itself is extended, so a second contact
+                                                                // list in the same folder looks up the
+                                                                // already-suffixed name. Because PSTFolder now has
+                                                                // the contact class, the check above no longer adds
+                                                                // another suffix.
+                                                                FolderName = FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(33444);
+                                                                AddFolder(FolderName, UlrMn7P5x68jdRjSiq.HkUgpETMHX(2886));
+                                                                PSTFolder = getPSTFolderAccess(FolderName.ToString());
+                                                            }
+
+                                                            foreach (ContactInfoData contactInfoData in ms.ContactInfo)
+                                                            {
+                                                                // This break only ends this contact list. The cap
+                                                                // allows 30 contacts per list in the trial edition.
+                                                                if (SoftwareAs.ToLower() != UlrMn7P5x68jdRjSiq.HkUgpETMHX(4414) && EnronEMLProgress > 29)
+                                                                {
+                                                                    break;
+                                                                }
+
+                                                                Aspose.Email.Mapi.MapiContact mapiMessageItem = OLMReader.ContactFromOLM(contactInfoData);
+
+                                                                PSTFolder.AddMapiMessageItem(mapiMessageItem);
+                                                                EnronEMLProgress = EnronEMLProgress + 1;
+
+                                                                if (lblemlcount.InvokeRequired)
+                                                                {
+                                                                    lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                    {
+                                                                        // Value never exceeds Maximum here, since the
+                                                                        // counter stops at the list count and Maximum was
+                                                                        // set to that count.
+                                                                        EnronWebProgress.Value = EnronEMLProgress;
+
+                                                                        if (mapiMessageItem.Subject != null)
+                                                                        {
+                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiMessageItem.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                        }
+                                                                    }));
+                                                                }
+                                                                else
+                                                                {
+                                                                    EnronWebProgress.Value = EnronEMLProgress;
+                                                                    if (mapiMessageItem.Subject != null)
+                                                                    {
+                                                                        lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiMessageItem.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                    }
+                                                                }
+                                                            }
+                                                        }
+                                                    }
+
+                                                    else if (ms.messagetype == UlrMn7P5x68jdRjSiq.HkUgpETMHX(2924))
+                                                    {
+                                                        //appointments will be converted here
+
+                                                        EnronEMLProgress = 0;
+                                                        // The container class check runs even when
+                                                        // appointmentList is null, so the calendar subfolder
+                                                        // is created whether or not there are appointments.
+                                                        if (PSTFolder.ContainerClass != UlrMn7P5x68jdRjSiq.HkUgpETMHX(2518))
+                                                        {
+                                                            // The suffix is appended to the same FolderName
+                                                            // variable, so after a contact subfolder the
+                                                            // calendar folder name carries both suffixes.
+                                                            FolderName = FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(33474);
+                                                            AddFolder(FolderName, UlrMn7P5x68jdRjSiq.HkUgpETMHX(2924));
+                                                            PSTFolder = getPSTFolderAccess(FolderName.ToString());
+                                                        }
+
+                                                        if (ms.appointmentList != null)
+                                                        {
+                                                            if (lblemlcount.InvokeRequired)
+                                                            {
+                                                                lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                {
+                                                                    try
+                                                                    {
+                                                                        // Setting Maximum is wrapped in try because a null
+                                                                        // list throws here; the loop below is already
+                                                                        // guarded by the null check.
+                                                                        EnronWebProgress.Maximum = ms.appointmentList.Count;
+                                                                    }
+                                                                    catch
+                                                                    {
+                                                                    }
+                                                                }));
+                                                            }
+                                                            else
+                                                            {
+                                                                try
+                                                                {
+                                                                    EnronWebProgress.Maximum = ms.appointmentList.Count;
+                                                                }
+                                                                catch
+                                                                {
+                                                                }
+                                                            }
+
+                                                            foreach (AppointmentInfoData appointmentInfoData in ms.appointmentList)
+                                                            {
+                                                                // The cap applies per appointment list: 30
+                                                                // appointments in the trial edition.
+                                                                if (SoftwareAs.ToLower() != UlrMn7P5x68jdRjSiq.HkUgpETMHX(4414) && EnronEMLProgress > 29)
+                                                                {
+                                                                    break;
+                                                                }
+                                                                Aspose.Email.Mapi.MapiCalendar appointment = OLMReader.AppointmentFromOLM(appointmentInfoData);
+
+                                                                PSTFolder.AddMapiMessageItem(appointment);
+                                                                EnronEMLProgress = EnronEMLProgress + 1;
+
+                                                                if (lblemlcount.InvokeRequired)
+                                                                {
+                                                                    lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                    {
+                                                                        // Assigning Value above Maximum throws
+                                                                        // ArgumentOutOfRangeException in Windows Forms. The
+                                                                        // try keeps such a failure from abandoning the
+                                                                        // remaining appointments.
+                                                                        try
+                                                                        {
+                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        if (appointment.Subject != null)
+                                                                        {
+                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31404) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (appointment.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                        }
+                                                                        }
+                                                                        catch
+                                                                        {
+                                                                        }
+                                                                    }));
+                                                                }
+                                                                else
+                                                                {
+                                                                    try
+                                                                    {
+                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        if (appointment.Subject != null)
+                                                                        {
+                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31404) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (appointment.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                        }
+                                                                    }
+                                                                    catch
+                                                                    {
+                                                                    }
+                                                                }
+                                                            }
+                                                        }
+                                                    }
+                                                    else if (ms.messagetype == UlrMn7P5x68jdRjSiq.HkUgpETMHX(2988))
+                                                    {
+                                                        //tasks will be converted here
+                                                        EnronEMLProgress = 0;
+
+                                                        // A null task list adds nothing.
+                                                        if (ms.taskList != null)
+                                                        {
+                                                            foreach (TaskInfoData taskInfoData in ms.taskList)
+                                                            {
+                                                                if (SoftwareAs.ToLower() != UlrMn7P5x68jdRjSiq.HkUgpETMHX(4414) && EnronEMLProgress > 29)
+                                                                {
+                                                                    break;
+                                                                }
+                                                                Aspose.Email.Mapi.MapiTask mapiTask = OLMReader.TaskFromOLM(taskInfoData);
+
+                                                                // Maximum still holds the last value set for this
+                                                                // folder (entry count plus 2, or an earlier list
+                                                                // count). A Value above it throws, and that
+                                                                // exception reaches the folder's catch, which
+                                                                // abandons the folder.
+                                                                PSTFolder.AddMapiMessageItem(mapiTask);
+                                                                EnronEMLProgress = EnronEMLProgress + 1;
+                                                                if (lblemlcount.InvokeRequired)
+                                                                {
+                                                                    lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                    {
+                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        if (mapiTask.Subject != null)
+                                                                        {
+                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31446) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiTask.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                        }
+                                                                    }));
+                                                                }
+                                                                else
+                                                                {
+                                                                    EnronWebProgress.Value = EnronEMLProgress;
+                                                                    if (mapiTask.Subject != null)
+                                                                    {
+                                                                        lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31446) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiTask.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                    }
+                                                                }
+                                                            }
+                                                        }
+                                                    }
+                                                    else if (ms.messagetype == UlrMn7P5x68jdRjSiq.HkUgpETMHX(18922))
+                                                    {
+                                                        //notes will be converted here
+                                                        EnronEMLProgress = 0;
+
+                                                        if (ms.noteList != null)
+                                                        {
+                                                            foreach (NoteInfoData noteInfoData in ms.noteList)
+                                                            {
+                                                                if (SoftwareAs.ToLower() != UlrMn7P5x68jdRjSiq.HkUgpETMHX(4414) && EnronEMLProgress > 29)
+                                                                {
+                                                                    break;
+                                                                }
+                                                                Aspose.Email.Mapi.MapiNote mapiNote = OLMReader.NoteFromOLM(noteInfoData);
+
+                                                                // As with tasks, a progress value above the current
+                                                                // Maximum throws outside any local try and ends the
+                                                                // folder.
+                                                                PSTFolder.AddMapiMessageItem(mapiNote);
+                                                                EnronEMLProgress = EnronEMLProgress + 1;
+                                                                if (lblemlcount.InvokeRequired)
+                                                                {
+                                                                    lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                    {
+                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        if (mapiNote.Subject != null)
+                                                                        {
+                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31474) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiNote.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                        }
+                                                                    }));
+                                                                }
+                                                                else
+                                                                {
+                                                                    EnronWebProgress.Value = EnronEMLProgress;
+                                                                    if (mapiNote.Subject != null)
+                                                                    {
+                                                                        lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31474) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiNote.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                    }
+                                                                }
+                                                            }
+                                                        }
+                                                    }
+                                                    // Drops the reference to the parsed entry before the
+                                                    // next one is read, so its item lists can be
+                                                    // collected.
+                                                    ms = null;
+                                                }
+                                            }
+                                            catch
+                                            {
+                                            }
+                                        }
+                                    }
+                                    catch
+                                    {
+                                    }
+                                }
+                            }
+                        }
+                        else if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31504) || ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31514) || ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31524) || ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31126) ||
+                            ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31534) || ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31546) || ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31558))
+                        {
+                            // File export branch. Each checked folder becomes a directory under
+                            // savepath, and each item becomes a file named after the current
+                            // counter value.
+                            foreach (OLMFolderInfo FL in olmfolderInfo)
+                            {
+                                try
+                                {
+                                    // The same check-state recompute and temp reset as in the PST
+                                    // branch.
+                                    FL.TreeNode.Checked = GetNodeCheckState(FL.TreeNode);
+                                    EraseDirectory(tempPath, true);
+                                    Directory.CreateDirectory(tempPath);
+                                }
+                                catch
+                                {
+                                }
+                                if (FL.TreeNode.Checked)
+                                {
+                                    try
+                                    {
+                                        string FolderName = FL.FolderTreePath;
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4020), "");
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4036), "");
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4052), "");
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4106), "");
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4160), "");
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4166), "");
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4172), "");
+
+                                        if (!FL.FolderPath.Contains(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4178)) & !string.IsNullOrEmpty(FolderName))
+                                        {
+                                            // The folder name passes through getEScapeString
+                                            // before it becomes part of the directory path, so the
+                                            // tree path can map to a file system name.
+                                            string DestinationFileName = savepath + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + getEScapeString(FolderName);
+                                            // CreateDirectory also creates any missing parent
+                                            // directories and does nothing if the directory
+                                            // already exists.
+                                            Directory.CreateDirectory(DestinationFileName);
+                                            try
+                                            {
+                                                if (EnronWebProgress.InvokeRequired)
+                                                {
+                                                    EnronWebProgress.Invoke(new MethodInvoker(delegate
+                                                    {
+                                                        labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4288);
+                                                        labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31348) + FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                        labelfordldnameconvstart.Refresh();
+                                                    }));
+                                                }
+                                                else
+                                                {
+                                                    labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4288);
+                                                    labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31348) + FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                    labelfordldnameconvstart.Refresh();
+                                                }
+
+                                                FileName = FL.FolderPath;
+
+                                                List<SevenZip.ArchiveFileInfo> OLMMessageInfos = new List<SevenZip.ArchiveFileInfo>();
+                                                OLMMessageInfos = GetArchiveFileNames(FileName);
+
+                                                // Numbering starts at 0 for each folder, so file
+                                                // names repeat across folders but each folder has
+                                                // its own directory.
+                                                int EnronEMLProgress = 0;
+                                                if (EnronWebProgress.InvokeRequired)
+                                                {
+                                                    EnronWebProgress.Invoke(new MethodInvoker(delegate
+                                                    {
+                                                        EnronWebProgress.Maximum = OLMMessageInfos.Count + 2;
+                                                    }));
+                                                }
+                                                else
+                                                {
+                                                    EnronWebProgress.Maximum = OLMMessageInfos.Count + 2;
+                                                }
+
+                                                foreach (SevenZip.ArchiveFileInfo OLMMessageInfox in OLMMessageInfos)
+                                                {
+                                                    OLMMessageInfo ms = OLMReader.ReadOLMMessage(OLMMessageInfox, OLMMessageInfox.FileName);
+                                                    // Mail entry: saved in the format matching
+                                                    // ExportType, unless excluded by date.
+                                                    if (ms.messagetype == UlrMn7P5x68jdRjSiq.HkUgpETMHX(4400))
+                                                    {
+                                                        // The trial cap here counts only saved mails,
+                                                        // because the counter only advances after a save. A
+                                                        // mail filtered out by date does not use up one of
+                                                        // the 30.
+                                                        if (SoftwareAs.ToLower() != UlrMn7P5x68jdRjSiq.HkUgpETMHX(4414) && EnronEMLProgress > 29)
+                                                        {
+                                                            break;
+                                                        }
+                                                        Aspose.Email.MailMessage mailMessage = OLMReader.MailMessageFromOLM(ms);
+                                                        bool CondtnRslt = false;
+                                                        if (ChkDateRng.Checked)
+                                                        {
+                                                            if (CheckDateRange(mailMessage.DeliveryTime, FromDate.Value, ToDate.Value))
+                                                            {
+                                                                CondtnRslt = false;
+                                                            }
+                                                            else
+                                                            {
+                                                                CondtnRslt = true;
+                                                            }
+                                                        }
+
+                                                        // Only the listed mail formats save here. For an
+                                                        // ExportType without a mail case, mails are
+                                                        // converted but not written and the counter stays
+                                                        // put.
+                                                        if (!CondtnRslt)
+                                                        {
+                                                            if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31504))
+                                                            {
+                                                                // File name rule: DestinationFileName + separator +
+                                                                // counter + extension. For example, the third saved
+                                                                // mail is named with 2, because the counter is
+                                                                // raised after each save.
+                                                                mailMessage.Save(DestinationFileName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(31572));
+                                                                EnronEMLProgress = EnronEMLProgress + 1;
+                                                            }
+                                                            else if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31126))
+                                                            {
+                                                                // EML uses DefaultEml; the other formats below build
+                                                                // their options from MailMessageSaveType.
+                                                                mailMessage.Save(DestinationFileName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3936), SaveOptions.DefaultEml);
+                                                                EnronEMLProgress = EnronEMLProgress + 1;
+                                                            }
+                                                            else if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31534))
+                                                            {
+                                                                mailMessage.Save(DestinationFileName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(31584), SaveOptions.CreateSaveOptions(MailMessageSaveType.EmlxFormat));
+                                                                EnronEMLProgress = EnronEMLProgress + 1;
+                                                            }
+                                                            else if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31546))
+                                                            {
+                                                                mailMessage.Save(DestinationFileName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(31598), SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
+                                                                EnronEMLProgress = EnronEMLProgress + 1;
+                                                            }
+                                                            else if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31558))
+                                                            {
+                                                                mailMessage.Save(DestinationFileName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(31612), SaveOptions.CreateSaveOptions(MailMessageSaveType.MHtmlFormat));
+                                                                EnronEMLProgress = EnronEMLProgress + 1;
+                                                            }
+                                                        }
+
+                                                        // The status counter shows how many mails have been
+                                                        // saved so far in this folder.
+                                                        if (lblemlcount.InvokeRequired)
+                                                        {
+                                                            lblemlcount.Invoke(new MethodInvoker(delegate
+                                                            {
+                                                                if (mailMessage.Subject != null)
+                                                                {
+                                                                    lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                }
+                                                            }));
+                                                        }
+                                                        else
+                                                        {
+                                                            if (mailMessage.Subject != null)
+                                                            {
+                                                                lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                            }
+                                                        }
+                                                    }
+
+                                                    else if (ms.messagetype == UlrMn7P5x68jdRjSiq.HkUgpETMHX(2886))
+                                                    {
+                                                        //Contacts will be converted here
+                                                        if (lblemlcount.InvokeRequired)
+                                                        {
+                                                            lblemlcount.Invoke(new MethodInvoker(delegate
+                                                            {
+                                                                // The count is read before the null check below, so
+                                                                // a null contact list ends the folder through the
+                                                                // catch.
+                                                                EnronWebProgress.Maximum = ms.ContactInfo.Count;
+                                                            }));
+                                                        }
+                                                        else
+                                                        {
+                                                            EnronWebProgress.Maximum = ms.ContactInfo.Count;
+                                                        }
+
+                                                        if (ms.ContactInfo != null)
+                                                        {
+                                                            // The reset makes contact file names start at 0
+                                                            // again in the same directory that mail files were
+                                                            // written to.
+                                                            EnronEMLProgress = 0;
+                                                            foreach (ContactInfoData contactInfoData in ms.ContactInfo)
+                                                            {
+                                                                // The trial cap applies per contact list.
+                                                                if (SoftwareAs.ToLower() != UlrMn7P5x68jdRjSiq.HkUgpETMHX(4414) && EnronEMLProgress > 29)
+                                                                {
+                                                                    break;
+                                                                }
+                                                                Aspose.Email.Mapi.MapiContact mapiMessageItem = OLMReader.ContactFromOLM(contactInfoData);
+                                                                if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31504))
+                                                                {
+                                                                    mapiMessageItem.Save(DestinationFileName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(31572), ContactSaveFormat.Msg);
+                                                                    EnronEMLProgress = EnronEMLProgress + 1;
+                                                                }
+                                                                else if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31514))
+                                                                {
+                                                                    mapiMessageItem.Save(DestinationFileName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(31628), ContactSaveFormat.VCard);
+                                                                    EnronEMLProgress = EnronEMLProgress + 1;
+                                                                }
+
+                                                                // When no file is written the counter stays the
+                                                                // same, so the bar and label repeat the same number.
+                                                                if (lblemlcount.InvokeRequired)
+                                                                {
+                                                                    lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                    {
+                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        if (mapiMessageItem != null && mapiMessageItem.Subject != null)
+                                                                        {
+                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(33506) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiMessageItem.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                        }
+                                                                    }));
+                                                                }
+                                                                else
+                                                                {
+                                                                    try
+                                                                    {
+                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        if (mapiMessageItem != null && mapiMessageItem.Subject != null)
+                                                                        {
+                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(33506) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiMessageItem.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                        }
+                                                                    }
+                                                                    catch
+                                                                    {
+                                                                    }
+                                                                }
+                                                            }
+                                                        }
+                                                    }
+                                                    else if (ms.messagetype == UlrMn7P5x68jdRjSiq.HkUgpETMHX(2924))
+                                                    {
+                                                        //appointments will be converted here
+                                                        if (ms.appointmentList != null)
+                                                        {
+                                                            // With a counter already at 30 from mails, this list
+                                                            // breaks before its first appointment in the trial
+                                                            // edition.
+                                                            foreach (AppointmentInfoData appointmentInfoData in ms.appointmentList)
+                                                            {
+                                                                if (SoftwareAs.ToLower() != UlrMn7P5x68jdRjSiq.HkUgpETMHX(4414) && EnronEMLProgress > 29)
+                                                                {
+                                                                    break;
+                                                                }
+                                                                Aspose.Email.Mapi.MapiCalendar appointment = OLMReader.AppointmentFromOLM(appointmentInfoData);
+                                                                // Only MSG and ICS write calendar files.
+                                                                if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31504))
+                                                                {
+                                                                    appointment.Save(DestinationFileName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(31572), AppointmentSaveFormat.Msg);
+                                                                    EnronEMLProgress = EnronEMLProgress + 1;
+                                                                }
+                                                                else if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31524))
+                                                                {
+                                                                    appointment.Save(DestinationFileName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(31640), AppointmentSaveFormat.Ics);
+                                                                    EnronEMLProgress = EnronEMLProgress + 1;
+                                                                }
+
+                                                                // Maximum was last set to the entry count plus 2 or
+                                                                // to a contact list count. The Value assignment can
+                                                                // exceed it, which throws. The try on this path
+                                                                // keeps the loop going; on the worker-thread path
+                                                                // the exception propagates from Invoke.
+                                                                if (lblemlcount.InvokeRequired)
+                                                                {
+                                                                    lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                    {
+                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        if (appointment != null && appointment.Subject != null)
+                                                                        {
+                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(33540) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (appointment.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                        }
+                                                                    }));
+                                                                }
+                                                                else
+                                                                {
+                                                                    try
+                                                                    {
+                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        if (appointment != null && appointment.Subject != null)
+                                                                        {
+                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(33540) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (appointment.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                        }
+                                                                    }
+                                                                    catch
+                                                                    {
+                                                                    }
+                                                                }
+                                                            }
+                                                        }
+                                                    }
+                                                    else if (ms.messagetype == UlrMn7P5x68jdRjSiq.HkUgpETMHX(2988))
+                                                    {
+                                                        //tasks will be converted here
+                                                        if (ms.taskList != null)
+                                                        {
+                                                            foreach (TaskInfoData taskInfoData in ms.taskList)
+                                                            {
+                                                                if (SoftwareAs.ToLower() != UlrMn7P5x68jdRjSiq.HkUgpETMHX(4414) && EnronEMLProgress > 29)
+                                                                {
+                                                                    break;
+                                                                }
+                                                                Aspose.Email.Mapi.MapiTask mapiTask = OLMReader.TaskFromOLM(taskInfoData);
+                                                                if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31504))
+                                                                {
+                                                                    mapiTask.Save(DestinationFileName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(31572), TaskSaveFormat.Msg);
+                                                                    EnronEMLProgress = EnronEMLProgress + 1;
+                                                                }
+
+                                                                // The same Maximum overrun rule as for appointments
+                                                                // applies to both update paths.
+                                                                if (lblemlcount.InvokeRequired)
+                                                                {
+                                                                    lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                    {
+                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        if (mapiTask != null && mapiTask.Subject != null)
+                                                                        {
+                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31446) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiTask.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                        }
+                                                                    }));
+                                                                }
+                                                                else
+                                                                {
+                                                                    try
+                                                                    {
+                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        if (mapiTask != null && mapiTask.Subject != null)
+                                                                        {
+                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31446) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiTask.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                        }
+                                                                    }
+                                                                    catch
+                                                                    {
+                                                                    }
+                                                                }
+                                                            }
+                                                        }
+                                                    }
+                                                    else if (ms.messagetype == UlrMn7P5x68jdRjSiq.HkUgpETMHX(18922))
+                                                    {
+                                                        //notes will be converted here
+                                                        if (ms.noteList != null)
+                                                        {
+                                                            foreach (NoteInfoData noteInfoData in ms.noteList)
+                                                            {
+                                                                if (SoftwareAs.ToLower() != UlrMn7P5x68jdRjSiq.HkUgpETMHX(4414) && EnronEMLProgress > 29)
+                                                                {
+                                                                    break;
+                                                                }
+                                                                Aspose.Email.Mapi.MapiNote mapiNote = OLMReader.NoteFromOLM(noteInfoData);
+                                                                if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31504))
+                                                                {
+                                                                    mapiNote.Save(DestinationFileName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(31572), NoteSaveFormat.Msg);
+                                                                    EnronEMLProgress = EnronEMLProgress + 1;
+                                                                }
+
+                                                                if (lblemlcount.InvokeRequired)
+                                                                {
+                                                                    lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                    {
+                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        if (mapiNote != null && mapiNote.Subject != null)
+                                                                        {
+                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31474) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiNote.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                        }
+                                                                    }));
+                                                                }
+                                                                else
+                                                                {
+                                                                    try
+                                                                    {
+                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        if (mapiNote != null && mapiNote.Subject != null)
+                                                                        {
+                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31474) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiNote.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                        }
+                                                                    }
+                                                                    catch
+                                                                    {
+                                                                    }
+                                                                }
+                                                            }
+                                                        }
+                                                    }
+                                                    // Drops the reference to the parsed entry before the
+                                                    // next one is read.
+                                                    ms = null;
+                                                }
+                                            }
+                                            catch
+                                            {
+                                            }
+                                            // Removes the folder's output directory when nothing
+                                            // matching the pattern was written anywhere beneath
+                                            // it. Directory.Delete without the recursive flag only
+                                            // succeeds on an empty directory, and any failure is
+                                            // ignored.
+                                            try
+                                            {
+                                                if (Directory.GetFiles(DestinationFileName, UlrMn7P5x68jdRjSiq.HkUgpETMHX(31786), SearchOption.AllDirectories).Length == 0)
+                                                {
+                                                    if (Directory.Exists(DestinationFileName))
+                                                    {
+                                                        Directory.Delete(DestinationFileName);
+                                                    }
+                                                }
+                                            }
+                                            catch
+                                            {
+                                            }
+                                        }
+                                    }
+                                    catch
+                                    {
+                                    }
+                                }
+                            }
+                        }
+                        else if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31792))
+                        {
+                            // The merged output path is used only when ChkMrg is checked.
+                            // Otherwise the variable is overwritten per folder below.
+                            string DestinationFileNameOLD = savepath + UlrMn7P5x68jdRjSiq.HkUgpETMHX(33576);
+                            MboxStorageWriter EnroneMboxWriter = null;
+                            // Merged mode opens one writer for all folders of this source entry
+                            // and disposes it after the folder loop.
+                            if (ChkMrg.Checked)
+                            {
+                                EnroneMboxWriter = new MboxrdStorageWriter(
+                                       DestinationFileNameOLD, false);
+                            }
+                            // This branch does not recompute the checked state, so the current
+                            // TreeNode.Checked value is used as it stands.
+                            foreach (OLMFolderInfo FL in olmfolderInfo)
+                            {
+                                try
+                                {
+                                    EraseDirectory(tempPath, true);
+                                    Directory.CreateDirectory(tempPath);
+                                }
+                                catch
+                                {
+                                }
+                                if (FL.TreeNode.Checked)
+                                {
+                                    try
+                                    {
+                                        string FolderName = FL.FolderTreePath;
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4020), "");
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4036), "");
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4052), "");
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4106), "");
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4160), "");
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4166), "");
+                                        FolderName = FolderName.Replace(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4172), "");
+
+                                        if (!FL.FolderPath.Contains(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4178)) & !string.IsNullOrEmpty(FolderName))
+                                        {
+                                            // The folder name is used here without
+                                            // getEScapeString, unlike the file export branch.
+                                            string DestinationFileName = savepath + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + FolderName;
+                                            Directory.CreateDirectory(DestinationFileName);
+
+                                            // DirectoryInfo.Name gives the last path segment. For
+                                            // example, savepath\Inbox\Work yields Work, so the
+                                            // file becomes ...\Inbox\Work\Work plus the extension.
+                                            var folderInfo = new DirectoryInfo(DestinationFileName);
+                                            string nm = folderInfo.Name;
+                                            DestinationFileNameOLD = DestinationFileName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + nm + UlrMn7P5x68jdRjSiq.HkUgpETMHX(31804);
+                                            // Per-folder mode opens a new writer for each folder
+                                            // and disposes it at the end of that folder. The
+                                            // second argument false is the same in both modes.
+                                            if (!ChkMrg.Checked)
+                                            {
+                                                EnroneMboxWriter = new MboxrdStorageWriter(
+                                               DestinationFileNameOLD, false);
+                                            }
+                                            try
+                                            {
+                                                if (EnronWebProgress.InvokeRequired)
+                                                {
+                                                    EnronWebProgress.Invoke(new MethodInvoker(delegate
+                                                    {
+                                                        labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4288);
+                                                        labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31348) + FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                        labelfordldnameconvstart.Refresh();
+                                                    }));
+                                                }
+                                                else
+                                                {
+                                                    labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4288);
+                                                    labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31348) + FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                    labelfordldnameconvstart.Refresh();
+                                                }
+
+                                                FileName = FL.FolderPath;
+
+                                                List<SevenZip.ArchiveFileInfo> OLMMessageInfos = new List<SevenZip.ArchiveFileInfo>();
+                                                OLMMessageInfos = GetArchiveFileNames(FileName);
+
+                                                int EnronEMLProgress = 0;
+                                                if (EnronWebProgress.InvokeRequired)
+                                                {
+                                                    EnronWebProgress.Invoke(new MethodInvoker(delegate
+                                                    {
+                                                        EnronWebProgress.Maximum = OLMMessageInfos.Count + 2;
+                                                    }));
+                                                }
+                                                else
+                                                {
+                                                    EnronWebProgress.Maximum = OLMMessageInfos.Count + 2;
+                                                }
+
+                                                foreach (SevenZip.ArchiveFileInfo OLMMessageInfox in OLMMessageInfos)
+                                                {
+                                                    OLMMessageInfo ms = OLMReader.ReadOLMMessage(OLMMessageInfox, OLMMessageInfox.FileName);
+                                                    // Only mail entries are handled; every other message
+                                                    // type falls through and is dropped.
+                                                    if (ms.messagetype == UlrMn7P5x68jdRjSiq.HkUgpETMHX(4400))
+                                                    {
+                                                        // The trial cap counts every mail read, including
+                                                        // ones outside the date range, because the counter
+                                                        // advances after the filter.
+                                                        if (SoftwareAs.ToLower() != UlrMn7P5x68jdRjSiq.HkUgpETMHX(4414) && EnronEMLProgress > 29)
+                                                        {
+                                                            break;
+                                                        }
+
+                                                        // A failure on one mail is swallowed here, so the
+                                                        // next entry is still processed.
+                                                        try
+                                                        {
+                                                            Aspose.Email.MailMessage mailMessage = OLMReader.MailMessageFromOLM(ms);
+
+                                                            bool CondtnRslt = false;
+                                                            if (ChkDateRng.Checked)
+                                                            {
+                                                                if (CheckDateRange(mailMessage.DeliveryTime, FromDate.Value, ToDate.Value))
+                                                                {
+                                                                    CondtnRslt = false;
+                                                                }
+                                                                else
+                                                                {
+                                                                    CondtnRslt = true;
+                                                                }
+                                                            }
+
+                                                            if (!CondtnRslt)
+                                                            {
+                                                                // Each mail is saved as EML into the temp folder,
+                                                                // loaded back and then written to the MBOX, so the
+                                                                // MBOX receives the EML round-tripped form. The temp
+                                                                // file is deleted afterwards.
+                                                                string tempMessageName = tempPath + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3936);
+                                                                mailMessage.Save(tempMessageName, SaveOptions.DefaultEml);
+                                                                // EnroneMboxWriter is never null here: merged mode
+                                                                // opened it before the loop and per-folder mode
+                                                                // opened it above.
+                                                                EnroneMboxWriter.WriteMessage(Aspose.Email.MailMessage.Load(tempMessageName));
+                                                                File.Delete(tempMessageName);
+                                                            }
+                                                            EnronEMLProgress = EnronEMLProgress + 1;
+
+                                                            if (lblemlcount.InvokeRequired)
+                                                            {
+                                                                lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                {
+                                                                    if (mailMessage != null && mailMessage.Subject != null)
+                                                                    {
+                                                                        lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                    }
+                                                                }));
+                                                            }
+                                                            else if (mailMessage != null && mailMessage.Subject != null)
+                                                            {
+                                                                lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                            }
+                                                        }
+                                                        catch
+                                                        {
+                                                        }
+                                                    }
+                                                    // Drops the reference to the parsed entry before the
+                                                    // next one is read.
+                                                    ms = null;
+                                                }
+                                            }
+                                            catch
+                                            {
+                                            }
+                                            // In per-folder mode the writer is disposed for every
+                                            // folder that reached this point, flushing and closing
+                                            // that folder's MBOX file.
+                                            if (!ChkMrg.Checked)
+                                            {
+                                                EnroneMboxWriter.Dispose();
+                                            }
+                                        }
+                                    }
+                                    catch
+                                    {
+                                    }
+                                }
+                            }
+                            // In merged mode the single writer is closed once, after all folders
+                            // of this source entry.
+                            if (ChkMrg.Checked)
+                            {
+                                EnroneMboxWriter.Dispose();
+                            }
+                        }
+
+                        //cleanup and release
+                        ReleaseStore();
+                    }
+
+                    //update GUI
+                    if (btnConvert.InvokeRequired)
+                    {
+                        // Completion runs once after all source entries. On the worker thread it
+                        // goes through updateAfterCompleting on the UI thread.
+                        btnConvert.Invoke(new MethodInvoker(updateAfterCompleting));
+                    }
+                    else
+                    {
+                        // This inline block runs when the method is already on the UI thread. It
+                        // re-enables the locked controls, resets the progress display and shows
+                        // the completion message.
+                        btnConvert.Enabled = true; ;
+                        cmbFormat.Enabled = true;
+                        ChkTolaod.Enabled = true;
+                        btnBrowse.Enabled = true;
+                        btnBack.Enabled = true;
+                        // The bar is reset to 0, which is always within range.
+                        EnronWebProgress.Value = 0;
+                        labelfordldnameconvstart.Text = "";
+                        ProgressDetailsPanel.Visible = false;
+                        WaitProgressbar.Active = false;
+                        lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4472);
+                        // The dialog blocks until the user closes it, so the output folder opens
+                        // only afterwards.
+                        MessageBox.Show(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4472), pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        // Process.Start on a directory path opens it in the Windows shell.
+                        System.Diagnostics.Process.Start(savepath);
+                    }
+                }
+                catch
+                {
+                }
+            }
+        }
+    }
+}
