@@ -1,4 +1,4 @@
-using Paravit;
+using Welbelix;
 using System;
 using System.Collections;
 using System.Collections.Generic;

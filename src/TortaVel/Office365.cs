@@ -12,7 +12,7 @@ using Aspose.Email.Storage.Pst;
 using Aspose.Email.Mapi;
 using SevenZip;
 using MRG.Controls.UI;
-using Paravit;
+using Welbelix;
 
 namespace TortaVel
 {

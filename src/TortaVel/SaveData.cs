@@ -1,7 +1,7 @@
 using Aspose.Email;
 using Aspose.Email.Storage.Pst;
 using MRG.Controls.UI;
-using Paravit;
+using Welbelix;
 using SevenZip;
 using System;
 using System.ComponentModel;
