@@ -1,0 +1,38 @@
+// Stand-in for Welbelix.OLVColumn (ObjectListView library, also called Paravit in the sources): a column header
+// whose cell text is the row object's property or field named by AspectName.
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Welbelix
+{
+    public class OLVColumn : ColumnHeader
+    {
+        public string AspectName { get; set; }
+
+        public ImageGetterDelegate ImageGetter { get; set; }
+
+        public bool FillsFreeSpace { get; set; }
+
+        public int ButtonMaxWidth { get; set; }
+
+        public bool Groupable { get; set; }
+
+        public bool HeaderCheckBoxUpdatesRowCheckBoxes { get; set; }
+
+        public Color HeaderForeColor { get; set; }
+
+        /// <summary>The value of the member named by AspectName on the row object, or null.</summary>
+        public object GetValue(object rowObject)
+        {
+            return ObjectListView.GetAspect(rowObject, AspectName);
+        }
+
+        /// <summary>The cell text: the aspect value as a string, empty when there is none.</summary>
+        public string GetStringValue(object rowObject)
+        {
+            object value = GetValue(rowObject);
+            return value == null ? string.Empty : value.ToString();
+        }
+    }
+}
