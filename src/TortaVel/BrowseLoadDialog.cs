@@ -112,8 +112,8 @@ namespace TortaVel
         private void btnBrowse_Click(object sender, EventArgs e)
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
-            openFileDialog.Filter = "Pst/Ost Files(*.pst;*.ost)|*.pst;*.ost";
-            openFileDialog.Title = "Browse Pst/Ost File(s) to Split";
+            openFileDialog.Filter = "OLM Files(*.olm)|*.olm";
+            openFileDialog.Title = "Browse OLM File(s)";
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 this.OLMFilePath = openFileDialog.FileName;
@@ -126,10 +126,9 @@ namespace TortaVel
                     {
                         string str1 = Path.GetFileName(fileName);
                         string name = str1.ToLower();
-                        // The display name is the lower-cased file name with every ".ost" removed.
-                        // For example, "Mail.OST" becomes "mail", while "box.pst" keeps its
-                        // extension and stays "box.pst".
-                        string str2 = name.Replace(".ost", "");
+                        // The display name is the lower-cased file name with every ".olm" removed.
+                        // For example, "Mail.OLM" becomes "mail".
+                        string str2 = name.Replace(".olm", "");
                         this.sourceFileListData.Add(new sourceFileList()
                             {
                                 FilePath = fileName,
@@ -167,7 +166,7 @@ namespace TortaVel
             // pd must be set before this runs, because its title is used for the message box
             // caption.
             if (Enumerable.Count<sourceFileList>((IEnumerable<sourceFileList>)this.sourceFileListData) == 0)
-                MessageBox.Show("No PST/OST file. Please add a file!", this.pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("No OLM file. Please add a file!", this.pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             else
             {
                 this.CancelProcess = false;
@@ -217,7 +216,7 @@ namespace TortaVel
         }
 
         /// <summary>
-        /// Scans only the top level of folderPath for ".ost" files and skips paths already in the
+        /// Scans only the top level of folderPath for ".olm" files and skips paths already in the
         /// list. Any exception, including an unreadable folder, is swallowed, so nothing is added
         /// and no message is shown.
         /// </summary>
@@ -228,14 +227,14 @@ namespace TortaVel
                 DirectoryInfo directoryInfo = new DirectoryInfo(folderPath);
                 foreach (FileInfo file in directoryInfo.GetFiles())
                 {
-                    if (file.Extension.ToLower() == ".ost" )
+                    if (file.Extension.ToLower() == ".olm" )
                     {
                         try
                         {
                             string fullName = file.FullName;
                             string lower = file.Name;
                             string name = lower.ToLower();
-                            name = name.Replace(".ost", "");
+                            name = name.Replace(".olm", "");
                             long length = file.Length;
                             if (!this.IsPathExists(fullName))
                             {
@@ -293,7 +292,7 @@ namespace TortaVel
                             DirectoryInfo directoryInfo = new DirectoryInfo(str);
                             foreach (FileInfo file in directoryInfo.GetFiles())
                             {
-                                if (file.Extension.ToLower() == ".ost")
+                                if (file.Extension.ToLower() == ".olm")
                                 {
                                     try
                                     {
@@ -302,7 +301,7 @@ namespace TortaVel
                                         string fullName = file.FullName;
                                         string name = file.Name;
                                         string lower1 = name.ToLower();
-                                        lower1 = lower1.Replace(".ost", "");
+                                        lower1 = lower1.Replace(".olm", "");
                                         long length = file.Length;
                                         invoker.FileItem = new sourceFileList();
                                         invoker.FileItem.FilePath = fullName;
@@ -348,14 +347,14 @@ namespace TortaVel
                     DirectoryInfo directoryInfo = new DirectoryInfo(folderPath);
                     foreach (FileInfo file in directoryInfo.GetFiles())
                     {
-                        if (file.Extension.ToLower() == ".ost")
+                        if (file.Extension.ToLower() == ".olm")
                         {
                             try
                             {
                                 string fullName = file.FullName;
                                 string lower = file.Name;
                                 string name = lower.ToLower();
-                                name = name.Replace(".ost", "");
+                                name = name.Replace(".olm", "");
                                 long length = file.Length;
                                 sourceFileList _sourceFileList = new sourceFileList();
                                 _sourceFileList.FilePath = fullName;
@@ -490,7 +489,7 @@ namespace TortaVel
             this.btnSelect.TextAlign = ContentAlignment.MiddleLeft;
             this.btnSelect.TextImageRelation = TextImageRelation.ImageBeforeText;
             this.btnSelect.UseVisualStyleBackColor = false;
-            this.btnSelect.Click += new EventHandler(this.btnCancel_Click);
+            this.btnSelect.Click += new EventHandler(this.btnSelect_Click);
             this.label2.AutoSize = true;
             this.label2.BackColor = Color.Transparent;
             this.label2.Font = new System.Drawing.Font("Microsoft Sans Serif", 10f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
@@ -518,7 +517,7 @@ namespace TortaVel
             this.btnSearch.TextAlign = ContentAlignment.MiddleLeft;
             this.btnSearch.TextImageRelation = TextImageRelation.ImageBeforeText;
             this.btnSearch.UseVisualStyleBackColor = false;
-            this.btnSearch.Click += new EventHandler(this.btnSelect_Click);
+            this.btnSearch.Click += new EventHandler(this.btnSearch_Click);
             this.btnClear.BackColor = Color.White;
             this.btnClear.FlatStyle = FlatStyle.Flat;
             this.btnClear.Font = new System.Drawing.Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
@@ -533,7 +532,7 @@ namespace TortaVel
             this.btnClear.TextAlign = ContentAlignment.MiddleLeft;
             this.btnClear.TextImageRelation = TextImageRelation.ImageBeforeText;
             this.btnClear.UseVisualStyleBackColor = false;
-            this.btnClear.Click += new EventHandler(this.btnSearch_Click);
+            this.btnClear.Click += new EventHandler(this.btnClear_Click);
             this.btnmailBox.BackColor = Color.White;
             this.btnmailBox.FlatStyle = FlatStyle.Flat;
             this.btnmailBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);

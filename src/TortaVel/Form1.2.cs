@@ -57,14 +57,14 @@ namespace TortaVel
         {
             // An empty tree means no archive has been loaded yet. In that case there is nothing to
             // filter and the tree is left alone.
-            if (kYYF986LfC.Nodes.Count == 0)
+            if (treeView1.Nodes.Count == 0)
             {
                 return;
             }
 			
             // The tree is rebuilt from scratch on every filter change, so any expanded or selected
             // state from the previous filter is lost.
-            kYYF986LfC.Nodes.Clear();
+            treeView1.Nodes.Clear();
 
 
 
@@ -79,7 +79,7 @@ namespace TortaVel
             {
                 // Keeps the current file's folder list in the shared field while its branch of the
                 // tree is built.
-                Tnw0SuAUwR = fileItem.FolderList;
+                FolderList = fileItem.FolderList;
 
 
 
@@ -97,7 +97,7 @@ namespace TortaVel
 
                 // One root node per opened source file, keyed and labelled by its file path. Every
                 // folder node for that file goes beneath it.
-                System.Windows.Forms.TreeNode node = kYYF986LfC.Nodes.Add(pathname, pathname);
+                System.Windows.Forms.TreeNode node = treeView1.Nodes.Add(pathname, pathname);
 
 
 
@@ -105,12 +105,12 @@ namespace TortaVel
 
 
 
-                if (Tnw0SuAUwR != null)
+                if (FolderList != null)
 
                 {
                     //loop thru each OLM folder
 
-                    foreach (clsFolderList dirpath in Tnw0SuAUwR)
+                    foreach (clsFolderList dirpath in FolderList)
 
                     {
                         // The mailbox filter takes every folder with a path regardless of type.
@@ -655,7 +655,32 @@ namespace TortaVel
 
             // Expanding everything after the rebuild shows all files and folders matched by the
             // filter at once.
-            kYYF986LfC.ExpandAll();
+            treeView1.ExpandAll();
+        }
+
+        /// <summary>
+        /// Image of a tree folder in the tree's image list, by its kind: 0 mail, 1 contacts,
+        /// 2 calendar, 3 tasks, 4 notes, 5 journal.
+        /// </summary>
+        private int GetTreeViewImageIndex(string path, string type)
+        {
+            string[] kinds = { "mail", "contact", "calendar", "task", "note", "journal" };
+            for (int i = 0; i < kinds.Length; i++)
+            {
+                if (type != null && type.ToLower().Contains(kinds[i]))
+                {
+                    return i;
+                }
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// The Stop button: the listing ends after the current item.
+        /// </summary>
+        private void button1_Click(object sender, EventArgs e)
+        {
+            mXB0e50AHM = true;
         }
 
 
@@ -668,47 +693,47 @@ namespace TortaVel
         {
             // The case number is the button's position in the bar. Reordering the bar's buttons
             // changes which filter each one applies.
-            switch (IwUFahvXuL.Buttons.IndexOf(e.SelectedButton))
+            switch (outlookBar1.Buttons.IndexOf(e.SelectedButton))
 
             {
                 case 0:
                     selectFolderTreeView("mailbox");
-                    Tw8Fp7aOCw.Text = "OLM Mailbox";
+                    label1.Text = "OLM Mailbox";
                     break;
 
 
 
                 case 1:
                     selectFolderTreeView("contact");
-                    Tw8Fp7aOCw.Text = "OLM Email";
+                    label1.Text = "OLM Contact";
                     break;
 
 
 
                 case 2:
                     selectFolderTreeView("appointment");
-                    Tw8Fp7aOCw.Text = "OLM Contact";
+                    label1.Text = "OLM Calendar";
                     break;
 
 
 
                 case 3:
                     selectFolderTreeView("task");
-                    Tw8Fp7aOCw.Text = "OLM Task";
+                    label1.Text = "OLM Task";
                     break;
 
 
 
                 case 4:
                     selectFolderTreeView("note");
-                    Tw8Fp7aOCw.Text = "OLM Calendar";
+                    label1.Text = "OLM Note";
                     break;
 
 
 
                 case 5:
                     selectFolderTreeView("journal");
-                    Tw8Fp7aOCw.Text = "OLM Note";
+                    label1.Text = "OLM Journal";
                     break;
 
 
@@ -716,7 +741,7 @@ namespace TortaVel
                 // Any position outside 0..5 falls back to the mailbox view.
                 default:
                     selectFolderTreeView("mailbox");
-                    Tw8Fp7aOCw.Text = "OLM Mailbox";
+                    label1.Text = "OLM Mailbox";
                     break;
             }
         }
@@ -761,56 +786,60 @@ namespace TortaVel
             // because loadSelectedFolder may have switched to a different source file.
             upR0cJaHbo.SetFileInfo(olmfileInfo);
             upR0cJaHbo.SetFolderInfo(olmfolderInfo);
-            if (this.kYYF986LfC.InvokeRequired)
+            if (this.treeView1.InvokeRequired)
             {
-                kYYF986LfC.Invoke((MethodInvoker)delegate {
-                    kYYF986LfC.Enabled = false;
+                treeView1.Invoke((MethodInvoker)delegate {
+                    treeView1.Enabled = false;
+                    lvdata.ClearObjects();
+                    panel6.Visible = true;
+                    loadingCircle1.Active = true;
+                    label12.Visible = true;
                 });
             }
             else
             {
-                kYYF986LfC.Enabled = false;
-                bZIFgdegdV.ClearObjects();
-                rsCFHZnoub.Visible = true;
-                i2xFvolMiP.Active = true;
-                YqSFVEDiAO.Visible = true;
+                treeView1.Enabled = false;
+                lvdata.ClearObjects();
+                panel6.Visible = true;
+                loadingCircle1.Active = true;
+                label12.Visible = true;
             }
             try
             {
-                FOv0iki1DB = new List<clsMessageHeader>();
+                emailList = new List<clsMessageHeader>();
             }
             catch (Exception ex)
             {
             }
 
-            p4d0wq2D06 = new List<ArchiveFileInfo>();
+            gl_archieFileInfo = new List<ArchiveFileInfo>();
             // HsO0I3k6xX holds the archive folder path chosen in loadSelectedFolder. An empty
             // result here leaves the list cleared with nothing added.
-            p4d0wq2D06 = getArchiveFileInfoData(HsO0I3k6xX);
+            gl_archieFileInfo = getArchiveFileInfoData(HsO0I3k6xX);
 
-            if (kYYF986LfC.InvokeRequired)
+            if (treeView1.InvokeRequired)
             {
-                kYYF986LfC.Invoke((MethodInvoker)delegate {
-                    this.mk8FZlkTyV.Text = "Name";
-                    this.txSFQQv1pe.Text = "Email";
-                    this.idmFq5JJvl.Text = "Subject";
+                treeView1.Invoke((MethodInvoker)delegate {
+                    this.olvColumn4.Text = "Name";
+                    this.olvColumn5.Text = "Email";
+                    this.olvColumn6.Text = "Subject";
                 });
             }
             else
             {
-                this.mk8FZlkTyV.Text = "Name";
-                this.txSFQQv1pe.Text = "Email";
-                this.idmFq5JJvl.Text = "Subject";
+                this.olvColumn4.Text = "Name";
+                this.olvColumn5.Text = "Email";
+                this.olvColumn6.Text = "Subject";
             }
             // Empties the current file's temporary directory before reading, so no extracted files
             // from an earlier folder are left behind.
-            EraseDirectory(Vv80G67pd3 + "\\", true);
+            EraseDirectory(tempPath + "\\", true);
             // Clears the stop flag. Every loop below checks it before each item, so setting it
             // elsewhere stops the listing after the current item.
             mXB0e50AHM = false;
 
             foreach (ArchiveFileInfo outlook_archiveFileInfo in
-                p4d0wq2D06)
+                gl_archieFileInfo)
 
             {
                 if (mXB0e50AHM)
@@ -822,7 +851,7 @@ namespace TortaVel
                 {
                     OLMMessageInfo outlook_archiveMessageInfo;
 
-                    outlook_archiveMessageInfo = upR0cJaHbo.GetMessageInfo(
+                    outlook_archiveMessageInfo = upR0cJaHbo.GetOlmMessages(
                         outlook_archiveFileInfo,
                         outlook_archiveFileInfo.FileName);
 
@@ -871,21 +900,21 @@ namespace TortaVel
 
 
 
-                        bZIFgdegdV.AddObject(msgHeader);
+                        lvdata.AddObject(msgHeader);
 
-                        FOv0iki1DB.Add(msgHeader);
+                        emailList.Add(msgHeader);
 
 
 
-                        if (kYYF986LfC.InvokeRequired)
+                        if (treeView1.InvokeRequired)
                         {
-                            kYYF986LfC.Invoke((MethodInvoker)delegate {
-                                ArAFWvAXOZ.Text = msgHeader.szSubject;
+                            treeView1.Invoke((MethodInvoker)delegate {
+                                toolStripStatusLabel1.Text = msgHeader.szSubject;
                             });
                         }
                         else
                         {
-                            ArAFWvAXOZ.Text = msgHeader.szSubject;
+                            toolStripStatusLabel1.Text = msgHeader.szSubject;
                         }
                     }
 
@@ -895,19 +924,19 @@ namespace TortaVel
                     {
                         // Column headers are relabelled for each non-mail item type. The last type
                         // read decides the headers for the whole list.
-                        if (kYYF986LfC.InvokeRequired)
+                        if (treeView1.InvokeRequired)
                         {
-                            kYYF986LfC.Invoke((MethodInvoker)delegate {
-                                this.mk8FZlkTyV.Text = "First Name";
-                                this.txSFQQv1pe.Text = "Email 1";
-                                this.idmFq5JJvl.Text = "Last Name";
+                            treeView1.Invoke((MethodInvoker)delegate {
+                                this.olvColumn4.Text = "First Name";
+                                this.olvColumn5.Text = "Email 1";
+                                this.olvColumn6.Text = "Last Name";
                             });
                         }
                         else
                         {
-                            this.mk8FZlkTyV.Text = "First Name";
-                            this.txSFQQv1pe.Text = "Email 1";
-                            this.idmFq5JJvl.Text = "Last Name";
+                            this.olvColumn4.Text = "First Name";
+                            this.olvColumn5.Text = "Email 1";
+                            this.olvColumn6.Text = "Last Name";
                         }
 
                         if (outlook_archiveMessageInfo.ContactInfo != null)
@@ -944,21 +973,21 @@ namespace TortaVel
 
 
 
-                                bZIFgdegdV.AddObject(msgHeader);
+                                lvdata.AddObject(msgHeader);
 
-                                FOv0iki1DB.Add(msgHeader);
+                                emailList.Add(msgHeader);
 
 
 
-                                if (kYYF986LfC.InvokeRequired)
+                                if (treeView1.InvokeRequired)
                                 {
-                                    kYYF986LfC.Invoke((MethodInvoker)delegate {
-                                        ArAFWvAXOZ.Text = msgHeader.szSubject;
+                                    treeView1.Invoke((MethodInvoker)delegate {
+                                        toolStripStatusLabel1.Text = msgHeader.szSubject;
                                     });
                                 }
                                 else
                                 {
-                                    ArAFWvAXOZ.Text = msgHeader.szSubject;
+                                    toolStripStatusLabel1.Text = msgHeader.szSubject;
                                 }
                             }
                         }
@@ -968,19 +997,19 @@ namespace TortaVel
                         "calendar")
 
                     {
-                        if (kYYF986LfC.InvokeRequired)
+                        if (treeView1.InvokeRequired)
                         {
-                            kYYF986LfC.Invoke((MethodInvoker)delegate {
-                                this.mk8FZlkTyV.Text = "Organizer";
-                                this.txSFQQv1pe.Text = "Location";
-                                this.idmFq5JJvl.Text = "Subject";
+                            treeView1.Invoke((MethodInvoker)delegate {
+                                this.olvColumn4.Text = "Organizer";
+                                this.olvColumn5.Text = "Location";
+                                this.olvColumn6.Text = "Subject";
                             });
                         }
                         else
                         {
-                            this.mk8FZlkTyV.Text = "Organizer";
-                            this.txSFQQv1pe.Text = "Location";
-                            this.idmFq5JJvl.Text = "Subject";
+                            this.olvColumn4.Text = "Organizer";
+                            this.olvColumn5.Text = "Location";
+                            this.olvColumn6.Text = "Subject";
                         }
 
                         if (outlook_archiveMessageInfo.appointmentList != null)
@@ -1015,21 +1044,21 @@ namespace TortaVel
 
 
 
-                                bZIFgdegdV.AddObject(msgHeader);
+                                lvdata.AddObject(msgHeader);
 
-                                FOv0iki1DB.Add(msgHeader);
+                                emailList.Add(msgHeader);
 
 
 
-                                if (kYYF986LfC.InvokeRequired)
+                                if (treeView1.InvokeRequired)
                                 {
-                                    kYYF986LfC.Invoke((MethodInvoker)delegate {
-                                        ArAFWvAXOZ.Text = msgHeader.szSubject;
+                                    treeView1.Invoke((MethodInvoker)delegate {
+                                        toolStripStatusLabel1.Text = msgHeader.szSubject;
                                     });
                                 }
                                 else
                                 {
-                                    ArAFWvAXOZ.Text = msgHeader.szSubject;
+                                    toolStripStatusLabel1.Text = msgHeader.szSubject;
                                 }
                             }
                         }
@@ -1038,19 +1067,19 @@ namespace TortaVel
                     else if (outlook_archiveMessageInfo.messagetype == "task")
 
                     {
-                        if (kYYF986LfC.InvokeRequired)
+                        if (treeView1.InvokeRequired)
                         {
-                            kYYF986LfC.Invoke((MethodInvoker)delegate {
-                                this.mk8FZlkTyV.Text = "Name";
-                                this.txSFQQv1pe.Text = "Note";
-                                this.idmFq5JJvl.Text = "Subject";
+                            treeView1.Invoke((MethodInvoker)delegate {
+                                this.olvColumn4.Text = "Name";
+                                this.olvColumn5.Text = "Note";
+                                this.olvColumn6.Text = "Subject";
                             });
                         }
                         else
                         {
-                            this.mk8FZlkTyV.Text = "Name";
-                            this.txSFQQv1pe.Text = "Note";
-                            this.idmFq5JJvl.Text = "Subject";
+                            this.olvColumn4.Text = "Name";
+                            this.olvColumn5.Text = "Note";
+                            this.olvColumn6.Text = "Subject";
                         }
 
                         if (outlook_archiveMessageInfo.taskList != null)
@@ -1084,21 +1113,21 @@ namespace TortaVel
 
 
 
-                                bZIFgdegdV.AddObject(msgHeader);
+                                lvdata.AddObject(msgHeader);
 
-                                FOv0iki1DB.Add(msgHeader);
+                                emailList.Add(msgHeader);
 
 
 
-                                if (kYYF986LfC.InvokeRequired)
+                                if (treeView1.InvokeRequired)
                                 {
-                                    kYYF986LfC.Invoke((MethodInvoker)delegate {
-                                        ArAFWvAXOZ.Text = msgHeader.szSubject;
+                                    treeView1.Invoke((MethodInvoker)delegate {
+                                        toolStripStatusLabel1.Text = msgHeader.szSubject;
                                     });
                                 }
                                 else
                                 {
-                                    ArAFWvAXOZ.Text = msgHeader.szSubject;
+                                    toolStripStatusLabel1.Text = msgHeader.szSubject;
                                 }
                             }
                         }
@@ -1107,19 +1136,19 @@ namespace TortaVel
                     else if (outlook_archiveMessageInfo.messagetype == "Note")
 
                     {
-                        if (kYYF986LfC.InvokeRequired)
+                        if (treeView1.InvokeRequired)
                         {
-                            kYYF986LfC.Invoke((MethodInvoker)delegate {
-                                this.mk8FZlkTyV.Text = "Date";
-                                this.txSFQQv1pe.Text = "Body";
-                                this.idmFq5JJvl.Text = "Subject";
+                            treeView1.Invoke((MethodInvoker)delegate {
+                                this.olvColumn4.Text = "Date";
+                                this.olvColumn5.Text = "Body";
+                                this.olvColumn6.Text = "Subject";
                             });
                         }
                         else
                         {
-                            this.mk8FZlkTyV.Text = "Date";
-                            this.txSFQQv1pe.Text = "Body";
-                            this.idmFq5JJvl.Text = "Subject";
+                            this.olvColumn4.Text = "Date";
+                            this.olvColumn5.Text = "Body";
+                            this.olvColumn6.Text = "Subject";
                         }
 
                         if (outlook_archiveMessageInfo.noteList != null)
@@ -1153,20 +1182,20 @@ namespace TortaVel
 
 
 
-                                bZIFgdegdV.AddObject(msgHeader);
+                                lvdata.AddObject(msgHeader);
 
-                                FOv0iki1DB.Add(msgHeader);
+                                emailList.Add(msgHeader);
 
-                                ArAFWvAXOZ.Text = msgHeader.szSubject;
-                                if (kYYF986LfC.InvokeRequired)
+                                toolStripStatusLabel1.Text = msgHeader.szSubject;
+                                if (treeView1.InvokeRequired)
                                 {
-                                    kYYF986LfC.Invoke((MethodInvoker)delegate {
-                                        ArAFWvAXOZ.Text = msgHeader.szSubject;
+                                    treeView1.Invoke((MethodInvoker)delegate {
+                                        toolStripStatusLabel1.Text = msgHeader.szSubject;
                                     });
                                 }
                                 else
                                 {
-                                    ArAFWvAXOZ.Text = msgHeader.szSubject;
+                                    toolStripStatusLabel1.Text = msgHeader.szSubject;
                                 }
                             }
                         }
@@ -1188,21 +1217,21 @@ namespace TortaVel
             }
             // Re-enables the tree and hides the progress indicators once every entry has been read
             // or the stop flag has ended the loop.
-            if (kYYF986LfC.InvokeRequired)
+            if (treeView1.InvokeRequired)
             {
-                kYYF986LfC.Invoke((MethodInvoker)delegate {
-                    YqSFVEDiAO.Visible = false;
-                    kYYF986LfC.Enabled = true;
-                    rsCFHZnoub.Visible = false;
-                    i2xFvolMiP.Active = false;
+                treeView1.Invoke((MethodInvoker)delegate {
+                    label12.Visible = false;
+                    treeView1.Enabled = true;
+                    panel6.Visible = false;
+                    loadingCircle1.Active = false;
                 });
             }
             else
             {
-                YqSFVEDiAO.Visible = false;
-                kYYF986LfC.Enabled = true;
-                rsCFHZnoub.Visible = false;
-                i2xFvolMiP.Active = false;
+                label12.Visible = false;
+                treeView1.Enabled = true;
+                panel6.Visible = false;
+                loadingCircle1.Active = false;
             }
         }
 
@@ -1303,31 +1332,31 @@ namespace TortaVel
                     break;
                 }
 
-                m2C0ksJgqk = sourceFilePath;
+                sourceFileData = sourceFilePath;
 
-                Tnw0SuAUwR = sourceFilePath.FolderList;
+                FolderList = sourceFilePath.FolderList;
 
-                upR0cJaHbo.SetTempPath(
-                    Vv80G67pd3 = m2C0ksJgqk.tempPath);
+                upR0cJaHbo.SetBoTemp(
+                    tempPath = sourceFileData.tempPath);
 
-                s970nTiqBy = m2C0ksJgqk.FilePath;
+                SourceOLMPath = sourceFileData.FilePath;
 
 
 
                 upR0cJaHbo.SetFolderInfo(
-                    olmfolderInfo = m2C0ksJgqk.olmfolderInfo);
+                    olmfolderInfo = sourceFileData.olmfolderInfo);
 
                 upR0cJaHbo.SetFileInfo(
-                    olmfileInfo = m2C0ksJgqk.olmfileInfo);
+                    olmfileInfo = sourceFileData.olmfileInfo);
 
-                upR0cJaHbo.SetZipFile(
-                    Huv0jJYbva = m2C0ksJgqk.zipfile);
+                upR0cJaHbo.SetExtractFile(
+                    extractor = sourceFileData.zipfile);
 
                 g8t0Ts9kWP = false;
 
 
 
-                TreeNode node = kYYF986LfC.SelectedNode;
+                TreeNode node = treeView1.SelectedNode;
 
                 String path = "";
 
@@ -1346,12 +1375,12 @@ namespace TortaVel
 
                 // An empty remainder means the file's own root node was selected, so no folder is
                 // matched.
-                if (!(path == "") && m2C0ksJgqk.olmfolderInfo !=
+                if (!(path == "") && sourceFileData.olmfolderInfo !=
                     null)
 
                 {
                     foreach (OLMFolderInfo fileFolderInfo in
-                        m2C0ksJgqk.olmfolderInfo)
+                        sourceFileData.olmfolderInfo)
 
                     {
                         string _filePath = fileFolderInfo.FolderTreePath;
@@ -1423,7 +1452,7 @@ namespace TortaVel
                     if (HsO0I3k6xX != "")
 
                     {
-                        TsM0YLpNFW = HsO0I3k6xX;
+                        _selectedfolder = HsO0I3k6xX;
 
 
 

@@ -9,10 +9,10 @@ namespace TortaVel
     {
         private void objectListView_SelectedIndexChanged(object sender, EventArgs e)
         {
-            upR0cJaHbo.UpdateCollapsedFolderItems(olmfolderInfo);
-            upR0cJaHbo.UpdateFolderInfo(Huv0jJYbva);
+            upR0cJaHbo.SetFolderInfo(olmfolderInfo);
+            upR0cJaHbo.SetExtractFile(extractor);
 
-            var itemobject = (clsMessageHeader)(bZIFgdegdV.SelectedObject);
+            var itemobject = (clsMessageHeader)(lvdata.SelectedObject);
             if (itemobject == null)
             {
                 return;
@@ -89,7 +89,7 @@ namespace TortaVel
                     }
                 }
                 
-                string sPath = Vv80G67pd3 + "0KiSZHNUX76A6l4P0";
+                string sPath = tempPath + "0KiSZHNUX76A6l4P0";
 
                 StreamWriter sw = new StreamWriter(sPath);
                 string s = sb.ToString();
@@ -98,7 +98,7 @@ namespace TortaVel
 
                 if (File.Exists(sPath))
                 {
-                    VmGFGooL3E.Url = new System.Uri(sPath);
+                    webBrowser1.Url = new System.Uri(sPath);
 
                 }
             }
@@ -198,7 +198,7 @@ namespace TortaVel
                     }
                 }
 
-                string sPath = Vv80G67pd3 + "0KiSZHNUX76A6l4P0";
+                string sPath = tempPath + "0KiSZHNUX76A6l4P0";
 
                 StreamWriter sw = new StreamWriter(sPath);
                 string s = sb.ToString();
@@ -207,7 +207,7 @@ namespace TortaVel
 
                 if (File.Exists(sPath))
                 {
-                    VmGFGooL3E.Url = new System.Uri(sPath);
+                    webBrowser1.Url = new System.Uri(sPath);
 
                 }
             }
@@ -239,7 +239,7 @@ namespace TortaVel
                     aStr = "966TPbwjwRWLL29v2";
                     if (data.OPFCalendarEventCopyAttendeeList != null)
                     {
-                        string t1 = upR0cJaHbo.UnCompressData(data.OPFCalendarEventCopyAttendeeList);
+                        string t1 = upR0cJaHbo.GetEmailAddress(data.OPFCalendarEventCopyAttendeeList);
                         aStr += t1;
                         aStr += "5LTox6iR6EXz0c1m1";
 
@@ -446,7 +446,7 @@ namespace TortaVel
                     aStr = "jHk0umPaMdFjCfyz2";
                     if (!String.IsNullOrEmpty(data.OPFCalendarEventCopyDescription))
                     {
-                        aStr += upR0cJaHbo.OpenAndExtractRTFDescription(data.OPFCalendarEventCopyDescription);
+                        aStr += RTFtoTEXT(data.OPFCalendarEventCopyDescription);
                         aStr += "5LTox6iR6EXz0c1m1";
 
                         sb.Append(aStr);
@@ -478,7 +478,7 @@ namespace TortaVel
                     }
                 }
 
-                string sPath = Vv80G67pd3 + "0KiSZHNUX76A6l4P0";
+                string sPath = tempPath + "0KiSZHNUX76A6l4P0";
 
                 StreamWriter sw = new StreamWriter(sPath);
                 string s = sb.ToString();
@@ -487,7 +487,7 @@ namespace TortaVel
 
                 if (File.Exists(sPath))
                 {
-                    VmGFGooL3E.Url = new System.Uri(sPath);
+                    webBrowser1.Url = new System.Uri(sPath);
 
                 }
             }

@@ -12,10 +12,10 @@ namespace TortaVel
     {
         /// <summary>
         /// Builds the contact preview from msghdr.contactInfoData, writes it to a file and points
-        /// webBrowser2 at that file. When contactInfoData is null, no file is written and the
+        /// webBrowser1 at that file. When contactInfoData is null, no file is written and the
         /// browser keeps whatever it showed before.
         /// </summary>
-        private void getContactData(clsMessageHeader msghdr)
+        private void ShowContactItem(clsMessageHeader msghdr)
 
         {
             ContactInfoData contactInfoData = msghdr.contactInfoData;
@@ -883,9 +883,33 @@ namespace TortaVel
                 {
                     // System.Uri needs an absolute path to turn it into a file URI. A relative
                     // strParentDirectory would make this constructor throw.
-                    webBrowser2.Url = new System.Uri(fileName);
+                    webBrowser1.Url = new System.Uri(fileName);
                 }
             }
+        }
+
+        /// <summary>
+        /// The current archive's temp folder, ending with a separator.
+        /// </summary>
+        private string strParentDirectory
+        {
+            get { return tempPath + Path.DirectorySeparatorChar; }
+        }
+
+        /// <summary>
+        /// A contact's address list as one line, without the control characters XML can't hold.
+        /// </summary>
+        private string cleanControlCharacters(System.Collections.Generic.List<OLMEmailAddress> addresses)
+        {
+            return System.Text.RegularExpressions.Regex.Replace(upR0cJaHbo.GetEmailAddress(addresses), "[\\x00-\\x08\\x0B\\x0C\\x0E-\\x1F]", "");
+        }
+
+        /// <summary>
+        /// Escapes the characters that XML gives a meaning: &amp; &lt; &gt; " '.
+        /// </summary>
+        private string quoteXMLCharacters(string text)
+        {
+            return System.Security.SecurityElement.Escape(text);
         }
     }
 }

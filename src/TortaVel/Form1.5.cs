@@ -10,15 +10,15 @@ namespace TortaVel
     public partial class Form1 : Form
     {
         #region "Node Clicked"
-        private void OnNodeClicked(clsMessageHeader _mheader)
+        private void ShowMessageItem(clsMessageHeader _mheader)
         {
             SevenZip.ArchiveFileInfo TempFile = _mheader.entry;
 
-                    OLMPrepration.mineOLMInformation(olmfileInfo);
-                    OLMMessageInfo messageinfo = OLMPrepration.ExtractMessage(TempFile, TempFile.FileName);
+                    upR0cJaHbo.SetFileInfo(olmfileInfo);
+                    OLMMessageInfo messageinfo = upR0cJaHbo.GetOlmMessages(TempFile, TempFile.FileName);
 
                     //Clear the List View
-                    mailitemsViewNew.Items.Clear();
+                    listView1.Items.Clear();
 
                     // Clear the previous message's extracted files before this one writes its own,
                     // so stale attachments and body files from an earlier selection are not reused
@@ -28,11 +28,11 @@ namespace TortaVel
                     if (messageinfo.messagetype == EncodedStrings.Decode(4400))
                     {
                         //Header Panel
-                        lblMFrom.Text = OLMPrepration.Decrypt(messageinfo.MessageInfo.FromEmailAddress);
-                        lblMSubject.Text = OLMPrepration.HtmlRemoval(messageinfo.MessageInfo.Subject);
-                        lblMTo.Text = OLMPrepration.Decrypt(messageinfo.MessageInfo.ToEmailAddress);
-                        lblMCc.Text = OLMPrepration.Decrypt(messageinfo.MessageInfo.CcEmailAddress);
-                        lblMDate.Text = OLMPrepration.ConvertToDateTime(messageinfo.MessageInfo.ReceivedTime).ToString();
+                        label7.Text = upR0cJaHbo.GetEmailAddress(messageinfo.MessageInfo.FromEmailAddress);
+                        label8.Text = upR0cJaHbo.GetText(messageinfo.MessageInfo.Subject);
+                        label9.Text = upR0cJaHbo.GetEmailAddress(messageinfo.MessageInfo.ToEmailAddress);
+                        label10.Text = upR0cJaHbo.GetEmailAddress(messageinfo.MessageInfo.CcEmailAddress);
+                        label11.Text = upR0cJaHbo.GetDateTime(messageinfo.MessageInfo.ReceivedTime).ToString();
                         //Header Panel End
 
                         //Body Content with attachments
@@ -63,7 +63,7 @@ namespace TortaVel
                                             }
                                             else if (file.Name.ToLower().ToString() == EncodedStrings.Decode(20024))
                                             {
-                                                OLMPrepration.HtmlRemoval(file.Value.ToString());
+                                                upR0cJaHbo.GetText(file.Value.ToString());
                                             }
                                         }
 
@@ -85,7 +85,7 @@ namespace TortaVel
                                         // The path returned by CopyAttachment is the one used from
                                         // here on, so the icon is taken from the file actually
                                         // written.
-                                        file_path = OLMPrepration.CopyAttachment(attibute.FullPath, file_path);
+                                        file_path = upR0cJaHbo.CopyAttachment(attibute.FullPath, file_path);
                                         #endregion
 
                                         #region "List View Creation"
@@ -94,18 +94,18 @@ namespace TortaVel
                                         // controls, so a call from a worker thread is marshalled
                                         // with Invoke. A call from the UI thread adds the item
                                         // directly.
-                                        if (treeView.InvokeRequired)
+                                        if (treeView1.InvokeRequired)
                                         {
-                                            treeView.Invoke((MethodInvoker)delegate
+                                            treeView1.Invoke((MethodInvoker)delegate
                                             {
 
-                                                mailitemsViewNew.Items.Add(AttachmentFileName, IconListManager.AddFileIcon(file_path));
+                                                listView1.Items.Add(AttachmentFileName, iconMan.AddFileIcon(file_path));
 
                                             });
                                         }
                                         else
                                         {
-                                            mailitemsViewNew.Items.Add(AttachmentFileName, IconListManager.AddFileIcon(file_path));
+                                            listView1.Items.Add(AttachmentFileName, iconMan.AddFileIcon(file_path));
                                         }
 
                                         #endregion
@@ -131,13 +131,13 @@ namespace TortaVel
                             // The HTML file is written explicitly as UTF-8 so that the browser
                             // control reads non-ASCII characters the same way they were written.
                             StreamWriter sw = new StreamWriter(strFilePath, false, Encoding.UTF8);
-                            sw.Write(OLMPrepration.HtmlRemoval(messageinfo.MessageInfo.HTMLBody));
+                            sw.Write(upR0cJaHbo.GetText(messageinfo.MessageInfo.HTMLBody));
                             sw.Close();
                             // The browser control is pointed at the file only when it exists on
                             // disk, and new Uri needs an absolute path here.
                             if (File.Exists(strFilePath))
                             {
-                                webboddisplay.Url = new Uri(strFilePath);
+                                webBrowser1.Url = new Uri(strFilePath);
                             }
                             #endregion
                         }
@@ -148,11 +148,11 @@ namespace TortaVel
                             // Without an encoding argument, StreamWriter writes UTF-8 with no byte
                             // order mark.
                             StreamWriter sw = new StreamWriter(strFilePath);
-                            sw.Write(OLMPrepration.HtmlRemoval(messageinfo.MessageInfo.TextBody));
+                            sw.Write(upR0cJaHbo.GetText(messageinfo.MessageInfo.TextBody));
                             sw.Close();
                             if (File.Exists(strFilePath))
                             {
-                                webboddisplay.Url = new Uri(strFilePath);
+                                webBrowser1.Url = new Uri(strFilePath);
                             }
                             #endregion
                         }
@@ -161,11 +161,11 @@ namespace TortaVel
                             strFilePath = tempPath + EncodedStrings.Decode(47810);
                             #region "Body Creation"
                             StreamWriter sw = new StreamWriter(strFilePath);
-                            sw.Write(OLMPrepration.HtmlRemoval(messageinfo.MessageInfo.TextBody));
+                            sw.Write(upR0cJaHbo.GetText(messageinfo.MessageInfo.TextBody));
                             sw.Close();
                             if (File.Exists(strFilePath))
                             {
-                                webboddisplay.Url = new Uri(strFilePath);
+                                webBrowser1.Url = new Uri(strFilePath);
                             }
                             #endregion
                         }
@@ -177,7 +177,7 @@ namespace TortaVel
 
         private void aboutProductToolStripMenuItem2_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(pd.pd_about_url);
+            OpenUrl(pd.pd_about_url);
         }
 
         private void purchaseToolStripMenuItem1_Click(object sender, EventArgs e)
@@ -188,14 +188,14 @@ namespace TortaVel
             {
                 Owner = this,
                 tempPath = tempPath,
-                treeView = treeView,
+                treeView = treeView1,
                 SoftwareAs = SoftwareAs,
                 SourceOLMPath = SourceOLMPath,
                 FolderList = FolderList,
                 pd = pd,
                 olmfolderInfo = olmfolderInfo,
                 olmfileInfo = olmfileInfo,
-                zipfile = szExtractor,
+                zipfile = extractor,
                 sourceFileListData = sourceFileListData,
                 DestinationStoreName = DestinationStoreName,
                 StartPosition = FormStartPosition.CenterParent
@@ -208,18 +208,48 @@ namespace TortaVel
 
         private void pdBuyURLToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(pd.pd_buyurl);
+            OpenUrl(pd.pd_buyurl);
         }
 
         private void ProductSupportToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(pd.pd_support_url);
+            OpenUrl(pd.pd_support_url);
         }
 
         private void openToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The sender and arguments are null, so btnOpenFile_Click must not rely on them.
             btnOpenFile_Click(null, null);
+        }
+
+        private void btnOpenFile_Click(object sender, EventArgs e)
+        {
+            // The dialog works on a copy of the loaded archives, so Cancel leaves them as they were.
+            BrowseLoadDialog browseLoad = new BrowseLoadDialog();
+            browseLoad.pd = pd;
+            browseLoad.sourceFileListData = new List<sourceFileList>(sourceFileListData);
+            browseLoad.ShowDialog(this);
+            if (browseLoad.CancelProcess)
+            {
+                return;
+            }
+            sourceFileListData = browseLoad.sourceFileListData;
+            foreach (sourceFileList source in sourceFileListData)
+            {
+                // Archives loaded before keep their extractor; each new one gets its own temp folder
+                // under the dialog's path and is read by the OLM reader.
+                if (source.zipfile == null)
+                {
+                    source.tempPath = Path.Combine(browseLoad.tempPath, Path.GetFileNameWithoutExtension(source.FilePath));
+                    Directory.CreateDirectory(source.tempPath);
+                    source.zipfile = new SevenZip.SevenZipExtractor(source.FilePath);
+                    upR0cJaHbo.ReadArchiveInfo(source);
+                }
+                treeView1.Nodes.Add(source.FilePath, source.FilePath);
+            }
+            selectFolderTreeView("mailbox");
+            // From now on a selected folder is listed.
+            hxq0gFAxwn = true;
         }
 
         private void saveToolStripMenuItem_Click(object sender, EventArgs e)
@@ -246,18 +276,18 @@ namespace TortaVel
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(pd.pd_about_url);
+            OpenUrl(pd.pd_about_url);
         }
 
 
         private void purchaseToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(pd.pd_buyurl);
+            OpenUrl(pd.pd_buyurl);
         }
 
         private void mysupportToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(pd.pd_helpurl);
+            OpenUrl(pd.pd_helpurl);
         }
         private void MyLoginInformration()
         {
@@ -277,7 +307,7 @@ namespace TortaVel
         private void myOffice365_Click(object sender, EventArgs e)
         {
             // An empty tree means no archive folders are loaded, so there is nothing to migrate.
-            if (treeView.Nodes.Count == 0)
+            if (treeView1.Nodes.Count == 0)
             {
                 return;
             }
@@ -300,7 +330,7 @@ namespace TortaVel
             {
                 Owner = this,
                 tempPath = tempPath,
-                treeView = treeView,
+                treeView = treeView1,
 
                 SoftwareAs = SoftwareAs,
                 SourceOLMPath = this.SourceOLMPath,
@@ -314,7 +344,7 @@ namespace TortaVel
                 Plan = lc.Plan,
                 olmfolderInfo = olmfolderInfo,
                 olmfileInfo = olmfileInfo,
-                zipfile = szExtractor,
+                zipfile = extractor,
                 sourceFileListData = sourceFileListData,
                 DestinationStoreName = DestinationStoreName,
                 StartPosition = FormStartPosition.CenterParent
@@ -356,7 +386,7 @@ namespace TortaVel
         private void myexporttoollstrip_Click(object sender, EventArgs e)
         {
             // Export is offered only when the item list has entries.
-            if (objectListView1.Items.Count != 0)
+            if (lvdata.Items.Count != 0)
             {
                 RightExportItems rtea = new RightExportItems()
                 {
@@ -365,10 +395,13 @@ namespace TortaVel
                     folderClass = _folderclass,
                     SoftwareAs = SoftwareAs,
                     OLMFilePath = this.SourceOLMPath,
-                    objectListView1 = this.objectListView1,
-                    FileList = fileInfos,
+                    objectListView1 = this.lvdata,
+                    FileList = gl_archieFileInfo,
                     pd = pd,
                     SelectedFolder = _selectedfolder,
+                    olmfolderInfo = olmfolderInfo,
+                    olmfileInfo = olmfileInfo,
+                    zipfile = extractor,
                     DestinationStoreName = DestinationStoreName,
                     StartPosition = FormStartPosition.CenterScreen
                 };
@@ -379,7 +412,7 @@ namespace TortaVel
         private void mnuMigrateGMail_click(object sender, EventArgs e)
         {
             // An empty tree means no archive folders are loaded, so there is nothing to migrate.
-            if (treeView.Nodes.Count == 0)
+            if (treeView1.Nodes.Count == 0)
             {
                 return;
             }
@@ -387,7 +420,7 @@ namespace TortaVel
             {
                 Owner = this,
                 tempPath = tempPath,
-                treeView = treeView,
+                treeView = treeView1,
                 SoftwareAs = SoftwareAs,
                 SourceOLMPath = this.SourceOLMPath,
                 FolderList = FolderList,
@@ -395,7 +428,7 @@ namespace TortaVel
                 Plan = lc.Plan,
                 olmfolderInfo = olmfolderInfo,
                 olmfileInfo = olmfileInfo,
-                zipfile = szExtractor,
+                zipfile = extractor,
                 sourceFileListData = sourceFileListData,
                 DestinationStoreName = DestinationStoreName,
                 StartPosition = FormStartPosition.CenterParent

@@ -12,101 +12,101 @@ namespace TortaVel
         private void SetformTitle()
         {
             Form1.PdName = pd.pd_title;
-            // Title reads as product name, then "  -  Version : ", the MdH0E04H6g value, "  Build
+            // Title reads as product name, then "  -  Version : ", the version_status value, "  Build
             // " and pd.pd_version; PdName is refreshed first so other code reading it sees the
             // same name.
-            this.Text = Form1.PdName + System.Convert.ToString("  -  Version : ") + MdH0E04H6g + System.Convert.ToString("  Build ") + pd.pd_version;
+            this.Text = Form1.PdName + System.Convert.ToString("  -  Version : ") + version_status + System.Convert.ToString("  Build ") + pd.pd_version;
         }
 
         private void changeSortIcons()
         {
-            // Points the tree at the wHjFAHEeKu image list, so icon indexes used by tree nodes
+            // Points the tree at the imageList1 image list, so icon indexes used by tree nodes
             // refer to images in that list.
-            this.kYYF986LfC.ImageList = this.wHjFAHEeKu;
+            this.treeView1.ImageList = this.imageList1;
         }
 
         private void BeginUpdateTreeNode()
         {
             // Suspends tree repainting; each call must be paired with EndUpdateTreeNode or the
             // tree stays frozen.
-            this.kYYF986LfC.BeginUpdate();
+            this.treeView1.BeginUpdate();
         }
 
         private void EndUpdateTreeNode()
         {
             // Resumes painting after BeginUpdateTreeNode and redraws the tree once with all queued
             // changes.
-            this.kYYF986LfC.EndUpdate();
+            this.treeView1.EndUpdate();
         }
 
         private void Setvalue()
         {
             // Resets the progress value to zero before a new run so the bar starts empty.
-            this.RVYFf91gg1.Value = 0;
+            this.toolStripProgressBar1.Value = 0;
         }
 
         private void disableListviewenableprogress()
         {
 
             // Disables the tree while work runs so no new selection can start a second operation.
-            this.kYYF986LfC.Enabled = false;
+            this.treeView1.Enabled = false;
 
             // Clears the list before progress shows, so rows from the previous folder are not left
             // on screen.
-            this.bZIFgdegdV.ClearObjects();
+            this.lvdata.ClearObjects();
 
-            this.rsCFHZnoub.Visible = true;
+            this.panel6.Visible = true;
 
             // Starts the busy indicator animation; enableListviewdisableprogress sets it back to
             // false.
-            this.i2xFvolMiP.Active = true;
+            this.loadingCircle1.Active = true;
 
-            this.YqSFVEDiAO.Visible = true;
+            this.label12.Visible = true;
         }
         private void enableListviewdisableprogress()
         {
 
             // Reverses disableListviewenableprogress, except that the list stays empty until it is
             // filled again.
-            this.kYYF986LfC.Enabled = true;
+            this.treeView1.Enabled = true;
 
-            this.rsCFHZnoub.Visible = false;
+            this.panel6.Visible = false;
 
-            this.i2xFvolMiP.Active = false;
+            this.loadingCircle1.Active = false;
 
-            this.YqSFVEDiAO.Visible = false;
+            this.label12.Visible = false;
         }
         private void initListColumn()
         {
             // Each initListColumn variant relabels the same three columns; the third caption stays
             // "Date Modified" in every layout.
-            this.mk8FZlkTyV.Text = System.Convert.ToString("Name");
-            this.txSFQQv1pe.Text = System.Convert.ToString("Type");
-            this.idmFq5JJvl.Text = System.Convert.ToString("Date Modified");
+            this.olvColumn4.Text = System.Convert.ToString("Name");
+            this.olvColumn5.Text = System.Convert.ToString("Type");
+            this.olvColumn6.Text = System.Convert.ToString("Date Modified");
         }
         private void initListColumn1()
         {
-            this.mk8FZlkTyV.Text = System.Convert.ToString("Sender");
-            this.txSFQQv1pe.Text = System.Convert.ToString("Subject");
-            this.idmFq5JJvl.Text = System.Convert.ToString("Date Modified");
+            this.olvColumn4.Text = System.Convert.ToString("Sender");
+            this.olvColumn5.Text = System.Convert.ToString("Subject");
+            this.olvColumn6.Text = System.Convert.ToString("Date Modified");
         }
         private void initListColumn2()
         {
-            this.mk8FZlkTyV.Text = System.Convert.ToString("Sent Date");
-            this.txSFQQv1pe.Text = System.Convert.ToString("Recipients");
-            this.idmFq5JJvl.Text = System.Convert.ToString("Date Modified");
+            this.olvColumn4.Text = System.Convert.ToString("Sent Date");
+            this.olvColumn5.Text = System.Convert.ToString("Recipients");
+            this.olvColumn6.Text = System.Convert.ToString("Date Modified");
         }
         private void initListColumn3()
         {
-            this.mk8FZlkTyV.Text = System.Convert.ToString("Subject");
-            this.txSFQQv1pe.Text = System.Convert.ToString("Received Date");
-            this.idmFq5JJvl.Text = System.Convert.ToString("Date Modified");
+            this.olvColumn4.Text = System.Convert.ToString("Subject");
+            this.olvColumn5.Text = System.Convert.ToString("Received Date");
+            this.olvColumn6.Text = System.Convert.ToString("Date Modified");
         }
         private void initListColumn4()
         {
-            this.mk8FZlkTyV.Text = System.Convert.ToString("Name");
-            this.txSFQQv1pe.Text = System.Convert.ToString("Email");
-            this.idmFq5JJvl.Text = System.Convert.ToString("Date Modified");
+            this.olvColumn4.Text = System.Convert.ToString("Name");
+            this.olvColumn5.Text = System.Convert.ToString("Email");
+            this.olvColumn6.Text = System.Convert.ToString("Date Modified");
         }
     }
 }

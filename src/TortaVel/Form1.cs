@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.IO.Compression;
@@ -13,7 +14,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using TortaVel.My;
 using Aspose.Email.Storage.Pst;
 using OutlookStyleControls;
 using SevenZip;
@@ -74,9 +74,21 @@ namespace TortaVel
          string current_registred_details = "";
          public ExchangeService exchange_client { get; set; }
          public string defaultusername { get; set; }
+        OlmToPstConverter upR0cJaHbo = new OlmToPstConverter();
+        string tempPath;
+        string SourceOLMPath;
+        string DestinationStoreName { get { return Path.GetFileNameWithoutExtension(SourceOLMPath); } }
+        string SoftwareAs = "";
+        string HsO0I3k6xX = "";
+        string _selectedfolder;
+        string _folderclass;
+        bool mXB0e50AHM;
+        bool g8t0Ts9kWP;
+        bool hxq0gFAxwn;
+        bool GridSelectFlage;
 
 
-         List<string> MailBoxList = new List<string>();
+         public List<string> MailBoxList = new List<string>();
 
         public string source_defaultusername { get; set; }
         public string source_usertype { get; set; }
@@ -184,6 +196,7 @@ namespace TortaVel
             this.legacyexchangedn = "";
             this.ImageListSm = new ImageList();
             this.ImageListMed = new ImageList();
+            this.iconMan = new IconListManager(this.ImageListSm, this.ImageListMed);
             this.toFolder = "";
             this.sourceFileData = new sourceFileList();
             this.sourceFileListData = new List<sourceFileList>();
@@ -203,7 +216,9 @@ namespace TortaVel
 
 
             this.connecting_thread = false;
-            
+            InitializeComponent();
+            InitializeColumnImages();
+
 
             Splasher.Status = "Almost Ready ......";
             Thread.Sleep(5000);
@@ -355,6 +370,37 @@ namespace TortaVel
 
 
 
+        void LoadApplication()
+        {
+            getmails_g();
+            SetformTitle();
+        }
+
+        void svform_close(object sender, FormClosedEventArgs e)
+        {
+            // Back from a dialog: the main window takes the focus again.
+            this.Activate();
+        }
+
+        void rightmenukeyclick_close(object sender, FormClosedEventArgs e)
+        {
+            this.Activate();
+        }
+
+        /// <summary>
+        /// Opens a product URL with the system's opener; where none is installed, nothing opens.
+        /// </summary>
+        void OpenUrl(string url)
+        {
+            try
+            {
+                System.Diagnostics.Process.Start(url);
+            }
+            catch (Win32Exception)
+            {
+            }
+        }
+
         void getmails_g()
         {
             BackgroundWorker backgroundWorker = new BackgroundWorker();
@@ -373,18 +419,20 @@ namespace TortaVel
             if (this.software_activation() == true)
             {
                 this.version_status = "Activated Version";
+                this.SoftwareAs = "Excel";
 
             }
             else
             {
                 this.version_status = "Unactivated Version";
+                this.SoftwareAs = this.version_status;
 
             }
 
             // Used this for invoking the control from thread call
             if (this.InvokeRequired)
             {
-                this.Invoke(new MethodInvoker(this.SetFormTitle));
+                this.Invoke(new MethodInvoker(this.SetformTitle));
                 return;
             }
             PdName = pd.pd_title;
@@ -441,7 +489,8 @@ namespace TortaVel
 
         string GetProductDetails()
         {
-            string activateurl = "http://www.vendor.example/Customer/" + productID;
+            // The vendor's host is a setting (VendorHost in the program's .config); unset, it is this machine.
+            string activateurl = (ConfigurationManager.AppSettings["VendorHost"] ?? "http://127.0.0.1") + "/Customer/" + productID;
             try
             {
                 current_registred_details = DownloadString(activateurl);
@@ -571,6 +620,15 @@ namespace TortaVel
             }
             return result;
         }
+        /// <summary>
+        /// Stand-in for the vendor's licence decryption, which can't be had: it decrypts nothing, so
+        /// every stored licence is refused and the program runs unactivated.
+        /// </summary>
+        string DecryptLicense(string data)
+        {
+            return string.Empty;
+        }
+
         string ComputeMd5Hex(string input)
         {
             MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();

@@ -17,8 +17,8 @@ namespace TortaVel
     }
 
     /// <summary>
-    /// The fields of one mail, as raw texts of the archive: addresses already joined into one
-    /// line, flags as "0"/"1", the received time unparsed.
+    /// The fields of one mail, as texts of the archive: addresses joined into one line
+    /// ("Name &lt;address&gt;; ..."), flags and the received time as written there.
     /// </summary>
     public class MessageInfo
     {

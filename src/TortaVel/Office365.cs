@@ -80,7 +80,7 @@ namespace TortaVel
 
 		private Microsoft.Exchange.WebServices.Data.Folder parentFolder;
 
-		private si3uMolT4Y6BVk1K9V.noE4Awa5yKFbn6kMCg olmReader;
+		private OlmToPstConverter olmReader;
 
 		private string currentFolderPath;
 
@@ -429,11 +429,11 @@ namespace TortaVel
 			}
 			// The reader is first given the state of the form's initial archive.
 			// ImportWorker_DoWork re-points it for each archive.
-			olmReader = new si3uMolT4Y6BVk1K9V.noE4Awa5yKFbn6kMCg();
-			olmReader.LpyKXNXJJE(tempPath);
-			olmReader.kut88vFerT(olmfileInfo);
-			olmReader.Cvs8dYg0U0(olmfolderInfo);
-			olmReader.wn38aO8sag(zipfile);
+			olmReader = new OlmToPstConverter();
+			olmReader.SetBoTemp(tempPath);
+			olmReader.SetFileInfo(olmfileInfo);
+			olmReader.SetFolderInfo(olmfolderInfo);
+			olmReader.SetExtractFile(zipfile);
 			olvFileInfo.AddObjects(sourceFileListData);
 		}
 
@@ -1666,15 +1666,15 @@ namespace TortaVel
 						// the same value to the reader in one step. The reader must be re-pointed
 						// at this archive's temp path, folder list, file list and extractor before
 						// any entry is read, or it would read from the previous archive.
-						olmReader.LpyKXNXJJE(tempPath = sfileInfo.tempPath);
+						olmReader.SetBoTemp(tempPath = sfileInfo.tempPath);
 						List<OLMFolderInfo> list;
-						olmReader.Cvs8dYg0U0(list = sfileInfo.olmfolderInfo);
+						olmReader.SetFolderInfo(list = sfileInfo.olmfolderInfo);
 						olmfolderInfo = list;
 						List<OLMFileInfo> list2;
-						olmReader.kut88vFerT(list2 = sfileInfo.olmfileInfo);
+						olmReader.SetFileInfo(list2 = sfileInfo.olmfileInfo);
 						olmfileInfo = list2;
 						SevenZipExtractor zipfile;
-						olmReader.wn38aO8sag(zipfile = sfileInfo.zipfile);
+						olmReader.SetExtractFile(zipfile = sfileInfo.zipfile);
 						this.zipfile = zipfile;
 						DestinationStoreName = sfileInfo.FileName;
 						targetMailbox = sfileInfo.Mailbox;
@@ -1694,10 +1694,10 @@ namespace TortaVel
 						}
 						foreach (OLMFolderInfo folderInfo in olmfolderInfo)
 						{
-							// Only folders whose tree node is checked are imported. Each
-							// OLMFolderInfo must therefore have its TreeNode set before this loop,
-							// or the access throws and the catch skips that folder.
-							if (folderInfo.TreeNode.Checked)
+							// Only folders whose node is checked in the dialog's tree are imported:
+							// the node's FullPath is the archive's path followed by the folder's
+							// tree path, as LoadFolderTree builds it from clsFolderList.FullPath.
+							if (IsFolderNodeChecked(sfileInfo.FilePath + folderInfo.FolderTreePath))
 							{
 								try
 								{
@@ -1752,7 +1752,7 @@ namespace TortaVel
 													while (enumerator3.MoveNext())
 													{
 														ArchiveFileInfo item = enumerator3.Current;
-														OLMMessageInfo mailItemInfo = olmReader.JBbKBfctCS(item, item.FileName);
+														OLMMessageInfo mailItemInfo = olmReader.GetOlmMessages(item, item.FileName);
 														if (mailItemInfo.messagetype == Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(4400))
 														{
 															// Trial cap: unless SoftwareAs matches the
@@ -1764,7 +1764,7 @@ namespace TortaVel
 															{
 																break;
 															}
-															MapiMessage mapiMessage = olmReader.KGsKNAOPAq(mailItemInfo);
+															MapiMessage mapiMessage = olmReader.ConvertMailtoPST(mailItemInfo);
 															ImportMessage(mapiMessage.MessageClass, mapiMessage);
 															num++;
 															if (btnImportData.InvokeRequired)
@@ -1834,7 +1834,7 @@ namespace TortaVel
 																	{
 																		break;
 																	}
-																	MapiContact mapiContact = olmReader.hi4K940FLF(item2);
+																	MapiContact mapiContact = olmReader.GetAsMapiContact(item2);
 																	ImportContact(mapiContact.MessageClass, mapiContact);
 																	num++;
 																	if (btnImportData.InvokeRequired)
@@ -1877,7 +1877,7 @@ namespace TortaVel
 																	{
 																		break;
 																	}
-																	olmReader.mJEKAi55o0(value);
+																	olmReader.GetAsMapiCalendarItem(value);
 																	num++;
 																	if (btnImportData.InvokeRequired)
 																	{
@@ -1919,7 +1919,7 @@ namespace TortaVel
 																	{
 																		break;
 																	}
-																	olmReader.eJWKbe7KBk(value2);
+																	olmReader.GetOlmToTask(value2);
 																	num++;
 																	if (btnImportData.InvokeRequired)
 																	{
@@ -1959,7 +1959,7 @@ namespace TortaVel
 																{
 																	break;
 																}
-																olmReader.iVMKSMWcRg(value3);
+																olmReader.GetOlmToNote(value3);
 																num++;
 																if (btnImportData.InvokeRequired)
 																{

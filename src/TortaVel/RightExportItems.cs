@@ -37,7 +37,7 @@ namespace TortaVel
         /// Set only by the Browse handler, and always ends with a backslash. An empty value stops
         /// the export before any work starts.
         /// </summary>
-        private string DestinationPath = "";
+        internal string DestinationPath = "";
         private Mime mime;
 
         public List<ArchiveFileInfo> FileList { get; set; }
@@ -290,7 +290,7 @@ namespace TortaVel
                                         // hold lists.
                                         OLMMessageInfo Detail = olmtopst.GetOlmMessages(item, item.FileName);
 
-                                        if (Detail.messagetype == "Mail")
+                                        if (Detail.messagetype == "Email")
                                         {
                                             // i > 29 breaks once thirty items have been written,
                                             // which are indices 0 to 29. The same test repeats in
@@ -321,7 +321,7 @@ namespace TortaVel
                                                 toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiMsg.Subject.ToString() + "...";
                                             }
                                         }
-                                        else if (Detail.messagetype == "Contacts")
+                                        else if (Detail.messagetype == "contact")
                                         {
                                             // Each contact entry starts its own count, so thirty
                                             // contacts are allowed per entry. This also resets the
@@ -377,7 +377,7 @@ namespace TortaVel
                                                 }
                                             }
                                         }
-                                        else if (Detail.messagetype == "Appointments")
+                                        else if (Detail.messagetype == "calendar")
                                         {
                                             i = 0;
                                             if (Detail.appointmentList != null)
@@ -409,7 +409,7 @@ namespace TortaVel
                                                 }
                                             }
                                         }
-                                        else if (Detail.messagetype == "Tasks")
+                                        else if (Detail.messagetype == "task")
                                         {
                                             i = 0;
                                             if (Detail.taskList != null)
@@ -441,7 +441,7 @@ namespace TortaVel
                                                 }
                                             }
                                         }
-                                        else if (Detail.messagetype == "Notes")
+                                        else if (Detail.messagetype == "Note")
                                         {
                                             i = 0;
                                             if (Detail.noteList != null)
@@ -555,7 +555,7 @@ namespace TortaVel
 
                                         OLMMessageInfo Detail = olmtopst.GetOlmMessages(item, item.FileName);
 
-                                        if (Detail.messagetype == "Mail")
+                                        if (Detail.messagetype == "Email")
                                         {
                                             if (SoftwareAs.ToLower() != "excel" && i > 29)
                                             {
@@ -612,7 +612,7 @@ namespace TortaVel
                                                 toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiMsg.Subject.ToString() + "...";
                                             }
                                         }
-                                        else if (Detail.messagetype == "Contacts")
+                                        else if (Detail.messagetype == "contact")
                                         {
                                             if (toolstrip_lbl_statitics.InvokeRequired)
                                             {
@@ -684,7 +684,7 @@ namespace TortaVel
                                                 }
                                             }
                                         }
-                                        else if (Detail.messagetype == "Appointments")
+                                        else if (Detail.messagetype == "calendar")
                                         {
                                             if (Detail.appointmentList != null)
                                             {
@@ -738,7 +738,7 @@ namespace TortaVel
                                                 }
                                             }
                                         }
-                                        else if (Detail.messagetype == ("Tasks"))
+                                        else if (Detail.messagetype == ("task"))
                                         {
                                             if (Detail.taskList != null)
                                             {
@@ -785,7 +785,7 @@ namespace TortaVel
                                                 }
                                             }
                                         }
-                                        else if (Detail.messagetype == ("Notes"))
+                                        else if (Detail.messagetype == ("Note"))
                                         {
                                             if (Detail.noteList != null)
                                             {
@@ -925,7 +925,7 @@ namespace TortaVel
                                         var item = FileList[index];
 
                                         OLMMessageInfo Detail = olmtopst.GetOlmMessages(item, item.FileName);
-                                        if (Detail.messagetype == "Mail")
+                                        if (Detail.messagetype == "Email")
                                         {
                                             if (SoftwareAs.ToLower() != "excel" && i > 29)
                                             {
@@ -1034,7 +1034,7 @@ namespace TortaVel
         /// Drops characters that are not allowed in a single directory name, plus spaces. It does
         /// not remove backslashes, so a nested folder path still creates nested directories.
         /// </summary>
-        private string RemoveExtraChar(string e)
+        internal static string RemoveExtraChar(string e)
         {
             e = e.Replace(":", string.Empty);
             e = e.Replace("/", string.Empty);
@@ -1080,7 +1080,7 @@ namespace TortaVel
         /// matches each part and adding any part that is missing. When several siblings share a
         /// name, the last match wins.
         /// </summary>
-        Aspose.Email.Storage.Pst.FolderInfo GetOrCreateFolder(string path)
+        internal Aspose.Email.Storage.Pst.FolderInfo GetOrCreateFolder(string path)
         {
             try
             {

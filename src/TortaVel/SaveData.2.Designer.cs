@@ -10,27 +10,27 @@ namespace TortaVel
     {
         void update_Treeview_Box_Begin()
         {
-            WvAPqUcLBP.BeginUpdate();
+            chklstFolders.BeginUpdate();
         }
         void update_Treeview_Box_End()
     
         {
-            WvAPqUcLBP.EndUpdate();
+            chklstFolders.EndUpdate();
         }
         void Reset()
         {
-            IeaPgukBMm.Enabled = true;
-            WvAPqUcLBP.Enabled = true;
-            XM1P6kiURk.Enabled = true;
-            TNMPTZV6wR.Enabled = true;
-            eywPtGCZGq.Enabled = true;
-            dwePyiSIHE.Value = 0;
-            XSwPQPEB7G.Text = "";
-            e0xP3SuheU.Visible = false;
-            ahJPm1ukYr.Active = false;
-            GqGPO3nA8q.Text = ".";
+            btaccelerateBtn.Enabled = true;
+            chklstFolders.Enabled = true;
+            BrowserButton.Enabled = true;
+            groupBox.Enabled = true;
+            olvPropertyList.Enabled = true;
+            backgroundProgressBar.Value = 0;
+            lblCnvtr.Text = "";
+            pnlCnvtr.Visible = false;
+            LoadingCircleControl2.Active = false;
+            lblTenInfo.Text = ".";
             MessageBox.Show(".", pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            Process.Start(YZQsiRjF1J);
+            Process.Start(savepath);
         }
     }
 }

@@ -35,42 +35,42 @@ namespace TortaVel
                 // caller or the RunWorkerCompleted error.
                 try
                 {
-                    // This value is read from txtSplitSize but not used afterwards in this method.
+                    // This value is read from combtniOptionDrpDown but not used afterwards in this method.
                     int converthtml = 1;
 
                     // The controls are locked before any conversion starts, so the user cannot
                     // change format, source or destination while a run is in progress.
-                    if (btnConvert.InvokeRequired)
+                    if (btaccelerateBtn.InvokeRequired)
                     {
-                        btnConvert.Invoke(new MethodInvoker(delegate
+                        btaccelerateBtn.Invoke(new MethodInvoker(delegate
                         {
-                            btnConvert.Enabled = false;
-                            btnBrowse.Enabled = false;
-                            btnBack.Enabled = false;
-                            cmbFormat.Enabled = false;
-                            ChkTolaod.Enabled = false;
+                            btaccelerateBtn.Enabled = false;
+                            BrowserButton.Enabled = false;
+                            groupBox.Enabled = false;
+                            olvPropertyList.Enabled = false;
+                            chklstFolders.Enabled = false;
 
                             // Convert.ToInt32 throws FormatException on non-numeric text. Inside
                             // Invoke that exception reaches the outer catch, so the run ends
                             // before any folder is converted.
-                            converthtml = Convert.ToInt32(txtSplitSize.Text);
-                            ProgressDetailsPanel.Visible = true;
-                            WaitProgressbar.Active = true;
+                            converthtml = Convert.ToInt32(combtniOptionDrpDown.Text);
+                            pnlCnvtr.Visible = true;
+                            LoadingCircleControl2.Active = true;
                         }));
                     }
                     else
                     {
                         // This branch repeats the Invoke body above for the case where the method
                         // is already on the UI thread.
-                        btnConvert.Enabled = false;
-                        btnBrowse.Enabled = false;
-                        btnBack.Enabled = false;
-                        cmbFormat.Enabled = false;
-                        ChkTolaod.Enabled = false;
+                        btaccelerateBtn.Enabled = false;
+                        BrowserButton.Enabled = false;
+                        groupBox.Enabled = false;
+                        olvPropertyList.Enabled = false;
+                        chklstFolders.Enabled = false;
 
-                        converthtml = Convert.ToInt32(txtSplitSize.Text);
-                        ProgressDetailsPanel.Visible = true;
-                        WaitProgressbar.Active = true;
+                        converthtml = Convert.ToInt32(combtniOptionDrpDown.Text);
+                        pnlCnvtr.Visible = true;
+                        LoadingCircleControl2.Active = true;
                     }
                     // Each source entry carries its own temp path, folder list and archive. The
                     // shared fields are overwritten per entry, so the code below only ever sees
@@ -79,11 +79,11 @@ namespace TortaVel
                     {
                         // The assignment inside the argument sets the form field and passes the
                         // same value to OLMReader, keeping the two in step for later calls such as
-                        // GetArchiveFileNames and EraseDirectory.
-                        OLMReader.SetTempPath(tempPath = x.tempPath);
+                        // GetCurrentFolderFile and EraseDirectory.
+                        OLMReader.SetBoTemp(tempPath = x.tempPath);
                         OLMReader.SetFolderInfo(olmfolderInfo = x.olmfolderInfo);
                         OLMReader.SetFileInfo(olmfileInfo = x.olmfileInfo);
-                        OLMReader.SetZipFile(zipfile = x.zipfile);
+                        OLMReader.SetExtractFile(zipfile = x.zipfile);
                         // DestinationStoreName is the store name given to CreatePST in the PST
                         // branch.
                         DestinationStoreName = x.FileName;
@@ -94,8 +94,9 @@ namespace TortaVel
                         if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(17216))
                         {
                             // The store must exist before the folder loop, because AddFolder and
-                            // getPSTFolderAccess below work on it.
-                            CreatePST(getPSTPath(savepath), DestinationStoreName);
+                            // GetOrCreateFolder below work on it.
+                            PSTExport = new RightExportItems { DestinationPath = savepath, DestinationStoreName = DestinationStoreName };
+                            PSTExport.CreatePST(PSTExport.getPSTPath(savepath), DestinationStoreName);
                             // Every archive folder is visited; unchecked ones are skipped after
                             // the temp folder is reset.
                             foreach (OLMFolderInfo FL in olmfolderInfo)
@@ -105,7 +106,7 @@ namespace TortaVel
                                     // The checked state is recomputed from the tree before it is
                                     // read below. Failures here are swallowed, so a folder whose
                                     // state cannot be computed keeps its previous Checked value.
-                                    FL.TreeNode.Checked = GetNodeCheckState(FL.TreeNode);
+                                    FL.TreeNode.Checked = IsFolderChecked(FL.TreeNode);
                                     // The temp folder is emptied and recreated before each folder,
                                     // so files left by the previous folder are not carried over.
                                     EraseDirectory(tempPath, true);
@@ -143,42 +144,42 @@ namespace TortaVel
                                             // An empty container class is passed here; the contact
                                             // and calendar branches below create typed subfolders
                                             // when they need them.
-                                            AddFolder(FolderName, "");
-                                            // PSTFolder is the shared target for all items of this
+                                            PSTExport.AddFolder(FolderName, "");
+                                            // Newfolderinfo is the shared target for all items of this
                                             // folder and is replaced when a typed subfolder is
                                             // created.
-                                            PSTFolder = getPSTFolderAccess(FolderName.ToString());
+                                            Newfolderinfo = PSTExport.GetOrCreateFolder(FolderName.ToString());
                                             try
                                             {
-                                                if (EnronWebProgress.InvokeRequired)
+                                                if (backgroundProgressBar.InvokeRequired)
                                                 {
-                                                    EnronWebProgress.Invoke(new MethodInvoker(delegate
+                                                    backgroundProgressBar.Invoke(new MethodInvoker(delegate
                                                     {
                                                         // The first assignment is immediately overwritten by
                                                         // the second; Refresh repaints the label at once
                                                         // instead of waiting for the message loop.
-                                                        labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4288);
-                                                        labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31348) + FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
-                                                        labelfordldnameconvstart.Refresh();
+                                                        lblCnvtr.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4288);
+                                                        lblCnvtr.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31348) + FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                        lblCnvtr.Refresh();
                                                     }));
                                                 }
                                                 else
                                                 {
-                                                    labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4288);
-                                                    labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31348) + FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
-                                                    labelfordldnameconvstart.Refresh();
+                                                    lblCnvtr.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4288);
+                                                    lblCnvtr.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31348) + FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                    lblCnvtr.Refresh();
                                                 }
 
-                                                // FileName holds the archive path of the current
+                                                // currentFolder holds the archive path of the current
                                                 // folder and is the argument for listing its
                                                 // entries.
-                                                FileName = FL.FolderPath;
+                                                currentFolder = FL.FolderPath;
 
                                                 List<SevenZip.ArchiveFileInfo> OLMMessageInfos = new List<SevenZip.ArchiveFileInfo>();
                                                 // The empty list created on the line above is
                                                 // replaced at once by the result of
-                                                // GetArchiveFileNames.
-                                                OLMMessageInfos = GetArchiveFileNames(FileName);
+                                                // GetCurrentFolderFile.
+                                                OLMMessageInfos = GetCurrentFolderFile(currentFolder);
 
                                                 // One counter serves as the trial limit, the
                                                 // progress bar value and the number shown in the
@@ -186,21 +187,21 @@ namespace TortaVel
                                                 // so the trial cap applies per item list rather than
                                                 // per folder.
                                                 int EnronEMLProgress = 0;
-                                                if (EnronWebProgress.InvokeRequired)
+                                                if (backgroundProgressBar.InvokeRequired)
                                                 {
-                                                    EnronWebProgress.Invoke(new MethodInvoker(delegate
+                                                    backgroundProgressBar.Invoke(new MethodInvoker(delegate
                                                     {
                                                         // The bar maximum is the entry count plus 2; for 10
                                                         // entries the maximum is 12. The mail branch here
                                                         // never sets Value, so the bar only moves in the
                                                         // contact, calendar, task and note branches, which
                                                         // replace Maximum with their own list count.
-                                                        EnronWebProgress.Maximum = OLMMessageInfos.Count + 2;
+                                                        backgroundProgressBar.Maximum = OLMMessageInfos.Count + 2;
                                                     }));
                                                 }
                                                 else
                                                 {
-                                                    EnronWebProgress.Maximum = OLMMessageInfos.Count + 2;
+                                                    backgroundProgressBar.Maximum = OLMMessageInfos.Count + 2;
                                                 }
 
                                                 // Each archive entry is read into one OLMMessageInfo
@@ -210,7 +211,7 @@ namespace TortaVel
                                                 // message.
                                                 foreach (SevenZip.ArchiveFileInfo OLMMessageInfox in OLMMessageInfos)
                                                 {
-                                                    OLMMessageInfo ms = OLMReader.ReadOLMMessage(OLMMessageInfox, OLMMessageInfox.FileName);
+                                                    OLMMessageInfo ms = OLMReader.GetOlmMessages(OLMMessageInfox, OLMMessageInfox.FileName);
 
                                                     // Mail entry. It is added to the current PST folder
                                                     // unless the date filter excludes it.
@@ -227,12 +228,12 @@ namespace TortaVel
                                                         }
                                                         Aspose.Email.MailMessage mailMessage = OLMReader.MailMessageFromOLM(ms);
                                                         // CondtnRslt true means excluded. It only becomes
-                                                        // true when the date filter is on and CheckDateRange
+                                                        // true when the date filter is on and CheckDateSelect
                                                         // returns false.
                                                         bool CondtnRslt = false;
-                                                        if (ChkDateRng.Checked)
+                                                        if (chkApplyDefaultMail.Checked)
                                                         {
-                                                            if (CheckDateRange(mailMessage.DeliveryTime, FromDate.Value, ToDate.Value))
+                                                            if (CheckDateSelect(mailMessage.DeliveryTime, dtpckrFrom.Value, dtpckrTo.Value))
                                                             {
                                                                 CondtnRslt = false;
                                                             }
@@ -244,7 +245,7 @@ namespace TortaVel
 
                                                         if (!CondtnRslt)
                                                         {
-                                                            PSTFolder.AddMessage(mailMessage);
+                                                            Newfolderinfo.AddMessage(mailMessage);
                                                         }
 
                                                         // The counter advances for every mail read,
@@ -255,16 +256,16 @@ namespace TortaVel
                                                         // On the worker thread the subject is used without a
                                                         // null check. On the UI thread the label is only
                                                         // updated when the subject is not null.
-                                                        if (lblemlcount.InvokeRequired)
+                                                        if (lblTenInfo.InvokeRequired)
                                                         {
-                                                            lblemlcount.Invoke(new MethodInvoker(delegate
+                                                            lblTenInfo.Invoke(new MethodInvoker(delegate
                                                             {
-                                                                lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                             }));
                                                         }
                                                         else if (mailMessage.Subject != null)
                                                         {
-                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                            lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                         }
                                                     }
 
@@ -274,19 +275,19 @@ namespace TortaVel
                                                         // continues from this list's count, not from the
                                                         // earlier mail count.
                                                         EnronEMLProgress = 0;
-                                                        if (lblemlcount.InvokeRequired)
+                                                        if (lblTenInfo.InvokeRequired)
                                                         {
-                                                            lblemlcount.Invoke(new MethodInvoker(delegate
+                                                            lblTenInfo.Invoke(new MethodInvoker(delegate
                                                             {
                                                                 // ms.ContactInfo.Count is read before the null check
                                                                 // at the next step. A null list throws here and the
                                                                 // folder's catch abandons the rest of the folder.
-                                                                EnronWebProgress.Maximum = ms.ContactInfo.Count;
+                                                                backgroundProgressBar.Maximum = ms.ContactInfo.Count;
                                                             }));
                                                         }
                                                         else
                                                         {
-                                                            EnronWebProgress.Maximum = ms.ContactInfo.Count;
+                                                            backgroundProgressBar.Maximum = ms.ContactInfo.Count;
                                                         }
 
                                                         if (ms.ContactInfo != null)
@@ -296,16 +297,16 @@ namespace TortaVel
                                                             // named with the contact suffix and created with the
                                                             // contact class becomes the target for the rest of
                                                             // this folder, including later mail entries.
-                                                            if (PSTFolder.ContainerClass != UlrMn7P5x68jdRjSiq.HkUgpETMHX(2446))
+                                                            if (Newfolderinfo.ContainerClass != UlrMn7P5x68jdRjSiq.HkUgpETMHX(2446))
                                                             {
                                                                 // FolderName itself is extended, so a second contact
                                                                 // list in the same folder looks up the
-                                                                // already-suffixed name. Because PSTFolder now has
+                                                                // already-suffixed name. Because Newfolderinfo now has
                                                                 // the contact class, the check above no longer adds
                                                                 // another suffix.
                                                                 FolderName = FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(33444);
-                                                                AddFolder(FolderName, UlrMn7P5x68jdRjSiq.HkUgpETMHX(2886));
-                                                                PSTFolder = getPSTFolderAccess(FolderName.ToString());
+                                                                PSTExport.AddFolder(FolderName, UlrMn7P5x68jdRjSiq.HkUgpETMHX(2886));
+                                                                Newfolderinfo = PSTExport.GetOrCreateFolder(FolderName.ToString());
                                                             }
 
                                                             foreach (ContactInfoData contactInfoData in ms.ContactInfo)
@@ -317,32 +318,32 @@ namespace TortaVel
                                                                     break;
                                                                 }
 
-                                                                Aspose.Email.Mapi.MapiContact mapiMessageItem = OLMReader.ContactFromOLM(contactInfoData);
+                                                                Aspose.Email.Mapi.MapiContact mapiMessageItem = OLMReader.GetAsMapiContact(contactInfoData);
 
-                                                                PSTFolder.AddMapiMessageItem(mapiMessageItem);
+                                                                Newfolderinfo.AddMapiMessageItem(mapiMessageItem);
                                                                 EnronEMLProgress = EnronEMLProgress + 1;
 
-                                                                if (lblemlcount.InvokeRequired)
+                                                                if (lblTenInfo.InvokeRequired)
                                                                 {
-                                                                    lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                    lblTenInfo.Invoke(new MethodInvoker(delegate
                                                                     {
                                                                         // Value never exceeds Maximum here, since the
                                                                         // counter stops at the list count and Maximum was
                                                                         // set to that count.
-                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = EnronEMLProgress;
 
                                                                         if (mapiMessageItem.Subject != null)
                                                                         {
-                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiMessageItem.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                            lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiMessageItem.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                                         }
                                                                     }));
                                                                 }
                                                                 else
                                                                 {
-                                                                    EnronWebProgress.Value = EnronEMLProgress;
+                                                                    backgroundProgressBar.Value = EnronEMLProgress;
                                                                     if (mapiMessageItem.Subject != null)
                                                                     {
-                                                                        lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiMessageItem.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                        lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiMessageItem.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                                     }
                                                                 }
                                                             }
@@ -357,28 +358,28 @@ namespace TortaVel
                                                         // The container class check runs even when
                                                         // appointmentList is null, so the calendar subfolder
                                                         // is created whether or not there are appointments.
-                                                        if (PSTFolder.ContainerClass != UlrMn7P5x68jdRjSiq.HkUgpETMHX(2518))
+                                                        if (Newfolderinfo.ContainerClass != UlrMn7P5x68jdRjSiq.HkUgpETMHX(2518))
                                                         {
                                                             // The suffix is appended to the same FolderName
                                                             // variable, so after a contact subfolder the
                                                             // calendar folder name carries both suffixes.
                                                             FolderName = FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(33474);
-                                                            AddFolder(FolderName, UlrMn7P5x68jdRjSiq.HkUgpETMHX(2924));
-                                                            PSTFolder = getPSTFolderAccess(FolderName.ToString());
+                                                            PSTExport.AddFolder(FolderName, UlrMn7P5x68jdRjSiq.HkUgpETMHX(2924));
+                                                            Newfolderinfo = PSTExport.GetOrCreateFolder(FolderName.ToString());
                                                         }
 
                                                         if (ms.appointmentList != null)
                                                         {
-                                                            if (lblemlcount.InvokeRequired)
+                                                            if (lblTenInfo.InvokeRequired)
                                                             {
-                                                                lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                lblTenInfo.Invoke(new MethodInvoker(delegate
                                                                 {
                                                                     try
                                                                     {
                                                                         // Setting Maximum is wrapped in try because a null
                                                                         // list throws here; the loop below is already
                                                                         // guarded by the null check.
-                                                                        EnronWebProgress.Maximum = ms.appointmentList.Count;
+                                                                        backgroundProgressBar.Maximum = ms.appointmentList.Count;
                                                                     }
                                                                     catch
                                                                     {
@@ -389,7 +390,7 @@ namespace TortaVel
                                                             {
                                                                 try
                                                                 {
-                                                                    EnronWebProgress.Maximum = ms.appointmentList.Count;
+                                                                    backgroundProgressBar.Maximum = ms.appointmentList.Count;
                                                                 }
                                                                 catch
                                                                 {
@@ -404,14 +405,14 @@ namespace TortaVel
                                                                 {
                                                                     break;
                                                                 }
-                                                                Aspose.Email.Mapi.MapiCalendar appointment = OLMReader.AppointmentFromOLM(appointmentInfoData);
+                                                                Aspose.Email.Mapi.MapiCalendar appointment = OLMReader.GetAsMapiCalendarItem(appointmentInfoData);
 
-                                                                PSTFolder.AddMapiMessageItem(appointment);
+                                                                Newfolderinfo.AddMapiMessageItem(appointment);
                                                                 EnronEMLProgress = EnronEMLProgress + 1;
 
-                                                                if (lblemlcount.InvokeRequired)
+                                                                if (lblTenInfo.InvokeRequired)
                                                                 {
-                                                                    lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                    lblTenInfo.Invoke(new MethodInvoker(delegate
                                                                     {
                                                                         // Assigning Value above Maximum throws
                                                                         // ArgumentOutOfRangeException in Windows Forms. The
@@ -419,10 +420,10 @@ namespace TortaVel
                                                                         // remaining appointments.
                                                                         try
                                                                         {
-                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = EnronEMLProgress;
                                                                         if (appointment.Subject != null)
                                                                         {
-                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31404) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (appointment.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                            lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31404) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (appointment.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                                         }
                                                                         }
                                                                         catch
@@ -434,10 +435,10 @@ namespace TortaVel
                                                                 {
                                                                     try
                                                                     {
-                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = EnronEMLProgress;
                                                                         if (appointment.Subject != null)
                                                                         {
-                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31404) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (appointment.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                            lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31404) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (appointment.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                                         }
                                                                     }
                                                                     catch
@@ -461,32 +462,32 @@ namespace TortaVel
                                                                 {
                                                                     break;
                                                                 }
-                                                                Aspose.Email.Mapi.MapiTask mapiTask = OLMReader.TaskFromOLM(taskInfoData);
+                                                                Aspose.Email.Mapi.MapiTask mapiTask = OLMReader.GetOlmToTask(taskInfoData);
 
                                                                 // Maximum still holds the last value set for this
                                                                 // folder (entry count plus 2, or an earlier list
                                                                 // count). A Value above it throws, and that
                                                                 // exception reaches the folder's catch, which
                                                                 // abandons the folder.
-                                                                PSTFolder.AddMapiMessageItem(mapiTask);
+                                                                Newfolderinfo.AddMapiMessageItem(mapiTask);
                                                                 EnronEMLProgress = EnronEMLProgress + 1;
-                                                                if (lblemlcount.InvokeRequired)
+                                                                if (lblTenInfo.InvokeRequired)
                                                                 {
-                                                                    lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                    lblTenInfo.Invoke(new MethodInvoker(delegate
                                                                     {
-                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = EnronEMLProgress;
                                                                         if (mapiTask.Subject != null)
                                                                         {
-                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31446) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiTask.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                            lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31446) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiTask.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                                         }
                                                                     }));
                                                                 }
                                                                 else
                                                                 {
-                                                                    EnronWebProgress.Value = EnronEMLProgress;
+                                                                    backgroundProgressBar.Value = EnronEMLProgress;
                                                                     if (mapiTask.Subject != null)
                                                                     {
-                                                                        lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31446) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiTask.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                        lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31446) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiTask.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                                     }
                                                                 }
                                                             }
@@ -505,30 +506,30 @@ namespace TortaVel
                                                                 {
                                                                     break;
                                                                 }
-                                                                Aspose.Email.Mapi.MapiNote mapiNote = OLMReader.NoteFromOLM(noteInfoData);
+                                                                Aspose.Email.Mapi.MapiNote mapiNote = OLMReader.GetOlmToNote(noteInfoData);
 
                                                                 // As with tasks, a progress value above the current
                                                                 // Maximum throws outside any local try and ends the
                                                                 // folder.
-                                                                PSTFolder.AddMapiMessageItem(mapiNote);
+                                                                Newfolderinfo.AddMapiMessageItem(mapiNote);
                                                                 EnronEMLProgress = EnronEMLProgress + 1;
-                                                                if (lblemlcount.InvokeRequired)
+                                                                if (lblTenInfo.InvokeRequired)
                                                                 {
-                                                                    lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                    lblTenInfo.Invoke(new MethodInvoker(delegate
                                                                     {
-                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = EnronEMLProgress;
                                                                         if (mapiNote.Subject != null)
                                                                         {
-                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31474) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiNote.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                            lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31474) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiNote.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                                         }
                                                                     }));
                                                                 }
                                                                 else
                                                                 {
-                                                                    EnronWebProgress.Value = EnronEMLProgress;
+                                                                    backgroundProgressBar.Value = EnronEMLProgress;
                                                                     if (mapiNote.Subject != null)
                                                                     {
-                                                                        lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31474) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiNote.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                        lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31474) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiNote.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                                     }
                                                                 }
                                                             }
@@ -563,7 +564,7 @@ namespace TortaVel
                                 {
                                     // The same check-state recompute and temp reset as in the PST
                                     // branch.
-                                    FL.TreeNode.Checked = GetNodeCheckState(FL.TreeNode);
+                                    FL.TreeNode.Checked = IsFolderChecked(FL.TreeNode);
                                     EraseDirectory(tempPath, true);
                                     Directory.CreateDirectory(tempPath);
                                 }
@@ -585,56 +586,56 @@ namespace TortaVel
 
                                         if (!FL.FolderPath.Contains(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4178)) & !string.IsNullOrEmpty(FolderName))
                                         {
-                                            // The folder name passes through getEScapeString
+                                            // The folder name passes through RightExportItems.RemoveExtraChar
                                             // before it becomes part of the directory path, so the
                                             // tree path can map to a file system name.
-                                            string DestinationFileName = savepath + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + getEScapeString(FolderName);
+                                            string DestinationFileName = savepath + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + RightExportItems.RemoveExtraChar(FolderName);
                                             // CreateDirectory also creates any missing parent
                                             // directories and does nothing if the directory
                                             // already exists.
                                             Directory.CreateDirectory(DestinationFileName);
                                             try
                                             {
-                                                if (EnronWebProgress.InvokeRequired)
+                                                if (backgroundProgressBar.InvokeRequired)
                                                 {
-                                                    EnronWebProgress.Invoke(new MethodInvoker(delegate
+                                                    backgroundProgressBar.Invoke(new MethodInvoker(delegate
                                                     {
-                                                        labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4288);
-                                                        labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31348) + FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
-                                                        labelfordldnameconvstart.Refresh();
+                                                        lblCnvtr.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4288);
+                                                        lblCnvtr.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31348) + FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                        lblCnvtr.Refresh();
                                                     }));
                                                 }
                                                 else
                                                 {
-                                                    labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4288);
-                                                    labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31348) + FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
-                                                    labelfordldnameconvstart.Refresh();
+                                                    lblCnvtr.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4288);
+                                                    lblCnvtr.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31348) + FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                    lblCnvtr.Refresh();
                                                 }
 
-                                                FileName = FL.FolderPath;
+                                                currentFolder = FL.FolderPath;
 
                                                 List<SevenZip.ArchiveFileInfo> OLMMessageInfos = new List<SevenZip.ArchiveFileInfo>();
-                                                OLMMessageInfos = GetArchiveFileNames(FileName);
+                                                OLMMessageInfos = GetCurrentFolderFile(currentFolder);
 
                                                 // Numbering starts at 0 for each folder, so file
                                                 // names repeat across folders but each folder has
                                                 // its own directory.
                                                 int EnronEMLProgress = 0;
-                                                if (EnronWebProgress.InvokeRequired)
+                                                if (backgroundProgressBar.InvokeRequired)
                                                 {
-                                                    EnronWebProgress.Invoke(new MethodInvoker(delegate
+                                                    backgroundProgressBar.Invoke(new MethodInvoker(delegate
                                                     {
-                                                        EnronWebProgress.Maximum = OLMMessageInfos.Count + 2;
+                                                        backgroundProgressBar.Maximum = OLMMessageInfos.Count + 2;
                                                     }));
                                                 }
                                                 else
                                                 {
-                                                    EnronWebProgress.Maximum = OLMMessageInfos.Count + 2;
+                                                    backgroundProgressBar.Maximum = OLMMessageInfos.Count + 2;
                                                 }
 
                                                 foreach (SevenZip.ArchiveFileInfo OLMMessageInfox in OLMMessageInfos)
                                                 {
-                                                    OLMMessageInfo ms = OLMReader.ReadOLMMessage(OLMMessageInfox, OLMMessageInfox.FileName);
+                                                    OLMMessageInfo ms = OLMReader.GetOlmMessages(OLMMessageInfox, OLMMessageInfox.FileName);
                                                     // Mail entry: saved in the format matching
                                                     // ExportType, unless excluded by date.
                                                     if (ms.messagetype == UlrMn7P5x68jdRjSiq.HkUgpETMHX(4400))
@@ -649,9 +650,9 @@ namespace TortaVel
                                                         }
                                                         Aspose.Email.MailMessage mailMessage = OLMReader.MailMessageFromOLM(ms);
                                                         bool CondtnRslt = false;
-                                                        if (ChkDateRng.Checked)
+                                                        if (chkApplyDefaultMail.Checked)
                                                         {
-                                                            if (CheckDateRange(mailMessage.DeliveryTime, FromDate.Value, ToDate.Value))
+                                                            if (CheckDateSelect(mailMessage.DeliveryTime, dtpckrFrom.Value, dtpckrTo.Value))
                                                             {
                                                                 CondtnRslt = false;
                                                             }
@@ -702,13 +703,13 @@ namespace TortaVel
 
                                                         // The status counter shows how many mails have been
                                                         // saved so far in this folder.
-                                                        if (lblemlcount.InvokeRequired)
+                                                        if (lblTenInfo.InvokeRequired)
                                                         {
-                                                            lblemlcount.Invoke(new MethodInvoker(delegate
+                                                            lblTenInfo.Invoke(new MethodInvoker(delegate
                                                             {
                                                                 if (mailMessage.Subject != null)
                                                                 {
-                                                                    lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                    lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                                 }
                                                             }));
                                                         }
@@ -716,7 +717,7 @@ namespace TortaVel
                                                         {
                                                             if (mailMessage.Subject != null)
                                                             {
-                                                                lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                             }
                                                         }
                                                     }
@@ -724,19 +725,19 @@ namespace TortaVel
                                                     else if (ms.messagetype == UlrMn7P5x68jdRjSiq.HkUgpETMHX(2886))
                                                     {
                                                         //Contacts will be converted here
-                                                        if (lblemlcount.InvokeRequired)
+                                                        if (lblTenInfo.InvokeRequired)
                                                         {
-                                                            lblemlcount.Invoke(new MethodInvoker(delegate
+                                                            lblTenInfo.Invoke(new MethodInvoker(delegate
                                                             {
                                                                 // The count is read before the null check below, so
                                                                 // a null contact list ends the folder through the
                                                                 // catch.
-                                                                EnronWebProgress.Maximum = ms.ContactInfo.Count;
+                                                                backgroundProgressBar.Maximum = ms.ContactInfo.Count;
                                                             }));
                                                         }
                                                         else
                                                         {
-                                                            EnronWebProgress.Maximum = ms.ContactInfo.Count;
+                                                            backgroundProgressBar.Maximum = ms.ContactInfo.Count;
                                                         }
 
                                                         if (ms.ContactInfo != null)
@@ -752,7 +753,7 @@ namespace TortaVel
                                                                 {
                                                                     break;
                                                                 }
-                                                                Aspose.Email.Mapi.MapiContact mapiMessageItem = OLMReader.ContactFromOLM(contactInfoData);
+                                                                Aspose.Email.Mapi.MapiContact mapiMessageItem = OLMReader.GetAsMapiContact(contactInfoData);
                                                                 if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31504))
                                                                 {
                                                                     mapiMessageItem.Save(DestinationFileName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(31572), ContactSaveFormat.Msg);
@@ -766,14 +767,14 @@ namespace TortaVel
 
                                                                 // When no file is written the counter stays the
                                                                 // same, so the bar and label repeat the same number.
-                                                                if (lblemlcount.InvokeRequired)
+                                                                if (lblTenInfo.InvokeRequired)
                                                                 {
-                                                                    lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                    lblTenInfo.Invoke(new MethodInvoker(delegate
                                                                     {
-                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = EnronEMLProgress;
                                                                         if (mapiMessageItem != null && mapiMessageItem.Subject != null)
                                                                         {
-                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(33506) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiMessageItem.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                            lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(33506) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiMessageItem.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                                         }
                                                                     }));
                                                                 }
@@ -781,10 +782,10 @@ namespace TortaVel
                                                                 {
                                                                     try
                                                                     {
-                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = EnronEMLProgress;
                                                                         if (mapiMessageItem != null && mapiMessageItem.Subject != null)
                                                                         {
-                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(33506) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiMessageItem.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                            lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(33506) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiMessageItem.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                                         }
                                                                     }
                                                                     catch
@@ -808,7 +809,7 @@ namespace TortaVel
                                                                 {
                                                                     break;
                                                                 }
-                                                                Aspose.Email.Mapi.MapiCalendar appointment = OLMReader.AppointmentFromOLM(appointmentInfoData);
+                                                                Aspose.Email.Mapi.MapiCalendar appointment = OLMReader.GetAsMapiCalendarItem(appointmentInfoData);
                                                                 // Only MSG and ICS write calendar files.
                                                                 if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31504))
                                                                 {
@@ -826,14 +827,14 @@ namespace TortaVel
                                                                 // exceed it, which throws. The try on this path
                                                                 // keeps the loop going; on the worker-thread path
                                                                 // the exception propagates from Invoke.
-                                                                if (lblemlcount.InvokeRequired)
+                                                                if (lblTenInfo.InvokeRequired)
                                                                 {
-                                                                    lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                    lblTenInfo.Invoke(new MethodInvoker(delegate
                                                                     {
-                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = EnronEMLProgress;
                                                                         if (appointment != null && appointment.Subject != null)
                                                                         {
-                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(33540) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (appointment.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                            lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(33540) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (appointment.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                                         }
                                                                     }));
                                                                 }
@@ -841,10 +842,10 @@ namespace TortaVel
                                                                 {
                                                                     try
                                                                     {
-                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = EnronEMLProgress;
                                                                         if (appointment != null && appointment.Subject != null)
                                                                         {
-                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(33540) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (appointment.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                            lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(33540) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (appointment.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                                         }
                                                                     }
                                                                     catch
@@ -865,7 +866,7 @@ namespace TortaVel
                                                                 {
                                                                     break;
                                                                 }
-                                                                Aspose.Email.Mapi.MapiTask mapiTask = OLMReader.TaskFromOLM(taskInfoData);
+                                                                Aspose.Email.Mapi.MapiTask mapiTask = OLMReader.GetOlmToTask(taskInfoData);
                                                                 if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31504))
                                                                 {
                                                                     mapiTask.Save(DestinationFileName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(31572), TaskSaveFormat.Msg);
@@ -874,14 +875,14 @@ namespace TortaVel
 
                                                                 // The same Maximum overrun rule as for appointments
                                                                 // applies to both update paths.
-                                                                if (lblemlcount.InvokeRequired)
+                                                                if (lblTenInfo.InvokeRequired)
                                                                 {
-                                                                    lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                    lblTenInfo.Invoke(new MethodInvoker(delegate
                                                                     {
-                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = EnronEMLProgress;
                                                                         if (mapiTask != null && mapiTask.Subject != null)
                                                                         {
-                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31446) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiTask.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                            lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31446) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiTask.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                                         }
                                                                     }));
                                                                 }
@@ -889,10 +890,10 @@ namespace TortaVel
                                                                 {
                                                                     try
                                                                     {
-                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = EnronEMLProgress;
                                                                         if (mapiTask != null && mapiTask.Subject != null)
                                                                         {
-                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31446) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiTask.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                            lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31446) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiTask.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                                         }
                                                                     }
                                                                     catch
@@ -913,21 +914,21 @@ namespace TortaVel
                                                                 {
                                                                     break;
                                                                 }
-                                                                Aspose.Email.Mapi.MapiNote mapiNote = OLMReader.NoteFromOLM(noteInfoData);
+                                                                Aspose.Email.Mapi.MapiNote mapiNote = OLMReader.GetOlmToNote(noteInfoData);
                                                                 if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31504))
                                                                 {
                                                                     mapiNote.Save(DestinationFileName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(31572), NoteSaveFormat.Msg);
                                                                     EnronEMLProgress = EnronEMLProgress + 1;
                                                                 }
 
-                                                                if (lblemlcount.InvokeRequired)
+                                                                if (lblTenInfo.InvokeRequired)
                                                                 {
-                                                                    lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                    lblTenInfo.Invoke(new MethodInvoker(delegate
                                                                     {
-                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = EnronEMLProgress;
                                                                         if (mapiNote != null && mapiNote.Subject != null)
                                                                         {
-                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31474) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiNote.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                            lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31474) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiNote.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                                         }
                                                                     }));
                                                                 }
@@ -935,10 +936,10 @@ namespace TortaVel
                                                                 {
                                                                     try
                                                                     {
-                                                                        EnronWebProgress.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = EnronEMLProgress;
                                                                         if (mapiNote != null && mapiNote.Subject != null)
                                                                         {
-                                                                            lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31474) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiNote.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                            lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31474) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiNote.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                                         }
                                                                     }
                                                                     catch
@@ -984,13 +985,13 @@ namespace TortaVel
                         }
                         else if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31792))
                         {
-                            // The merged output path is used only when ChkMrg is checked.
+                            // The merged output path is used only when chkOpt is checked.
                             // Otherwise the variable is overwritten per folder below.
                             string DestinationFileNameOLD = savepath + UlrMn7P5x68jdRjSiq.HkUgpETMHX(33576);
                             MboxStorageWriter EnroneMboxWriter = null;
                             // Merged mode opens one writer for all folders of this source entry
                             // and disposes it after the folder loop.
-                            if (ChkMrg.Checked)
+                            if (chkOpt.Checked)
                             {
                                 EnroneMboxWriter = new MboxrdStorageWriter(
                                        DestinationFileNameOLD, false);
@@ -1023,7 +1024,7 @@ namespace TortaVel
                                         if (!FL.FolderPath.Contains(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4178)) & !string.IsNullOrEmpty(FolderName))
                                         {
                                             // The folder name is used here without
-                                            // getEScapeString, unlike the file export branch.
+                                            // RightExportItems.RemoveExtraChar, unlike the file export branch.
                                             string DestinationFileName = savepath + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + FolderName;
                                             Directory.CreateDirectory(DestinationFileName);
 
@@ -1036,50 +1037,50 @@ namespace TortaVel
                                             // Per-folder mode opens a new writer for each folder
                                             // and disposes it at the end of that folder. The
                                             // second argument false is the same in both modes.
-                                            if (!ChkMrg.Checked)
+                                            if (!chkOpt.Checked)
                                             {
                                                 EnroneMboxWriter = new MboxrdStorageWriter(
                                                DestinationFileNameOLD, false);
                                             }
                                             try
                                             {
-                                                if (EnronWebProgress.InvokeRequired)
+                                                if (backgroundProgressBar.InvokeRequired)
                                                 {
-                                                    EnronWebProgress.Invoke(new MethodInvoker(delegate
+                                                    backgroundProgressBar.Invoke(new MethodInvoker(delegate
                                                     {
-                                                        labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4288);
-                                                        labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31348) + FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
-                                                        labelfordldnameconvstart.Refresh();
+                                                        lblCnvtr.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4288);
+                                                        lblCnvtr.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31348) + FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                        lblCnvtr.Refresh();
                                                     }));
                                                 }
                                                 else
                                                 {
-                                                    labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4288);
-                                                    labelfordldnameconvstart.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31348) + FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
-                                                    labelfordldnameconvstart.Refresh();
+                                                    lblCnvtr.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4288);
+                                                    lblCnvtr.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31348) + FolderName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                    lblCnvtr.Refresh();
                                                 }
 
-                                                FileName = FL.FolderPath;
+                                                currentFolder = FL.FolderPath;
 
                                                 List<SevenZip.ArchiveFileInfo> OLMMessageInfos = new List<SevenZip.ArchiveFileInfo>();
-                                                OLMMessageInfos = GetArchiveFileNames(FileName);
+                                                OLMMessageInfos = GetCurrentFolderFile(currentFolder);
 
                                                 int EnronEMLProgress = 0;
-                                                if (EnronWebProgress.InvokeRequired)
+                                                if (backgroundProgressBar.InvokeRequired)
                                                 {
-                                                    EnronWebProgress.Invoke(new MethodInvoker(delegate
+                                                    backgroundProgressBar.Invoke(new MethodInvoker(delegate
                                                     {
-                                                        EnronWebProgress.Maximum = OLMMessageInfos.Count + 2;
+                                                        backgroundProgressBar.Maximum = OLMMessageInfos.Count + 2;
                                                     }));
                                                 }
                                                 else
                                                 {
-                                                    EnronWebProgress.Maximum = OLMMessageInfos.Count + 2;
+                                                    backgroundProgressBar.Maximum = OLMMessageInfos.Count + 2;
                                                 }
 
                                                 foreach (SevenZip.ArchiveFileInfo OLMMessageInfox in OLMMessageInfos)
                                                 {
-                                                    OLMMessageInfo ms = OLMReader.ReadOLMMessage(OLMMessageInfox, OLMMessageInfox.FileName);
+                                                    OLMMessageInfo ms = OLMReader.GetOlmMessages(OLMMessageInfox, OLMMessageInfox.FileName);
                                                     // Only mail entries are handled; every other message
                                                     // type falls through and is dropped.
                                                     if (ms.messagetype == UlrMn7P5x68jdRjSiq.HkUgpETMHX(4400))
@@ -1099,9 +1100,9 @@ namespace TortaVel
                                                             Aspose.Email.MailMessage mailMessage = OLMReader.MailMessageFromOLM(ms);
 
                                                             bool CondtnRslt = false;
-                                                            if (ChkDateRng.Checked)
+                                                            if (chkApplyDefaultMail.Checked)
                                                             {
-                                                                if (CheckDateRange(mailMessage.DeliveryTime, FromDate.Value, ToDate.Value))
+                                                                if (CheckDateSelect(mailMessage.DeliveryTime, dtpckrFrom.Value, dtpckrTo.Value))
                                                                 {
                                                                     CondtnRslt = false;
                                                                 }
@@ -1127,19 +1128,19 @@ namespace TortaVel
                                                             }
                                                             EnronEMLProgress = EnronEMLProgress + 1;
 
-                                                            if (lblemlcount.InvokeRequired)
+                                                            if (lblTenInfo.InvokeRequired)
                                                             {
-                                                                lblemlcount.Invoke(new MethodInvoker(delegate
+                                                                lblTenInfo.Invoke(new MethodInvoker(delegate
                                                                 {
                                                                     if (mailMessage != null && mailMessage.Subject != null)
                                                                     {
-                                                                        lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                        lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                                     }
                                                                 }));
                                                             }
                                                             else if (mailMessage != null && mailMessage.Subject != null)
                                                             {
-                                                                lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
                                                             }
                                                         }
                                                         catch
@@ -1157,7 +1158,7 @@ namespace TortaVel
                                             // In per-folder mode the writer is disposed for every
                                             // folder that reached this point, flushing and closing
                                             // that folder's MBOX file.
-                                            if (!ChkMrg.Checked)
+                                            if (!chkOpt.Checked)
                                             {
                                                 EnroneMboxWriter.Dispose();
                                             }
@@ -1170,39 +1171,39 @@ namespace TortaVel
                             }
                             // In merged mode the single writer is closed once, after all folders
                             // of this source entry.
-                            if (ChkMrg.Checked)
+                            if (chkOpt.Checked)
                             {
                                 EnroneMboxWriter.Dispose();
                             }
                         }
 
                         //cleanup and release
-                        ReleaseStore();
+                        PSTExport?.ReleaseStore();
                     }
 
                     //update GUI
-                    if (btnConvert.InvokeRequired)
+                    if (btaccelerateBtn.InvokeRequired)
                     {
                         // Completion runs once after all source entries. On the worker thread it
-                        // goes through updateAfterCompleting on the UI thread.
-                        btnConvert.Invoke(new MethodInvoker(updateAfterCompleting));
+                        // goes through Reset on the UI thread.
+                        btaccelerateBtn.Invoke(new MethodInvoker(Reset));
                     }
                     else
                     {
                         // This inline block runs when the method is already on the UI thread. It
                         // re-enables the locked controls, resets the progress display and shows
                         // the completion message.
-                        btnConvert.Enabled = true; ;
-                        cmbFormat.Enabled = true;
-                        ChkTolaod.Enabled = true;
-                        btnBrowse.Enabled = true;
-                        btnBack.Enabled = true;
+                        btaccelerateBtn.Enabled = true; ;
+                        olvPropertyList.Enabled = true;
+                        chklstFolders.Enabled = true;
+                        BrowserButton.Enabled = true;
+                        groupBox.Enabled = true;
                         // The bar is reset to 0, which is always within range.
-                        EnronWebProgress.Value = 0;
-                        labelfordldnameconvstart.Text = "";
-                        ProgressDetailsPanel.Visible = false;
-                        WaitProgressbar.Active = false;
-                        lblemlcount.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4472);
+                        backgroundProgressBar.Value = 0;
+                        lblCnvtr.Text = "";
+                        pnlCnvtr.Visible = false;
+                        LoadingCircleControl2.Active = false;
+                        lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4472);
                         // The dialog blocks until the user closes it, so the output folder opens
                         // only afterwards.
                         MessageBox.Show(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4472), pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Information);

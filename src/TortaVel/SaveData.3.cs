@@ -24,19 +24,19 @@ namespace TortaVel
             // goes on to close.
             try
             {
-                if (this.JZwsu1T2yu != null)
+                if (this.unzipthread != null)
                 {
                     // The state is compared as text, so only a thread whose state is exactly
                     // Running matches; a worker that is sleeping, waiting or already stopped is
                     // left alone.
-                    string ThreadsState = this.JZwsu1T2yu.ThreadState.ToString();
+                    string ThreadsState = this.unzipthread.ThreadState.ToString();
 
-                    if (ThreadsState == ThreadState.Running.ToString() && this.JZwsu1T2yu != null)
+                    if (ThreadsState == ThreadState.Running.ToString() && this.unzipthread != null)
                     {
-                        // The worker is paused rather than ended, and the reference in S2msDmnOTe
+                        // The worker is paused rather than ended, and the reference in Unzip
                         // is dropped right after.
-                        this.JZwsu1T2yu.Suspend();
-                        this.S2msDmnOTe = null;
+                        this.unzipthread.Suspend();
+                        this.Unzip = null;
                     }
                 }
             }
@@ -92,15 +92,15 @@ namespace TortaVel
             {
                 NodeImageIndex = 2;
             }
-            else if (nodename == Resources.CC || nodepath.Contains(Resources.cc) || nodepath.Contains(Resources.cc.ToUpper()))
+            else if (nodename == Resources.cc || nodepath.Contains(Resources.cc) || nodepath.Contains(Resources.cc.ToUpper()))
             {
                 NodeImageIndex = 1;
             }
-            else if (nodename == Resources.BCC || nodepath.Contains(Resources.bcc) || nodepath.Contains(Resources.bcc.ToUpper()))
+            else if (nodename == Resources.bcc || nodepath.Contains(Resources.bcc) || nodepath.Contains(Resources.bcc.ToUpper()))
             {
                 NodeImageIndex = 8;
             }
-            else if (nodename == Resources.Attachment || nodepath.Contains(Resources.Attachments) || nodepath.Contains(Resources.ATTACHMENT.ToUpper()))
+            else if (nodename == Resources.Attachment || nodepath.Contains(Resources.Attachments) || nodepath.Contains(Resources.Attachment.ToUpper()))
             {
                 NodeImageIndex = 6;
             }
@@ -136,7 +136,7 @@ namespace TortaVel
             char splitchar = '\\';
             // The tree is rebuilt from scratch on every call, so nodes from an earlier filter
             // never linger.
-            WvAPqUcLBP.Nodes.Clear();
+            chklstFolders.Nodes.Clear();
 
             foreach (sourceFileList sf in this.sourceFileListData)
             {
@@ -148,7 +148,7 @@ namespace TortaVel
 
                 // One top-level node is added per source file, keyed and labelled by its full
                 // path, even when none of its folders pass the filter below.
-                TreeNode fileName = WvAPqUcLBP.Nodes.Add(file, file, imgIndex, imgIndex);
+                TreeNode fileName = chklstFolders.Nodes.Add(file, file, imgIndex, imgIndex);
 
                 if (FolderList != null)
                     foreach (clsFolderList fl in FolderList)
@@ -196,7 +196,7 @@ namespace TortaVel
                                                 // node; later levels hang under the node made or
                                                 // found for the previous segment.
                                                 t1 = fileName.Nodes.Add(combineString, item, imgIndex, imgIndex);
-                                                oodPsfMbkL.Add(t1);
+                                                listNode.Add(t1);
                                                 // fl.TreeNode ends up holding the deepest node this
                                                 // folder created; when every level already existed
                                                 // it is left unchanged.
@@ -205,7 +205,7 @@ namespace TortaVel
                                             else
                                             {
                                                 t1 = t1.Nodes.Add(combineString, item, imgIndex, imgIndex);
-                                                oodPsfMbkL.Add(t1);
+                                                listNode.Add(t1);
                                                 fl.TreeNode = t1;
                                             }
                                         }
@@ -246,13 +246,13 @@ namespace TortaVel
                                             if (t1 == null)
                                             {
                                                 t1 = fileName.Nodes.Add(combineString, item, imgIndex, imgIndex);
-                                                oodPsfMbkL.Add(t1);
+                                                listNode.Add(t1);
                                                 fl.TreeNode = t1;
                                             }
                                             else
                                             {
                                                 t1 = t1.Nodes.Add(combineString, item, imgIndex, imgIndex);
-                                                oodPsfMbkL.Add(t1);
+                                                listNode.Add(t1);
                                                 fl.TreeNode = t1;
                                             }
                                         }
@@ -290,13 +290,13 @@ namespace TortaVel
                                             if (t1 == null)
                                             {
                                                 t1 = fileName.Nodes.Add(combineString, item, imgIndex, imgIndex);
-                                                oodPsfMbkL.Add(t1);
+                                                listNode.Add(t1);
                                                 fl.TreeNode = t1;
                                             }
                                             else
                                             {
                                                 t1 = t1.Nodes.Add(combineString, item, imgIndex, imgIndex);
-                                                oodPsfMbkL.Add(t1);
+                                                listNode.Add(t1);
                                                 fl.TreeNode = t1;
                                             }
                                         }
@@ -334,13 +334,13 @@ namespace TortaVel
                                             if (t1 == null)
                                             {
                                                 t1 = fileName.Nodes.Add(combineString, item, imgIndex, imgIndex);
-                                                oodPsfMbkL.Add(t1);
+                                                listNode.Add(t1);
                                                 fl.TreeNode = t1;
                                             }
                                             else
                                             {
                                                 t1 = t1.Nodes.Add(combineString, item, imgIndex, imgIndex);
-                                                oodPsfMbkL.Add(t1);
+                                                listNode.Add(t1);
                                                 fl.TreeNode = t1;
                                             }
                                         }
@@ -378,13 +378,13 @@ namespace TortaVel
                                             if (t1 == null)
                                             {
                                                 t1 = fileName.Nodes.Add(combineString, item, imgIndex, imgIndex);
-                                                oodPsfMbkL.Add(t1);
+                                                listNode.Add(t1);
                                                 fl.TreeNode = t1;
                                             }
                                             else
                                             {
                                                 t1 = t1.Nodes.Add(combineString, item, imgIndex, imgIndex);
-                                                oodPsfMbkL.Add(t1);
+                                                listNode.Add(t1);
                                                 fl.TreeNode = t1;
                                             }
                                         }
@@ -422,13 +422,13 @@ namespace TortaVel
                                             if (t1 == null)
                                             {
                                                 t1 = fileName.Nodes.Add(combineString, item, imgIndex, imgIndex);
-                                                oodPsfMbkL.Add(t1);
+                                                listNode.Add(t1);
                                                 fl.TreeNode = t1;
                                             }
                                             else
                                             {
                                                 t1 = t1.Nodes.Add(combineString, item, imgIndex, imgIndex);
-                                                oodPsfMbkL.Add(t1);
+                                                listNode.Add(t1);
                                                 fl.TreeNode = t1;
                                             }
                                         }
@@ -460,25 +460,25 @@ namespace TortaVel
         }
 
         /// <summary>
-        /// Buttons the ok click.
+        /// Sets up the dialog when it loads: the reader, the export options and the folder tree.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The e.</param>
-        private void buttonokclick(object sender, EventArgs e)
+        private void SaveData_Load(object sender, EventArgs e)
         {
             // Export is the default output mode until a split choice or a list entry changes it.
-            PUGsjaOrlX = Resources.Export;
+            ExportType = Resources.Export;
 
-            this.Vk8PcdjlFL.Enabled = false;
-            this.Uywsz5Wjhp = new OlmConverter();
-            this.Uywsz5Wjhp.TempPath = this.tempPath;
-            this.Uywsz5Wjhp.olmfileInfo = this.olmfileInfo;
-            this.Uywsz5Wjhp.olmfolderInfo = this.olmfolderInfo;
-            this.Uywsz5Wjhp.zipfile = this.zipfile;
+            this.combtniOptionDrpDown.Enabled = false;
+            this.OLMReader = new OlmToPstConverter();
+            this.OLMReader.SetBoTemp(this.tempPath);
+            this.OLMReader.SetFileInfo(this.olmfileInfo);
+            this.OLMReader.SetFolderInfo(this.olmfolderInfo);
+            this.OLMReader.SetExtractFile(this.zipfile);
             // FindString returns -1 when no entry starts with the "All" text, and that index
             // clears the selection.
-            int tempindex = this.KWoPi0BvFK.FindString(Resources.All);
-            this.KWoPi0BvFK.SelectedIndex = tempindex;
+            int tempindex = this.combtniOptionDrpDown.FindString(Resources.All);
+            this.combtniOptionDrpDown.SelectedIndex = tempindex;
 
             // Only the first option starts checked, and it is also the one selected at index 0
             // below, so the list opens with a single choice in force.
@@ -488,81 +488,81 @@ namespace TortaVel
             exportdata1.ExportDesc = Resources.Export_All_Data_From_OLM_Files;
             // Options are appended to the existing collection, so the list shows them in the order
             // added here.
-            this.QiKP4JVmnM.Add(exportdata1);
+            this.objExportDataOption.Add(exportdata1);
 
             ExportDataOption exportdata2 = new ExportDataOption();
             exportdata2.ExportOption = Resources.HashMD5;
             exportdata2.ExportDesc = Resources.Export_mail_Hash_MD5_from_OLM_File;
-            this.QiKP4JVmnM.Add(exportdata2);
+            this.objExportDataOption.Add(exportdata2);
 
             ExportDataOption exportdata3 = new ExportDataOption();
             exportdata3.ExportOption = Resources.MD5Calculation;
             exportdata3.ExportDesc = Resources.Export_mail_MD5_Calculation_from_OLM_File;
-            this.QiKP4JVmnM.Add(exportdata3);
+            this.objExportDataOption.Add(exportdata3);
 
             ExportDataOption exportdata4 = new ExportDataOption();
             exportdata4.ExportOption = Resources.Contact__vCard;
             exportdata4.ExportDesc = Resources.Export_Contacts_from_OLM_File_As_vCard;
-            this.QiKP4JVmnM.Add(exportdata4);
+            this.objExportDataOption.Add(exportdata4);
 
             ExportDataOption exportdata5 = new ExportDataOption();
             exportdata5.ExportOption = Resources.Appoinment_vCal;
             exportdata5.ExportDesc = Resources.Export_Appoinment_from_OLM_File_As_vCal;
-            this.QiKP4JVmnM.Add(exportdata5);
+            this.objExportDataOption.Add(exportdata5);
 
             ExportDataOption exportdata6 = new ExportDataOption();
             
             exportdata6.ExportOption = Resources.Email_eml;
             exportdata6.ExportDesc = Resources.Export_mail_from_OLM_File_As_eml;
-            this.QiKP4JVmnM.Add(exportdata6);
+            this.objExportDataOption.Add(exportdata6);
 
             ExportDataOption exportdata7 = new ExportDataOption();
             exportdata7.ExportOption = Resources.Email_MSG;
             exportdata7.ExportDesc = Resources.Export_mail_from_OLM_File_As_msg;
-            this.QiKP4JVmnM.Add(exportdata7);
+            this.objExportDataOption.Add(exportdata7);
 
             ExportDataOption exportdata9 = new ExportDataOption();
             exportdata9.ExportOption = Resources.Email_Mbox;
             exportdata9.ExportDesc = Resources.Export_mail_from_OLM_File_As_mbox;
-            this.QiKP4JVmnM.Add(exportdata9);
+            this.objExportDataOption.Add(exportdata9);
 
             ExportDataOption exportdata10 = new ExportDataOption();
             exportdata10.ExportOption = Resources.Email_Outlook;
             exportdata10.ExportDesc = Resources.Export_mail_from_OLM_File_As_Outlook_PST;
-            this.QiKP4JVmnM.Add(exportdata10);
+            this.objExportDataOption.Add(exportdata10);
 
             ExportDataOption exportdata11 = new ExportDataOption();
             exportdata11.ExportOption = Resources._7z;
             exportdata11.ExportDesc = Resources.Export_mail_and_Attachment_to_7z_from_OLM_File;
-            this.QiKP4JVmnM.Add(exportdata11);
+            this.objExportDataOption.Add(exportdata11);
 
             ExportDataOption exportdata12 = new ExportDataOption();
             exportdata12.ExportOption = Resources.Gzip;
             exportdata12.ExportDesc = Resources.Export_mail_and_Attachment_to_Gzip;
-            this.QiKP4JVmnM.Add(exportdata12);
+            this.objExportDataOption.Add(exportdata12);
 
             ExportDataOption exportdata13 = new ExportDataOption();
             exportdata13.ExportOption = Resources.Tar;
             exportdata13.ExportDesc = Resources.Export_mail_and_Attachment_to_Tar;
-            this.QiKP4JVmnM.Add(exportdata13);
+            this.objExportDataOption.Add(exportdata13);
 
             try
             {
                 // Any failure while filling the list or the tree is swallowed, leaving the form
                 // open in whatever state it reached.
-                this.eywPtGCZGq.AddObjects(this.QiKP4JVmnM);
-                this.eywPtGCZGq.SelectedIndex = 0;
+                this.olvPropertyList.AddObjects(this.objExportDataOption);
+                this.olvPropertyList.SelectedIndex = 0;
 
-                this.PUGsjaOrlX = Resources.Export;
+                this.ExportType = Resources.Export;
                 // The tree is always loaded unfiltered here, whatever option ends up selected.
                 this.loadDataInTreeView(Resources.Complete);
 
                 // Selecting the first node needs at least one file node, so an empty source list
                 // leaves nothing selected.
-                if (this.WvAPqUcLBP.Nodes != null && this.WvAPqUcLBP.Nodes.Count > 0)
+                if (this.chklstFolders.Nodes != null && this.chklstFolders.Nodes.Count > 0)
                 {
-                    this.WvAPqUcLBP.ExpandAll();
-                    this.WvAPqUcLBP.SelectedNode = this.WvAPqUcLBP.Nodes[0];
+                    this.chklstFolders.ExpandAll();
+                    this.chklstFolders.SelectedNode = this.chklstFolders.Nodes[0];
                 }
             }
             catch
@@ -577,10 +577,10 @@ namespace TortaVel
         /// <param name="e">The e.</param>
         private void multiplecheckcheckedchanged(object sender, EventArgs e)
         {
-            this.PUGsjaOrlX = Resources.Export;
-            // The control in TNMPTZV6wR is enabled only for the Export mode; every other split
+            this.ExportType = Resources.Export;
+            // The control in groupBox is enabled only for the Export mode; every other split
             // choice below turns it off.
-            this.TNMPTZV6wR.Enabled = true;
+            this.groupBox.Enabled = true;
         }
 
         /// <summary>
@@ -590,8 +590,8 @@ namespace TortaVel
         /// <param name="e">The e.</param>
         private void nomecheckcheckedchanged(object sender, EventArgs e)
         {
-            this.PUGsjaOrlX = Resources.No;
-            this.TNMPTZV6wR.Enabled = false;
+            this.ExportType = Resources.No;
+            this.groupBox.Enabled = false;
         }
 
         /// <summary>
@@ -601,8 +601,8 @@ namespace TortaVel
         /// <param name="e">The e.</param>
         private void singlecheckcheckedchanged(object sender, EventArgs e)
         {
-            this.PUGsjaOrlX = Resources.Single;
-            this.TNMPTZV6wR.Enabled = false;
+            this.ExportType = Resources.Single;
+            this.groupBox.Enabled = false;
         }
 
         /// <summary>
@@ -612,8 +612,8 @@ namespace TortaVel
         /// <param name="e">The e.</param>
         private void separatecheckcheckedchanged(object sender, EventArgs e)
         {
-            this.PUGsjaOrlX = Resources.Separate_Folders;
-            this.TNMPTZV6wR.Enabled = false;
+            this.ExportType = Resources.Separate_Folders;
+            this.groupBox.Enabled = false;
         }
 
         /// <summary>
@@ -623,18 +623,18 @@ namespace TortaVel
         /// <param name="e">The e.</param>
         private void getsuspdrchecked(object sender, EventArgs e)
         {
-            this.PUGsjaOrlX = Resources.SPLIT_PST_Based_on_Date__day_2__1_6__1_9;
-            this.TNMPTZV6wR.Enabled = false;
+            this.ExportType = Resources.SPLIT_PST_Based_on_Date__day_2__1_6__1_9;
+            this.groupBox.Enabled = false;
 
-            // Vk8PcdjlFL follows the MgGPSpFEMV check box, so it is usable only while that box is
+            // combtniOptionDrpDown follows the IgnerHidentChk check box, so it is usable only while that box is
             // ticked.
-            if (this.MgGPSpFEMV.Checked)
+            if (this.IgnerHidentChk.Checked)
             {
-                this.Vk8PcdjlFL.Enabled = true;
+                this.combtniOptionDrpDown.Enabled = true;
             }
             else
             {
-                this.Vk8PcdjlFL.Enabled = false;
+                this.combtniOptionDrpDown.Enabled = false;
             }
         }
 
@@ -649,20 +649,20 @@ namespace TortaVel
             {
                 // Convert.ToInt32 throws on text that is not a whole number, which lands in the
                 // catch below; an empty box is accepted as is, and zero passes as valid.
-                if (this.KWoPi0BvFK.Text != string.Empty && Convert.ToInt32(this.KWoPi0BvFK.Text) < 0)
+                if (this.combtniOptionDrpDown.Text != string.Empty && Convert.ToInt32(this.combtniOptionDrpDown.Text) < 0)
                 {
                     MessageBox.Show(Resources.Please_select_valid_number_from_drop_down31, Resources.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     // A rejected value is replaced by the default and focus is returned so the
                     // user can correct it at once.
-                    this.KWoPi0BvFK.Text = Resources.DefaultColPerPst;
-                    this.KWoPi0BvFK.Focus();
+                    this.combtniOptionDrpDown.Text = Resources.DefaultColPerPst;
+                    this.combtniOptionDrpDown.Focus();
                 }
             }
             catch
             {
                 MessageBox.Show(Resources.You_can_only_enter_number_in_text_box, Resources.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                this.KWoPi0BvFK.Text = Resources.DefaultColPerPst;
-                this.KWoPi0BvFK.Focus();
+                this.combtniOptionDrpDown.Text = Resources.DefaultColPerPst;
+                this.combtniOptionDrpDown.Focus();
             }
         }
 
@@ -691,8 +691,8 @@ namespace TortaVel
         /// <param name="e">The e.</param>
         private void wvxnmoDropDownClosed(object sender, EventArgs e)
         {
-            this.PUGsjaOrlX = Resources.Separate_Mail_Based_on_date;
-            this.TNMPTZV6wR.Enabled = false;
+            this.ExportType = Resources.Separate_Mail_Based_on_date;
+            this.groupBox.Enabled = false;
         }
 
         /// <summary>
@@ -702,8 +702,8 @@ namespace TortaVel
         /// <param name="e">The e.</param>
         private void vloDropDownClosed(object sender, EventArgs e)
         {
-            this.PUGsjaOrlX = Resources.Multiple;
-            this.TNMPTZV6wR.Enabled = false;
+            this.ExportType = Resources.Multiple;
+            this.groupBox.Enabled = false;
         }
 
         /// <summary>
@@ -713,8 +713,8 @@ namespace TortaVel
         /// <param name="e">The e.</param>
         private void divoDropDownClosed(object sender, EventArgs e)
         {
-            this.PUGsjaOrlX = Resources.Discard_On_Date;
-            this.TNMPTZV6wR.Enabled = false;
+            this.ExportType = Resources.Discard_On_Date;
+            this.groupBox.Enabled = false;
         }
 
         /// <summary>
@@ -733,8 +733,8 @@ namespace TortaVel
         /// <param name="e">The e.</param>
         private void s5_10DropDownClosed(object sender, EventArgs e)
         {
-            this.PUGsjaOrlX = Resources.Separate_Folders;
-            this.TNMPTZV6wR.Enabled = false;
+            this.ExportType = Resources.Separate_Folders;
+            this.groupBox.Enabled = false;
         }
 
         /// <summary>
@@ -754,28 +754,28 @@ namespace TortaVel
             // checked; unchecking changes nothing.
             if (e.Item.Checked)
             {
-                this.eywPtGCZGq.SelectedItem = lvi;
+                this.olvPropertyList.SelectedItem = lvi;
                 // The list of all row objects is copied so the current row can be removed from it
                 // before the rest are unchecked.
-                var list = ObjectListView.EnumerableToArray(this.eywPtGCZGq.Objects, true);
+                var list = ObjectListView.EnumerableToArray(this.olvPropertyList.Objects, true);
                 list.Remove(lvi.RowObject);
-                this.eywPtGCZGq.UncheckObjects(list);
+                this.olvPropertyList.UncheckObjects(list);
             }            
         }
         private void ExportData_SelectedIndexChanged(object sender, EventArgs e)
         {
-            OLVListItem lvi = this.eywPtGCZGq.SelectedItem;
+            OLVListItem lvi = this.olvPropertyList.SelectedItem;
             if(lvi != null)
             {
                 // Selecting a row also checks it, keeping selection and check mark on the same
                 // option.
                 lvi.Checked = true;
-                var list = ObjectListView.EnumerableToArray(this.eywPtGCZGq.Objects, true);
+                var list = ObjectListView.EnumerableToArray(this.olvPropertyList.Objects, true);
                 list.Remove(lvi.RowObject);
-                this.eywPtGCZGq.UncheckObjects(list);
+                this.olvPropertyList.UncheckObjects(list);
             }
             
-            object rowObject = this.eywPtGCZGq.SelectedObject;
+            object rowObject = this.olvPropertyList.SelectedObject;
             // With nothing selected the current mode is kept.
             if(rowObject==null)
                 return;
@@ -783,18 +783,18 @@ namespace TortaVel
 
             // The mode is set from the lower-cased option name, so the comparisons after it match
             // against lower-case resource texts.
-            this.PUGsjaOrlX = dataOption.ExportOption.ToLower();
+            this.ExportType = dataOption.ExportOption.ToLower();
             // The 7z option is stored as the separate-folders mode rather than under its own name.
-            if(this.PUGsjaOrlX == Resources._7zSelection)
-                this.PUGsjaOrlX = Resources.Separate_Folders;
-            // The control in TNMPTZV6wR is enabled only when the chosen option maps to Export.
-            if (this.PUGsjaOrlX == Resources.Export)
+            if(this.ExportType == Resources._7zSelection)
+                this.ExportType = Resources.Separate_Folders;
+            // The control in groupBox is enabled only when the chosen option maps to Export.
+            if (this.ExportType == Resources.Export)
             {
-                TNMPTZV6wR.Enabled = true;
+                groupBox.Enabled = true;
             }
             else
             {
-                TNMPTZV6wR.Enabled = false;
+                groupBox.Enabled = false;
             }
         }
         #endregion
@@ -805,11 +805,11 @@ namespace TortaVel
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            // O3APEfCYAY is disposed only on an explicit dispose, not from a finalizer, and only
+            // components is disposed only on an explicit dispose, not from a finalizer, and only
             // if it was created.
-            if (disposing && this.O3APEfCYAY != null)
+            if (disposing && this.components != null)
             {
-                this.O3APEfCYAY.Dispose();
+                this.components.Dispose();
             }
 
             base.Dispose(disposing);

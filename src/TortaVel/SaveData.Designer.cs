@@ -247,7 +247,7 @@ namespace TortaVel
             this.CloseButton.TabIndex = 14;
             this.CloseButton.Text = ResourceGet.Get(89);
             this.CloseButton.UseVisualStyleBackColor = false;
-            this.CloseButton.Click += new System.EventHandler(this.CloseButton_Click);
+            this.CloseButton.Click += new System.EventHandler(this.buttoncancelclick);
             // 
             // btaccelerateBtn
             // 
@@ -304,7 +304,7 @@ namespace TortaVel
             this.chklstFolders.SelectedImageIndex = 0;
             this.chklstFolders.Size = new System.Drawing.Size(198, 527);
             this.chklstFolders.TabIndex = 20;
-            this.chklstFolders.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.tvwFolderList_AfterCheck);
+            this.chklstFolders.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterCheck);
             // 
             // iFldProgIml
             // 
@@ -562,8 +562,8 @@ namespace TortaVel
             this.olvPropertyList.UseSubItemCheckBoxes = true;
             this.olvPropertyList.View = System.Windows.Forms.View.Details;
             this.olvPropertyList.VirtualMode = true;
-            this.olvPropertyList.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.olvPropertyList_ItemChecked);
-            this.olvPropertyList.SelectedIndexChanged += new System.EventHandler(this.olvPropertyList_SelectedIndexChanged);
+            this.olvPropertyList.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.ExportDataSelectionChanged);
+            this.olvPropertyList.SelectedIndexChanged += new System.EventHandler(this.ExportData_SelectedIndexChanged);
             // 
             // olvColumn1
             // 
@@ -643,7 +643,7 @@ namespace TortaVel
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "ObveNor Options";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SaveData_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.formclsingoption);
             this.Load += new System.EventHandler(this.SaveData_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();

@@ -77,7 +77,6 @@ namespace TortaVel
 
 
         string selectedPath;
-        string _SourceFile;
         Mime Mail;
         Thread unzipthread;
         ThreadStart Unzip;
@@ -93,7 +92,10 @@ namespace TortaVel
         string fileDetails = "";
         string statusText;
         StreamWriter MsgFile;
-        si3uMolT4Y6BVk1K9V.noE4Awa5yKFbn6kMCg pw;
+        OlmToPstConverter OLMReader;
+        RightExportItems PSTExport;
+        string savepath;
+        string ExportType;
         TreeView mytree;
         string _softwareAs;
         string _DestinationStoreName;
@@ -114,53 +116,53 @@ namespace TortaVel
 
         #region [Controls]
         private IContainer components;
-        private TextBox txtDestination;
+        private TextBox txtFolderPath;
         private GroupBox groupBox1;
         private GroupBox groupBox2;
-        private LinkLabel linkLabel1;
-        private Button btnBrowse;
-        private Button EXPBUTTON;
-        private Button btnCancel;
-        private ProgressBar progressBar1;
-        private Label lblStatus;
-        private FolderBrowserDialog folderBrowserDialog1;
-        private LinkLabel linkLabel2;
-        private TreeView treeView1;
+        private LinkLabel adMoreLink;
+        private Button BrowserButton;
+        private Button btaccelerateBtn;
+        private Button CloseButton;
+        private ProgressBar backgroundProgressBar;
+        private Label lblTenInfo;
+        private FolderBrowserDialog folderBrowserDialog;
+        private LinkLabel PropertyLnk;
+        private TreeView chklstFolders;
         private StatusStrip statusStrip1;
-        private Panel GrippPnl;
-        private ImageList imageList1;
-        private RadioButton radioButton1;
-        private RadioButton radioButton2;
-        private RadioButton radioButton3;
-        private RadioButton radioButton4;
-        private RadioButton radioButton5;
-        private RadioButton radioButton6;
-        private LinkLabel linkLabel3;
-        private RadioButton radioButton7;
-        private RadioButton radioButton8;
-        private CheckBox checkBox1;
-        private Label label1;
+        private Panel panel1;
+        private ImageList iFldProgIml;
+        private RadioButton rAnLook;
+        private RadioButton rAnPickup;
+        private RadioButton rAnOpen;
+        private RadioButton rAnClick;
+        private RadioButton rAnErrror;
+        private RadioButton rAnBlink;
+        private LinkLabel chkBoxIgr;
+        private RadioButton rAnBack;
+        private RadioButton rAnNoTalk;
+        private CheckBox IgnerHidentChk;
+        private Label lblSelectdFldPath;
         private GroupBox groupBox3;
-        private Label label2;
-        private ComboBox comboBox1;
-        private CheckBox checkBox2;
-        private GroupBox groupBox4;
-        private RadioButton radioButton9;
-        private Panel panel2;
-        private LoadingCircle loadingCircle1;
-        private Label label3;
-        private GroupBox groupBox5;
-        private CheckBox checkBox3;
-        private Label label4;
-        private Label label5;
-        private DateTimePicker dateTimePicker1;
-        private DateTimePicker dateTimePicker2;
-        private FastObjectListView fastObjectListView1;
+        private Label lblClickText;
+        private ComboBox combtniOptionDrpDown;
+        private CheckBox chkOpt;
+        private GroupBox groupBox;
+        private RadioButton rAnListen;
+        private Panel pnlCnvtr;
+        private LoadingCircle LoadingCircleControl2;
+        private Label lblCnvtr;
+        private GroupBox grpNotification;
+        private CheckBox chkApplyDefaultMail;
+        private Label lblDateTo;
+        private Label lblDateFrom;
+        private DateTimePicker dtpckrTo;
+        private DateTimePicker dtpckrFrom;
+        private FastObjectListView olvPropertyList;
         private OLVColumn olvColumn1;
         private OLVColumn olvColumn2;
-        private Panel panel3;
-        private PictureBox pictureBox1;
-        private PictureBox pictureBox2;
+        private Panel panel;
+        private PictureBox pctLogo;
+        private PictureBox pctLogo2;
         #endregion
 
         public SaveData()
@@ -193,6 +195,30 @@ namespace TortaVel
             }
         }
         #endregion
+        /// <summary>
+        /// The chosen folder becomes the path the export writes to and is shown in txtFolderPath.
+        /// Cancelling keeps the previous choice.
+        /// </summary>
+        private void BrowserButton_Click(object sender, EventArgs e)
+        {
+            if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
+            {
+                savepath = folderBrowserDialog.SelectedPath;
+                txtFolderPath.Text = savepath;
+            }
+        }
+        // The designer wires these; nothing in the dialog gives them any work.
+        private void groupBox1_Enter(object sender, EventArgs e) { }
+        private void rAnLook_CheckedChanged(object sender, EventArgs e) { }
+        private void rAnPickup_CheckedChanged(object sender, EventArgs e) { }
+        private void rAnOpen_CheckedChanged(object sender, EventArgs e) { }
+        private void rAnClick_CheckedChanged(object sender, EventArgs e) { }
+        private void rAnErrror_CheckedChanged(object sender, EventArgs e) { }
+        private void rAnBlink_CheckedChanged(object sender, EventArgs e) { }
+        private void rAnBack_CheckedChanged(object sender, EventArgs e) { }
+        private void rAnNoTalk_CheckedChanged(object sender, EventArgs e) { }
+        private void rAnListen_CheckedChanged(object sender, EventArgs e) { }
+        private void lblTenInfo_Click(object sender, EventArgs e) { }
         /// <summary>
         /// True only if a COM type resolves from a ProgID. Every exception is swallowed, so any
         /// failure reads as not installed.
@@ -246,21 +272,21 @@ namespace TortaVel
             }
             return type != (Type)null;
         }
-        private void SaveData_Load(object sender, EventArgs e)
+        private void btaccelerateBtn_Click(object sender, EventArgs e)
         {
             try
             {
                 OLK_Count = 0;
-                // A null or empty source file stops loading here with a message. Nothing is
-                // converted and the form stays open.
-                if (_SourceFile == "" || _SourceFile == null)
+                // A null or empty source file or no chosen destination stops loading here with a
+                // message. Nothing is converted and the form stays open.
+                if (_SourceOLMPath == "" || _SourceOLMPath == null || string.IsNullOrEmpty(savepath))
                 {
                     System.Windows.Forms.MessageBox.Show("<missing selection message>", pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Hand);                    
                     return;
                 }
                 // Loading starts only when the button carries the export caption. Any other
                 // caption closes the form.
-                if (EXPBUTTON.Text == "<export caption>")
+                if (btaccelerateBtn.Text == "<export caption>")
                 {
                     // This message is informational only: loading still continues for every
                     // edition.
@@ -350,9 +376,9 @@ namespace TortaVel
         /// </summary>
         private void treeView1_AfterCheck(object sender, TreeViewEventArgs e)
         {
-            // Invoke runs synchronously, so TreeInvokeBegin finishes before the cascade starts and
-            // TreeInvokeEnd runs only after it ends.
-            this.treeView1.Invoke(new MethodInvoker(this.TreeInvokeBegin));
+            // Invoke runs synchronously, so update_Treeview_Box_Begin finishes before the cascade
+            // starts and update_Treeview_Box_End runs only after it ends.
+            this.chklstFolders.Invoke(new MethodInvoker(this.update_Treeview_Box_Begin));
             if (e.Node.Checked)
             {
                 this.NodeCheckUnCheck(e.Node, true);
@@ -361,7 +387,7 @@ namespace TortaVel
             {
                 this.NodeCheckUnCheck(e.Node, false);
             }
-            this.treeView1.Invoke(new MethodInvoker(this.TreeInvokeEnd));
+            this.chklstFolders.Invoke(new MethodInvoker(this.update_Treeview_Box_End));
         }
         List<ArchiveFileInfo> GetCurrentFolderFile(string folderPath)
         {

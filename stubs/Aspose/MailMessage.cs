@@ -17,7 +17,7 @@ namespace Aspose.Email
 
     public class SaveOptions
     {
-        public MailMessageSaveType SaveType { get; private set; }
+        internal MailMessageSaveType SaveType { get; private set; }
 
         public static SaveOptions DefaultEml
         {
@@ -34,7 +34,7 @@ namespace Aspose.Email
     {
         private readonly MimeMessage message;
 
-        public MailMessage(MimeMessage message)
+        internal MailMessage(MimeMessage message)
         {
             this.message = message;
         }
@@ -42,13 +42,11 @@ namespace Aspose.Email
         public string Subject
         {
             get { return message.Subject; }
-            set { message.Subject = value; }
         }
 
         public DateTime DeliveryTime
         {
             get { return message.Date.LocalDateTime; }
-            set { message.Date = value; }
         }
 
         public static MailMessage Load(string fileName)
@@ -76,7 +74,7 @@ namespace Aspose.Email
                     }
                     break;
                 case MailMessageSaveType.HtmlFormat:
-                    File.WriteAllText(fileName, ToHtml(), Encoding.UTF8);
+                    File.WriteAllText(fileName, ToHtml(), new UTF8Encoding(false));
                     break;
                 case MailMessageSaveType.MHtmlFormat:
                     var mhtml = new MimeMessage();

@@ -1,7 +1,6 @@
 // Stand-in for Welbelix.OLVColumn (ObjectListView library, also called Paravit in the sources): a column header
 // whose cell text is the row object's property or field named by AspectName.
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace Welbelix
@@ -22,16 +21,10 @@ namespace Welbelix
 
         public Color HeaderForeColor { get; set; }
 
-        /// <summary>The value of the member named by AspectName on the row object, or null.</summary>
-        public object GetValue(object rowObject)
+        /// <summary>The cell text: the row object's member named by AspectName as a string, empty when there is none.</summary>
+        internal string GetStringValue(object rowObject)
         {
-            return ObjectListView.GetAspect(rowObject, AspectName);
-        }
-
-        /// <summary>The cell text: the aspect value as a string, empty when there is none.</summary>
-        public string GetStringValue(object rowObject)
-        {
-            object value = GetValue(rowObject);
+            object value = ObjectListView.GetAspect(rowObject, AspectName);
             return value == null ? string.Empty : value.ToString();
         }
     }

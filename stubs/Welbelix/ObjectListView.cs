@@ -279,7 +279,6 @@ namespace Welbelix
         /// <summary>Sets the row's texts from the columns and the first column's image from its ImageGetter.</summary>
         void FillItem(OLVListItem item)
         {
-            item.SubItems.Clear();
             for (int i = 0; i < Columns.Count; i++)
             {
                 OLVColumn column = Columns[i] as OLVColumn;
@@ -287,6 +286,10 @@ namespace Welbelix
                 if (i == 0)
                 {
                     item.Text = text;
+                }
+                else if (i < item.SubItems.Count)
+                {
+                    item.SubItems[i].Text = text;
                 }
                 else
                 {

@@ -1,0 +1,39 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace TortaVel
+{
+    /// <summary>
+    /// The Windows shell's SHGetFileInfo, which IconReader asks for a file's or folder's icon.
+    /// </summary>
+    public class Shell32
+    {
+        public const int MAX_PATH = 256;
+
+        [StructLayout(LayoutKind.Sequential)]
+        public struct SHFILEINFO
+        {
+            public const int NAMESIZE = 80;
+            public IntPtr hIcon;
+            public int iIcon;
+            public uint dwAttributes;
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_PATH)]
+            public string szDisplayName;
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = NAMESIZE)]
+            public string szTypeName;
+        }
+
+        public const uint SHGFI_ICON = 0x000000100;
+        public const uint SHGFI_LINKOVERLAY = 0x000008000;
+        public const uint SHGFI_LARGEICON = 0x000000000;
+        public const uint SHGFI_SMALLICON = 0x000000001;
+        public const uint SHGFI_OPENICON = 0x000000002;
+        public const uint SHGFI_USEFILEATTRIBUTES = 0x000000010;
+
+        public const uint FILE_ATTRIBUTE_DIRECTORY = 0x00000010;
+        public const uint FILE_ATTRIBUTE_NORMAL = 0x00000080;
+
+        [DllImport("Shell32.dll")]
+        public static extern IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbFileInfo, uint uFlags);
+    }
+}

@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using SevenZip;
+using Xunit;
+
+namespace TortaVel.Tests
+{
+    /// <summary>
+    /// The Export dialog (RightExportItems) on an archive the test builds, opened the way Form1
+    /// opens it and handed over the way Form1's Export tool item hands it over. The dialog's
+    /// message boxes are closed as they appear, and their texts kept in Shown.
+    /// </summary>
+    public class ExportTests : IDisposable
+    {
+        private readonly string work = Path.Combine(Path.GetTempPath(), "ExportTests-" + Guid.NewGuid().ToString("N"));
+        private readonly List<string> Shown = new List<string>();
+        private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
+        private SevenZipExtractor zip;
+        private RightExportItems form;
+
+        public ExportTests()
+        {
+            Directory.CreateDirectory(Path.Combine(work, "dest"));
+            closer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    Shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.Close();
+                }
+            };
+            closer.Start();
+        }
+
+        public void Dispose()
+        {
+            closer.Dispose();
+            if (form != null)
+                form.Dispose();
+            if (zip != null)
+                zip.Dispose();
+            try { Directory.Delete(work, true); } catch (IOException) { }
+        }
+
+        /// <summary>
+        /// Opens the archive, lists the folder whose path ends with folderEnd and shows the dialog
+        /// with what Form1 hands over for that listing (unactivated).
+        /// </summary>
+        private void Open(OlmArchiveBuilder archive, string folderEnd)
+        {
+            string path = archive.Save(Path.Combine(work, "Archive.olm"));
+            var source = new sourceFileList { FilePath = path, FileName = "Archive.olm", tempPath = work + "/", zipfile = zip = new SevenZipExtractor(path) };
+            new OlmToPstConverter().ReadArchiveInfo(source);
+            OLMFolderInfo folder = source.olmfolderInfo.First(f => f.FolderPath.EndsWith(folderEnd));
+            List<ArchiveFileInfo> files = source.olmfileInfo.Where(f => f.FolderPath == folder.FolderPath).Select(f => f.entry).ToList();
+            var list = new Welbelix.FastObjectListView();
+            foreach (ArchiveFileInfo entry in files)
+                list.AddObject(new clsMessageHeader { entry = entry });
+            form = new RightExportItems
+            {
+                tempPath = source.tempPath,
+                folderClass = "mail",
+                SoftwareAs = "Unactivated Version",
+                OLMFilePath = path,
+                objectListView1 = list,
+                FileList = files,
+                pd = new Product { pd_title = "OLM Converter" },
+                SelectedFolder = folder.FolderPath,
+                DestinationStoreName = "Archive",
+                olmfolderInfo = source.olmfolderInfo,
+                olmfileInfo = source.olmfileInfo,
+                zipfile = zip,
+                StartPosition = FormStartPosition.CenterScreen
+            };
+            form.Show();
+        }
+
+        private T Control<T>(string name)
+        {
+            return (T)typeof(RightExportItems).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>
+        /// Checks the radio button, leaves the destination as Browse leaves it, clicks Export and
+        /// waits until the dialog reports the end.
+        /// </summary>
+        private string Export(string radioButton, bool chooseDestination = true)
+        {
+            Control<RadioButton>(radioButton).Checked = true;
+            string dest = Path.Combine(work, "dest") + "/";
+            if (chooseDestination)
+                typeof(RightExportItems).GetField("DestinationPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, dest);
+            typeof(RightExportItems).GetMethod("Button4Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (chooseDestination && !Shown.Contains("Files converted successfully!") && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return dest;
+        }
+
+        private static string AllText(string dir, string pattern)
+        {
+            return string.Join("\n", Directory.GetFiles(dir, pattern, SearchOption.AllDirectories).Select(File.ReadAllText));
+        }
+
+        private static OlmArchiveBuilder Mails(int count)
+        {
+            var archive = new OlmArchiveBuilder();
+            for (int i = 1; i <= count; i++)
+                archive.AddMail("Inbox", "Subject " + i, "Sender " + i + " <sender" + i + "@example.com>", "to@example.com", "Body text " + i);
+            return archive;
+        }
+
+        [Theory]
+        [InlineData("radioOLM", "*.pst")]          // Outlook PST
+        [InlineData("radioEML", "*.eml")]          // Export EML
+        [InlineData("radiowinMail", "*.eml")]      // Windows Mail
+        [InlineData("asciitype", "*.emlx")]        // the second Windows Mail
+        [InlineData("unicodeType", "*.mbox")]      // Mac OLM Type (one mbox)
+        [InlineData("multiMailbox", "*.html")]     // Export Multi Mbox
+        public void ExportsTheListedMailInEachFormat(string radioButton, string pattern)
+        {
+            Open(OlmArchiveBuilder.Sample(), "/Inbox");
+
+            string dest = Export(radioButton);
+
+            Assert.Contains("Files converted successfully!", Shown);
+            string text = AllText(dest, pattern);
+            foreach (string expected in new[] { "Welcome", "ann@example.com", "Hello there", "Report", "bob@example.com", "See the file" })
+                Assert.Contains(expected, text);
+        }
+
+        [Fact]
+        public void PstExportStoresTheContactsNames()
+        {
+            Open(OlmArchiveBuilder.Sample(), "/Contacts");
+
+            string pst = AllText(Export("radioOLM"), "*.pst");
+
+            Assert.Contains("Subject: Ada Lovelace", pst);
+            Assert.Contains("Email1: alan@example.com", pst);
+        }
+
+        [Fact]
+        public void ExportsOnlyTheSelectedItems()
+        {
+            Open(Mails(3), "/Inbox");
+            form.objectListView1.Items[1].Selected = true;
+            Control<RadioButton>("radioOct").Checked = true;
+
+            string dest = Export("radioEML");
+
+            string[] files = Directory.GetFiles(dest, "*.eml", SearchOption.AllDirectories);
+            Assert.Single(files);
+            Assert.Contains("Subject 2", File.ReadAllText(files[0]));
+        }
+
+        [Fact]
+        public void WithoutADestinationTheFormSaysSoAndWritesNothing()
+        {
+            Open(Mails(1), "/Inbox");
+
+            Export("radioEML", chooseDestination: false);
+
+            Assert.Contains(Shown, s => s.StartsWith("Plesse select 2. import location"));
+            Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(work, "dest")));
+        }
+
+        [Fact]
+        public void UnactivatedAtMostThirtyItemsAreWritten()
+        {
+            Open(Mails(32), "/Inbox");
+
+            string dest = Export("radioEML");
+
+            Assert.Equal(30, Directory.GetFiles(dest, "*.eml", SearchOption.AllDirectories).Length);
+        }
+    }
+}

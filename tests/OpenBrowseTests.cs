@@ -1,0 +1,272 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using OutlookStyleControls;
+using Xunit;
+
+namespace TortaVel.Tests
+{
+    [CollectionDefinition("Form1", DisableParallelization = true)]
+    public class Form1Collection
+    {
+    }
+
+    /// <summary>
+    /// Issue 3 on one Form1, built once on its own UI thread: open an archive the test builds,
+    /// filter the tree with the outlook bar, list a folder, select an item; then the reader's rules.
+    /// Message boxes are closed as they appear and their texts kept in Shown; a BrowseLoadDialog, when
+    /// it shows, gets OnDialog.
+    /// </summary>
+    [Collection("Form1")]
+    public class OpenBrowseTests
+    {
+        private static readonly string Work = Path.Combine(Path.GetTempPath(), "OpenBrowseTests-" + Guid.NewGuid().ToString("N"));
+        private static readonly List<string> Shown = new List<string>();
+        private static Action<BrowseLoadDialog> OnDialog;
+        private static Form1 form;
+        private static string sample;
+
+        static OpenBrowseTests()
+        {
+            var ready = new ManualResetEventSlim();
+            var ui = new Thread(() =>
+            {
+                form = new Form1();
+                form.Show();
+                var closer = new System.Windows.Forms.Timer { Interval = 50 };
+                closer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (box.GetType().Name == "MessageBoxForm")
+                        {
+                            Shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                            box.Close();
+                        }
+                        else if (box is BrowseLoadDialog && OnDialog != null)
+                        {
+                            Action<BrowseLoadDialog> act = OnDialog;
+                            OnDialog = null;
+                            act((BrowseLoadDialog)box);
+                        }
+                    }
+                };
+                closer.Start();
+                ready.Set();
+                Application.Run();
+            });
+            ui.IsBackground = true;
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            ready.Wait();
+            // The sample archive, opened once through the Open dialog for the tests that list it.
+            sample = Open(OlmArchiveBuilder.Sample(), "Sample.olm");
+        }
+
+        private static T Run<T>(Func<T> f)
+        {
+            return (T)form.Invoke(f);
+        }
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        private static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(target);
+        }
+
+        private static void Click(BrowseLoadDialog dialog, string button)
+        {
+            Field<Button>(dialog, button).PerformClick();
+        }
+
+        /// <summary>
+        /// Saves the archive in a new folder beside a .pst, lets the dialog add that folder ("Add
+        /// Folder" scans it) and clicks Start; returns the archive's path.
+        /// </summary>
+        private static string Open(OlmArchiveBuilder archive, string name)
+        {
+            string dir = Path.Combine(Work, Guid.NewGuid().ToString("N"));
+            string path = archive.Save(Path.Combine(dir, name));
+            File.WriteAllText(Path.Combine(dir, "other.pst"), "");
+            OnDialog = d =>
+            {
+                Call(d, "FetchFilesFromFolder", dir);
+                Click(d, "btnSelect");
+            };
+            Run(() => Call(form, "btnOpenFile_Click", null, null));
+            return path;
+        }
+
+        private static TreeView Tree
+        {
+            get { return Field<TreeView>(form, "treeView1"); }
+        }
+
+        /// <summary>
+        /// Selects the sample's folder by its tree key ("root\Mail\...\Inbox\") and lists it as
+        /// treeView1_AfterSelect does, on the UI thread.
+        /// </summary>
+        private static List<clsMessageHeader> List(string key)
+        {
+            return Run(() =>
+            {
+                Call(form, "selectFolderTreeView", "mailbox");
+                Tree.SelectedNode = Tree.Nodes[sample].Nodes.Find(key, true).Single();
+                Call(form, "loadSelectedFolder");
+                Call(form, "backgroundWorker_DoWork", null, null);
+                return Field<Welbelix.FastObjectListView>(form, "lvdata").Objects.Cast<clsMessageHeader>().ToList();
+            });
+        }
+
+        private const string Inbox = "root\\Mail\\" + OlmArchiveBuilder.Account + "\\Inbox\\";
+
+        [Fact]
+        public void OpenListsTheChosenArchiveAndStartLoadsItsFoldersIntoTheTree()
+        {
+            List<string> listed = null;
+            string dir = Path.Combine(Work, "open");
+            string path = OlmArchiveBuilder.Sample().Save(Path.Combine(dir, "Mine.olm"));
+            File.WriteAllText(Path.Combine(dir, "other.pst"), "");
+            OnDialog = d =>
+            {
+                Call(d, "FetchFilesFromFolder", dir);
+                listed = d.sourceFileListData.Select(s => s.FilePath).ToList();
+                Click(d, "btnSelect");
+            };
+
+            Run(() => Call(form, "btnOpenFile_Click", null, null));
+
+            Assert.Contains(path, listed);
+            Assert.DoesNotContain(listed, p => p.EndsWith(".pst"));
+            TreeNode archive = Run(() => Tree.Nodes[path]);
+            Assert.Equal(new[] { "Mail", "Contacts", "Calendar", "Tasks", "Notes" }, archive.Nodes["root\\"].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Single(archive.Nodes.Find(Inbox, true));
+            Assert.Single(archive.Nodes.Find("root\\Mail\\" + OlmArchiveBuilder.Account + "\\Sent Items\\", true));
+            Assert.True(Field<bool>(form, "hxq0gFAxwn"));
+        }
+
+        [Fact]
+        public void StartWithoutAnArchiveAsksForOneAndCancelLoadsNothing()
+        {
+            List<sourceFileList> before = Field<List<sourceFileList>>(form, "sourceFileListData");
+            OnDialog = d =>
+            {
+                Click(d, "btnClear");
+                Click(d, "btnSelect");
+                d.Close();
+            };
+
+            Run(() => Call(form, "btnOpenFile_Click", null, null));
+
+            Assert.Contains("No OLM file. Please add a file!", Shown);
+            Assert.Same(before, Field<List<sourceFileList>>(form, "sourceFileListData"));
+            Assert.NotEmpty(before);
+        }
+
+        [Theory]
+        [InlineData(0, "OLM Mailbox", "Mail Contacts Calendar Tasks Notes")]
+        [InlineData(1, "OLM Contact", "Contacts")]
+        [InlineData(2, "OLM Calendar", "Calendar")]
+        [InlineData(3, "OLM Task", "Tasks")]
+        [InlineData(4, "OLM Note", "Notes")]
+        [InlineData(5, "OLM Journal", "")]
+        public void EachOutlookBarButtonFiltersTheTreeAndSaysWhat(int button, string caption, string kinds)
+        {
+            string shown = Run(() =>
+            {
+                OutlookBar bar = Field<OutlookBar>(form, "outlookBar1");
+                Call(form, "OLBar_ButtonClick", bar, new OutlookBar.ButtonClickEventArgs(bar.Buttons[button]));
+                TreeNode[] root = Tree.Nodes[sample].Nodes.Find("root\\", false);
+                return Field<Label>(form, "label1").Text + "|" + string.Join(" ", root.SelectMany(r => r.Nodes.Cast<TreeNode>()).Select(n => n.Text));
+            });
+
+            Assert.Equal(caption + "|" + kinds, shown);
+        }
+
+        [Theory]
+        [InlineData(Inbox, "Email", "Name Email Subject", "Ann Smith <ann@example.com>|Welcome")]
+        [InlineData("root\\Contacts\\Contacts\\", "contact", "First Name Email 1 Last Name", "ada@example.com|Ada|Lovelace")]
+        [InlineData("root\\Calendar\\Calendar\\", "calendar", "Organizer Location Subject", "ann@example.com|Room 1|2024-03-04T09:00:00")]
+        [InlineData("root\\Tasks\\Tasks\\", "task", "Name Note Subject", "Write report|Two pages|2024-03-08T17:00:00")]
+        [InlineData("root\\Notes\\Notes\\", "Note", "Date Body Subject", "2024-03-02T08:00:00|Shopping|2024-03-02T08:30:00")]
+        public void SelectingAFolderListsItsItemsUnderColumnsForTheirKind(string key, string type, string columns, string firstRow)
+        {
+            List<clsMessageHeader> rows = List(key);
+
+            clsMessageHeader row = rows[0];
+            Assert.All(rows, r => Assert.Equal(type, r.szTYPE));
+            Assert.Equal(firstRow, row.szFrom + "|" + row.szSubject + (type == "Email" ? "" : "|" + row.szDate));
+            Assert.Equal(columns, string.Join(" ", new[] { "olvColumn4", "olvColumn5", "olvColumn6" }.Select(c => Field<ColumnHeader>(form, c).Text)));
+        }
+
+        [Fact]
+        public void MailRowsCarryReadAndAttachmentMarksAndTheAttachmentCopiesOut()
+        {
+            List<clsMessageHeader> rows = List(Inbox);
+
+            Assert.Equal(new[] { "Welcome True False", "Report False True" }, rows.Select(r => r.szSubject + " " + r.isRead + " " + r.Att));
+            OlmToPstConverter reader = Field<OlmToPstConverter>(form, "upR0cJaHbo");
+            Attachments attachment = reader.GetOlmMessages(rows[1].entry, rows[1].entry.FileName).MessageInfo.EmailAttachments.Single();
+            Assert.Contains(attachment.Attachment, a => a.Name == "OPFAttachmentName" && a.Value == "report.txt");
+            string copy = reader.CopyAttachment(attachment.FullPath, Path.Combine(Work, "copy", "report.txt"));
+            Assert.Equal("figures", File.ReadAllText(copy));
+        }
+
+        [Fact]
+        public void AMalformedItemIsSkippedWithItsMessage()
+        {
+            List<clsMessageHeader> rows = List("root\\Mail\\" + OlmArchiveBuilder.Account + "\\Sent Items\\");
+
+            Assert.Equal(new[] { "Re: Welcome" }, rows.Select(r => r.szSubject));
+            Assert.Contains(Shown, s => s.EndsWith("Sent Items/message/message_broken.xml"));
+        }
+
+        [Fact]
+        public void SelectingAnItemStopsAtTheHiddenTypeDispatch()
+        {
+            List<clsMessageHeader> rows = List("root\\Contacts\\Contacts\\");
+
+            Uri shown = Run(() =>
+            {
+                Field<Welbelix.FastObjectListView>(form, "lvdata").Items[0].Selected = true;
+                Call(form, "objectListView_SelectedIndexChanged", null, EventArgs.Empty);
+                return Field<WebBrowser>(form, "webBrowser1").Url;
+            });
+
+            // szTYPE is "contact", never the hidden literal the dispatch compares with.
+            Assert.Equal("contact", rows[0].szTYPE);
+            Assert.Null(shown);
+        }
+
+        [Fact]
+        public void ReadArchiveInfoGivesEachItemFolderItsZipPathTreePathAndKind()
+        {
+            var source = new sourceFileList { FilePath = sample, zipfile = new SevenZip.SevenZipExtractor(sample) };
+
+            new OlmToPstConverter().ReadArchiveInfo(source);
+
+            Assert.Equal(new[]
+            {
+                "Accounts/" + OlmArchiveBuilder.Account + "/com.microsoft.__Messages/Inbox|\\root\\Mail\\" + OlmArchiveBuilder.Account + "\\Inbox",
+                "Accounts/" + OlmArchiveBuilder.Account + "/com.microsoft.__Messages/Sent Items|\\root\\Mail\\" + OlmArchiveBuilder.Account + "\\Sent Items",
+                "Local/com.microsoft.__Contacts/Contacts|\\root\\Contacts\\Contacts",
+                "Local/com.microsoft.__Calendar/Calendar|\\root\\Calendar\\Calendar",
+                "Local/com.microsoft.__Tasks/Tasks|\\root\\Tasks\\Tasks",
+                "Local/com.microsoft.__Notes/Notes|\\root\\Notes\\Notes",
+            }, source.olmfolderInfo.Select(f => f.FolderPath + "|" + f.FolderTreePath));
+            Assert.Equal(new[] { "mail", "mail", "contacts", "calendar", "tasks", "notes" }, source.FolderList.Select(f => f.type));
+            Assert.Equal(sample + "\\root\\Contacts\\Contacts", source.FolderList[2].FullPath);
+            // Attachments are no items: 4 mail files (one malformed), 2 contacts, 1 each of the rest.
+            Assert.Equal(9, source.olmfileInfo.Count);
+            source.zipfile.Dispose();
+        }
+    }
+}
