@@ -310,17 +310,6 @@ namespace TortaVel
             // 
             this.iFldProgIml.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("iFldProgIml.ImageStream")));
             this.iFldProgIml.TransparentColor = System.Drawing.Color.Transparent;
-            this.iFldProgIml.Images.SetKeyName(0, "folder_open.png");
-            this.iFldProgIml.Images.SetKeyName(1, "contacts.png");
-            this.iFldProgIml.Images.SetKeyName(2, "rss.png");
-            this.iFldProgIml.Images.SetKeyName(3, "briefcase-icon.png");
-            this.iFldProgIml.Images.SetKeyName(4, "file.png");
-            this.iFldProgIml.Images.SetKeyName(5, "mail.png");
-            this.iFldProgIml.Images.SetKeyName(6, "IPM.Note.WordMail.png");
-            this.iFldProgIml.Images.SetKeyName(7, "compromised-mail.png");
-            this.iFldProgIml.Images.SetKeyName(8, "journal-folder-icon.png");
-            this.iFldProgIml.Images.SetKeyName(9, "notes.png");
-            this.iFldProgIml.Images.SetKeyName(10, "tasks.png");
             // 
             // statusStrip1
             // 
