@@ -19,8 +19,9 @@ namespace TortaVel.Tests
         private static readonly string User = Environment.GetEnvironmentVariable("IMAP_TEST_USER") ?? "tester@example.com";
         private static readonly string Password = Environment.GetEnvironmentVariable("IMAP_TEST_PASSWORD") ?? "app-password";
 
-        static GmailTests()
+        public GmailTests()
         {
+            MigrationWindow.Start();
             if (Environment.GetEnvironmentVariable("IMAP_HOST") == null)
             {
                 Environment.SetEnvironmentVariable("IMAP_HOST", "127.0.0.1");

@@ -27,14 +27,23 @@ namespace TortaVel.Tests
         private static Action<Form> answer;
         private static readonly List<Form> answering = new List<Form>();
 
-        static MigrationWindow()
+        private static bool started;
+
+        /// <summary>Builds the window and opens the archive on the first call.</summary>
+        public static void Start()
         {
+            if (started)
+            {
+                return;
+            }
+            started = true;
             Environment.SetEnvironmentVariable("EXCHANGE_MAILBOX_FOLDER", Store);
             var ready = new ManualResetEventSlim();
             var ui = new Thread(() =>
             {
-                Form = new Form1();
-                Form.CreateControl();
+                var form = new Form1();
+                form.CreateControl();
+                Form = form;
                 var timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += delegate { Tick(); };
                 timer.Start();
@@ -129,6 +138,11 @@ namespace TortaVel.Tests
     [Collection("Form1")]
     public class Office365Tests
     {
+        public Office365Tests()
+        {
+            MigrationWindow.Start();
+        }
+
         private static string Store { get { return MigrationWindow.Store; } }
 
         /// <summary>

@@ -111,6 +111,7 @@ namespace TortaVel.Tests
         public string Save(string path)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.Delete(path);
             using (ZipArchive zip = ZipFile.Open(path, ZipArchiveMode.Create))
             {
                 foreach (KeyValuePair<string, byte[]> entry in entries)

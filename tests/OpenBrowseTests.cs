@@ -10,33 +10,26 @@ using Xunit;
 
 namespace TortaVel.Tests
 {
-    [CollectionDefinition("Form1", DisableParallelization = true)]
-    public class Form1Collection
-    {
-    }
-
     /// <summary>
-    /// Issue 3 on one Form1, built once on its own UI thread: open an archive the test builds,
-    /// filter the tree with the outlook bar, list a folder, select an item; then the reader's rules.
-    /// Message boxes are closed as they appear and their texts kept in Shown; a BrowseLoadDialog, when
-    /// it shows, gets OnDialog.
+    /// One Form1, built on its own UI thread, for the tests of issue 3. Message boxes are closed as
+    /// they appear and their texts kept in Shown; a BrowseLoadDialog, when it shows, gets OnDialog.
+    /// The sample archive is opened once through the Open dialog.
     /// </summary>
-    [Collection("Form1")]
-    public class OpenBrowseTests
+    public class Form1Fixture : IDisposable
     {
-        private static readonly string Work = Path.Combine(Path.GetTempPath(), "OpenBrowseTests-" + Guid.NewGuid().ToString("N"));
-        private static readonly List<string> Shown = new List<string>();
-        private static Action<BrowseLoadDialog> OnDialog;
-        private static Form1 form;
-        private static string sample;
+        public readonly string Work = Path.Combine(Path.GetTempPath(), "OpenBrowseTests-" + Guid.NewGuid().ToString("N"));
+        public readonly List<string> Shown = new List<string>();
+        public Action<BrowseLoadDialog> OnDialog;
+        public Form1 Form;
+        public readonly string Sample;
 
-        static OpenBrowseTests()
+        public Form1Fixture()
         {
             var ready = new ManualResetEventSlim();
             var ui = new Thread(() =>
             {
-                form = new Form1();
-                form.Show();
+                Form = new Form1();
+                Form.Show();
                 var closer = new System.Windows.Forms.Timer { Interval = 50 };
                 closer.Tick += delegate
                 {
@@ -63,49 +56,86 @@ namespace TortaVel.Tests
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
             ready.Wait();
-            // The sample archive, opened once through the Open dialog for the tests that list it.
-            sample = Open(OlmArchiveBuilder.Sample(), "Sample.olm");
+            string dir = Path.Combine(Work, "sample");
+            Sample = OlmArchiveBuilder.Sample().Save(Path.Combine(dir, "Sample.olm"));
+            OpenFolder(dir, d => { });
         }
 
-        private static T Run<T>(Func<T> f)
+        public T Run<T>(Func<T> f)
         {
-            return (T)form.Invoke(f);
+            return (T)Form.Invoke(f);
         }
 
-        private static object Call(object target, string method, params object[] args)
+        /// <summary>
+        /// Opens through btnOpenFile_Click: the dialog gets the folder's archives ("Add Folder"
+        /// scans it), then the test's look, then Start.
+        /// </summary>
+        public void OpenFolder(string dir, Action<BrowseLoadDialog> look)
+        {
+            OnDialog = d =>
+            {
+                Call(d, "FetchFilesFromFolder", dir);
+                look(d);
+                Click(d, "btnSelect");
+            };
+            Run(() => Call(Form, "btnOpenFile_Click", null, null));
+        }
+
+        public static object Call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
         }
 
-        private static T Field<T>(object target, string name)
+        public static T Field<T>(object target, string name)
         {
             return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(target);
         }
 
-        private static void Click(BrowseLoadDialog dialog, string button)
+        public static void Click(BrowseLoadDialog dialog, string button)
         {
             Field<Button>(dialog, button).PerformClick();
         }
 
-        /// <summary>
-        /// Saves the archive in a new folder beside a .pst, lets the dialog add that folder ("Add
-        /// Folder" scans it) and clicks Start; returns the archive's path.
-        /// </summary>
-        private static string Open(OlmArchiveBuilder archive, string name)
+        public void Dispose()
         {
-            string dir = Path.Combine(Work, Guid.NewGuid().ToString("N"));
-            string path = archive.Save(Path.Combine(dir, name));
-            File.WriteAllText(Path.Combine(dir, "other.pst"), "");
-            OnDialog = d =>
-            {
-                Call(d, "FetchFilesFromFolder", dir);
-                Click(d, "btnSelect");
-            };
-            Run(() => Call(form, "btnOpenFile_Click", null, null));
-            return path;
+            try { Directory.Delete(Work, true); } catch (IOException) { }
+        }
+    }
+
+    [CollectionDefinition("Form1", DisableParallelization = true)]
+    public class Form1Collection : ICollectionFixture<Form1Fixture>
+    {
+    }
+
+    /// <summary>
+    /// Issue 3 on the fixture's Form1: open an archive the test builds, filter the tree with the
+    /// outlook bar, list a folder, select an item; then the reader's rules.
+    /// </summary>
+    [Collection("Form1")]
+    public class OpenBrowseTests
+    {
+        private readonly Form1Fixture ui;
+        private readonly Form1 form;
+        private readonly string sample;
+
+        public OpenBrowseTests(Form1Fixture ui)
+        {
+            this.ui = ui;
+            form = ui.Form;
+            sample = ui.Sample;
         }
 
-        private static TreeView Tree
+        private static object Call(object target, string method, params object[] args)
+        {
+            return Form1Fixture.Call(target, method, args);
+        }
+
+        private static T Field<T>(object target, string name)
+        {
+            return Form1Fixture.Field<T>(target, name);
+        }
+
+        private TreeView Tree
         {
             get { return Field<TreeView>(form, "treeView1"); }
         }
@@ -114,9 +144,9 @@ namespace TortaVel.Tests
         /// Selects the sample's folder by its tree key ("root\Mail\...\Inbox\") and lists it as
         /// treeView1_AfterSelect does, on the UI thread.
         /// </summary>
-        private static List<clsMessageHeader> List(string key)
+        private List<clsMessageHeader> List(string key)
         {
-            return Run(() =>
+            return ui.Run(() =>
             {
                 Call(form, "selectFolderTreeView", "mailbox");
                 Tree.SelectedNode = Tree.Nodes[sample].Nodes.Find(key, true).Single();
@@ -132,21 +162,15 @@ namespace TortaVel.Tests
         public void OpenListsTheChosenArchiveAndStartLoadsItsFoldersIntoTheTree()
         {
             List<string> listed = null;
-            string dir = Path.Combine(Work, "open");
+            string dir = Path.Combine(ui.Work, "open");
             string path = OlmArchiveBuilder.Sample().Save(Path.Combine(dir, "Mine.olm"));
             File.WriteAllText(Path.Combine(dir, "other.pst"), "");
-            OnDialog = d =>
-            {
-                Call(d, "FetchFilesFromFolder", dir);
-                listed = d.sourceFileListData.Select(s => s.FilePath).ToList();
-                Click(d, "btnSelect");
-            };
 
-            Run(() => Call(form, "btnOpenFile_Click", null, null));
+            ui.OpenFolder(dir, d => listed = d.sourceFileListData.Select(s => s.FilePath).ToList());
 
             Assert.Contains(path, listed);
             Assert.DoesNotContain(listed, p => p.EndsWith(".pst"));
-            TreeNode archive = Run(() => Tree.Nodes[path]);
+            TreeNode archive = ui.Run(() => Tree.Nodes[path]);
             Assert.Equal(new[] { "Mail", "Contacts", "Calendar", "Tasks", "Notes" }, archive.Nodes["root\\"].Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Single(archive.Nodes.Find(Inbox, true));
             Assert.Single(archive.Nodes.Find("root\\Mail\\" + OlmArchiveBuilder.Account + "\\Sent Items\\", true));
@@ -157,16 +181,16 @@ namespace TortaVel.Tests
         public void StartWithoutAnArchiveAsksForOneAndCancelLoadsNothing()
         {
             List<sourceFileList> before = Field<List<sourceFileList>>(form, "sourceFileListData");
-            OnDialog = d =>
+            ui.OnDialog = d =>
             {
-                Click(d, "btnClear");
-                Click(d, "btnSelect");
+                Form1Fixture.Click(d, "btnClear");
+                Form1Fixture.Click(d, "btnSelect");
                 d.Close();
             };
 
-            Run(() => Call(form, "btnOpenFile_Click", null, null));
+            ui.Run(() => Call(form, "btnOpenFile_Click", null, null));
 
-            Assert.Contains("No OLM file. Please add a file!", Shown);
+            Assert.Contains("No OLM file. Please add a file!", ui.Shown);
             Assert.Same(before, Field<List<sourceFileList>>(form, "sourceFileListData"));
             Assert.NotEmpty(before);
         }
@@ -180,7 +204,7 @@ namespace TortaVel.Tests
         [InlineData(5, "OLM Journal", "")]
         public void EachOutlookBarButtonFiltersTheTreeAndSaysWhat(int button, string caption, string kinds)
         {
-            string shown = Run(() =>
+            string shown = ui.Run(() =>
             {
                 OutlookBar bar = Field<OutlookBar>(form, "outlookBar1");
                 Call(form, "OLBar_ButtonClick", bar, new OutlookBar.ButtonClickEventArgs(bar.Buttons[button]));
@@ -216,7 +240,7 @@ namespace TortaVel.Tests
             OlmToPstConverter reader = Field<OlmToPstConverter>(form, "upR0cJaHbo");
             Attachments attachment = reader.GetOlmMessages(rows[1].entry, rows[1].entry.FileName).MessageInfo.EmailAttachments.Single();
             Assert.Contains(attachment.Attachment, a => a.Name == "OPFAttachmentName" && a.Value == "report.txt");
-            string copy = reader.CopyAttachment(attachment.FullPath, Path.Combine(Work, "copy", "report.txt"));
+            string copy = reader.CopyAttachment(attachment.FullPath, Path.Combine(ui.Work, "copy", "report.txt"));
             Assert.Equal("figures", File.ReadAllText(copy));
         }
 
@@ -226,7 +250,7 @@ namespace TortaVel.Tests
             List<clsMessageHeader> rows = List("root\\Mail\\" + OlmArchiveBuilder.Account + "\\Sent Items\\");
 
             Assert.Equal(new[] { "Re: Welcome" }, rows.Select(r => r.szSubject));
-            Assert.Contains(Shown, s => s.EndsWith("Sent Items/message/message_broken.xml"));
+            Assert.Contains(ui.Shown, s => s.EndsWith("Sent Items/message/message_broken.xml"));
         }
 
         [Fact]
@@ -234,7 +258,7 @@ namespace TortaVel.Tests
         {
             List<clsMessageHeader> rows = List("root\\Contacts\\Contacts\\");
 
-            Uri shown = Run(() =>
+            Uri shown = ui.Run(() =>
             {
                 Field<Welbelix.FastObjectListView>(form, "lvdata").Items[0].Selected = true;
                 Call(form, "objectListView_SelectedIndexChanged", null, EventArgs.Empty);
