@@ -42,7 +42,7 @@ namespace TortaVel.Tests
             var ui = new Thread(() =>
             {
                 var form = new Form1();
-                form.CreateControl();
+                IntPtr handle = form.Handle;
                 Form = form;
                 var timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += delegate { Tick(); };

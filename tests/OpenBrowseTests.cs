@@ -30,25 +30,30 @@ namespace TortaVel.Tests
             {
                 Form = new Form1();
                 Form.Show();
+                // Two timers: Mono does not fire a timer again while its Tick runs, and the dialog's
+                // Start may show a message box.
                 var closer = new System.Windows.Forms.Timer { Interval = 50 };
                 closer.Tick += delegate
                 {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                     {
-                        if (box.GetType().Name == "MessageBoxForm")
-                        {
-                            Shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                            box.Close();
-                        }
-                        else if (box is BrowseLoadDialog && OnDialog != null)
-                        {
-                            Action<BrowseLoadDialog> act = OnDialog;
-                            OnDialog = null;
-                            act((BrowseLoadDialog)box);
-                        }
+                        Shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                        box.Close();
                     }
                 };
                 closer.Start();
+                var driver = new System.Windows.Forms.Timer { Interval = 50 };
+                driver.Tick += delegate
+                {
+                    BrowseLoadDialog dialog = Application.OpenForms.OfType<BrowseLoadDialog>().FirstOrDefault();
+                    if (dialog != null && OnDialog != null)
+                    {
+                        Action<BrowseLoadDialog> act = OnDialog;
+                        OnDialog = null;
+                        act(dialog);
+                    }
+                };
+                driver.Start();
                 ready.Set();
                 Application.Run();
             });
@@ -142,18 +147,32 @@ namespace TortaVel.Tests
 
         /// <summary>
         /// Selects the sample's folder by its tree key ("root\Mail\...\Inbox\") and lists it as
-        /// treeView1_AfterSelect does, on the UI thread.
+        /// treeView1_AfterSelect does, but on the UI thread (the flag it waits for is off meanwhile);
+        /// gives the rows and the three column captions.
         /// </summary>
-        private List<clsMessageHeader> List(string key)
+        private List<clsMessageHeader> List(string key, out string columns)
         {
-            return ui.Run(() =>
+            FieldInfo listing = typeof(Form1).GetField("hxq0gFAxwn", BindingFlags.NonPublic | BindingFlags.Instance);
+            string[] captions = null;
+            List<clsMessageHeader> rows = ui.Run(() =>
             {
                 Call(form, "selectFolderTreeView", "mailbox");
+                listing.SetValue(form, false);
                 Tree.SelectedNode = Tree.Nodes[sample].Nodes.Find(key, true).Single();
+                listing.SetValue(form, true);
                 Call(form, "loadSelectedFolder");
                 Call(form, "backgroundWorker_DoWork", null, null);
+                captions = new[] { "olvColumn4", "olvColumn5", "olvColumn6" }.Select(c => Field<ColumnHeader>(form, c).Text).ToArray();
                 return Field<Welbelix.FastObjectListView>(form, "lvdata").Objects.Cast<clsMessageHeader>().ToList();
             });
+            columns = string.Join(" ", captions);
+            return rows;
+        }
+
+        private List<clsMessageHeader> List(string key)
+        {
+            string columns;
+            return List(key, out columns);
         }
 
         private const string Inbox = "root\\Mail\\" + OlmArchiveBuilder.Account + "\\Inbox\\";
@@ -223,12 +242,13 @@ namespace TortaVel.Tests
         [InlineData("root\\Notes\\Notes\\", "Note", "Date Body Subject", "2024-03-02T08:00:00|Shopping|2024-03-02T08:30:00")]
         public void SelectingAFolderListsItsItemsUnderColumnsForTheirKind(string key, string type, string columns, string firstRow)
         {
-            List<clsMessageHeader> rows = List(key);
+            string shown;
+            List<clsMessageHeader> rows = List(key, out shown);
 
             clsMessageHeader row = rows[0];
             Assert.All(rows, r => Assert.Equal(type, r.szTYPE));
             Assert.Equal(firstRow, row.szFrom + "|" + row.szSubject + (type == "Email" ? "" : "|" + row.szDate));
-            Assert.Equal(columns, string.Join(" ", new[] { "olvColumn4", "olvColumn5", "olvColumn6" }.Select(c => Field<ColumnHeader>(form, c).Text)));
+            Assert.Equal(columns, shown);
         }
 
         [Fact]
@@ -237,6 +257,7 @@ namespace TortaVel.Tests
             List<clsMessageHeader> rows = List(Inbox);
 
             Assert.Equal(new[] { "Welcome True False", "Report False True" }, rows.Select(r => r.szSubject + " " + r.isRead + " " + r.Att));
+            Assert.Equal(new object[] { "MailReaded.ico", -1, "MailUnreaded.ico", "Attachment.ico" }, rows.SelectMany(r => new[] { Call(form, "FlagImageGetter", r), Call(form, "AttachmentImageGetter", r) }));
             OlmToPstConverter reader = Field<OlmToPstConverter>(form, "upR0cJaHbo");
             Attachments attachment = reader.GetOlmMessages(rows[1].entry, rows[1].entry.FileName).MessageInfo.EmailAttachments.Single();
             Assert.Contains(attachment.Attachment, a => a.Name == "OPFAttachmentName" && a.Value == "report.txt");

@@ -319,7 +319,7 @@ namespace TortaVel
             if (o != null)
             {
                 clsMessageHeader clsMessageHeader = (clsMessageHeader)o;
-                if (clsMessageHeader.szTYPE.Contains("NONE"))
+                if (clsMessageHeader.szTYPE.Contains("NONE") || clsMessageHeader.szTYPE == "Email")
                 {
                 	if (clsMessageHeader.isRead)
                     {

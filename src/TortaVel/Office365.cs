@@ -2246,6 +2246,12 @@ namespace TortaVel
 			this.tvOlfxFolderInfo.AfterCheck += new TreeViewEventHandler(this.tvOlfxFolderInfo_AfterCheck);
 			this.imgList.ImageStream = (ImageListStreamer)resources.GetObject(Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(5682));
 			this.imgList.TransparentColor = Color.Transparent;
+			// The product's art is not available (Office365.resx holds none): the list gets a blank
+			// image for each of the 11 keys below.
+			for (int i = this.imgList.Images.Count; i < 11; i++)
+			{
+				this.imgList.Images.Add(new Bitmap(16, 16));
+			}
 			this.imgList.Images.SetKeyName(0, Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(5730));
 			this.imgList.Images.SetKeyName(1, Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(5750));
 			this.imgList.Images.SetKeyName(2, Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(5778));
