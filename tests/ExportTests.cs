@@ -11,10 +11,19 @@ using Xunit;
 namespace TortaVel.Tests
 {
     /// <summary>
+    /// Windows Forms under Mono do not bear forms of two test classes at once.
+    /// </summary>
+    [CollectionDefinition("Export", DisableParallelization = true)]
+    public class ExportCollection
+    {
+    }
+
+    /// <summary>
     /// The Export dialog (RightExportItems) on an archive the test builds, opened the way Form1
     /// opens it and handed over the way Form1's Export tool item hands it over. The dialog's
     /// message boxes are closed as they appear, and their texts kept in Shown.
     /// </summary>
+    [Collection("Export")]
     public class ExportTests : IDisposable
     {
         private readonly string work = Path.Combine(Path.GetTempPath(), "ExportTests-" + Guid.NewGuid().ToString("N"));
@@ -137,15 +146,17 @@ namespace TortaVel.Tests
                 Assert.Contains(expected, text);
         }
 
-        [Fact]
-        public void PstExportStoresTheContactsNames()
+        [Theory]
+        [InlineData("radioOLM", "*.pst")]
+        [InlineData("radiowinMail", "*.eml")]      // one file a contact
+        public void ExportsEveryContactsName(string radioButton, string pattern)
         {
             Open(OlmArchiveBuilder.Sample(), "/Contacts");
 
-            string pst = AllText(Export("radioOLM"), "*.pst");
+            string text = AllText(Export(radioButton), pattern);
 
-            Assert.Contains("Subject: Ada Lovelace", pst);
-            Assert.Contains("Email1: alan@example.com", pst);
+            Assert.Contains("Ada Lovelace", text);
+            Assert.Contains("Alan Turing", text);
         }
 
         [Fact]

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using MailKit;
 using MailKit.Net.Imap;
-using MailKit.Search;
 using Xunit;
 
 namespace TortaVel.Tests
@@ -40,18 +39,6 @@ namespace TortaVel.Tests
             return client;
         }
 
-        /// <summary>Removes the mailboxes so that the test sees only what it sends.</summary>
-        private static void Remove(params string[] mailboxes)
-        {
-            using (ImapClient client = Server())
-            {
-                foreach (IMailFolder folder in client.GetFolders(client.PersonalNamespaces[0]).Where(f => mailboxes.Contains(f.Name)))
-                {
-                    folder.Delete();
-                }
-            }
-        }
-
         /// <summary>Presses "Gmail", checks only the folders named, migrates with the password and returns the status line.</summary>
         private static string Migrate(string password, params string[] folders)
         {
@@ -85,14 +72,12 @@ namespace TortaVel.Tests
         [Fact]
         public void MigratesTwoCheckedFoldersIntoMailboxesNamedAfterThem()
         {
-            Remove("Projects", "Travel");
-
-            string status = Migrate(Password, "Projects", "Travel");
+            string status = Migrate(Password, MigrationWindow.Projects, MigrationWindow.Travel);
 
             Assert.Equal("2 mails migrated to " + User + ".", status);
             using (ImapClient client = Server())
             {
-                var found = new[] { "Projects", "Travel" }.Select(name =>
+                var found = new[] { MigrationWindow.Projects, MigrationWindow.Travel }.Select(name =>
                 {
                     IMailFolder folder = client.GetFolder(name);
                     folder.Open(FolderAccess.ReadOnly);
@@ -105,14 +90,12 @@ namespace TortaVel.Tests
         [Fact]
         public void RefusedLoginShowsTheServersAnswerAndSendsNothing()
         {
-            Remove("Projects");
-
-            string status = Migrate("wrong", "Projects");
+            string status = Migrate("wrong", MigrationWindow.Drafts);
 
             Assert.Contains("Authentication failed", status);
             using (ImapClient client = Server())
             {
-                Assert.DoesNotContain(client.GetFolders(client.PersonalNamespaces[0]), f => f.Name == "Projects");
+                Assert.DoesNotContain(client.GetFolders(client.PersonalNamespaces[0]), f => f.Name == MigrationWindow.Drafts);
             }
         }
     }

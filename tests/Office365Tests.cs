@@ -12,16 +12,19 @@ namespace TortaVel.Tests
 {
     /// <summary>
     /// One Form1 on its own UI thread for the migration tests (Office 365 and Gmail), with an archive
-    /// "alice@example.com.olm" (the sample plus mail folders Projects and Travel) opened through its Open
+    /// "alice@example.com.olm" (the sample plus mail folders Projects, Travel and Drafts) opened through its Open
     /// dialog, and the Exchange stand-in's mailboxes kept in a temporary folder. While a test runs a tool
-    /// button, each dialog that opens is handed to Answer on every tick until it closes; message boxes
-    /// (from any thread) are closed and their texts kept in Messages.
+    /// button, each dialog that opens is handed to its answer on every tick until it closes; message
+    /// boxes are closed.
     /// </summary>
     internal static class MigrationWindow
     {
         public static readonly string Work = Path.Combine(Path.GetTempPath(), "MigrationTests-" + Guid.NewGuid().ToString("N"));
         public static readonly string Store = Path.Combine(Work, "exchange");
-        public static readonly List<string> Messages = new List<string>();
+        /// <summary>The archive's own mail folders, named apart from other runs on the same IMAP server.</summary>
+        public static readonly string Projects = "Projects-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        public static readonly string Travel = "Travel-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        public static readonly string Drafts = "Drafts-" + Guid.NewGuid().ToString("N").Substring(0, 8);
         public static Form1 Form;
         public static string Archive;
         private static Action<Form> answer;
@@ -56,8 +59,9 @@ namespace TortaVel.Tests
             ready.Wait();
             string dir = Path.Combine(Work, "archives");
             Archive = OlmArchiveBuilder.Sample()
-                .AddMail("Projects", "Kick-off", "Carl Jung <carl@example.com>", "owner@example.com", "Monday at nine")
-                .AddMail("Travel", "Tickets", "dana@example.com", "owner@example.com", "Seat 12A")
+                .AddMail(Projects, "Kick-off", "Carl Jung <carl@example.com>", "owner@example.com", "Monday at nine")
+                .AddMail(Travel, "Tickets", "dana@example.com", "owner@example.com", "Seat 12A")
+                .AddMail(Drafts, "Idea", "owner@example.com", "owner@example.com", "Later")
                 .Save(Path.Combine(dir, "alice@example.com.olm"));
             Press("Open", d =>
             {
@@ -68,17 +72,14 @@ namespace TortaVel.Tests
 
         private static void Tick()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            // Only the forms of this thread: other tests' windows live on theirs.
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToList())
             {
                 if (f.GetType().Name == "MessageBoxForm")
                 {
-                    lock (Messages)
-                    {
-                        Messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                    }
-                    f.BeginInvoke(new MethodInvoker(f.Close));
+                    f.Close();
                 }
-                else if (f != Form && !f.InvokeRequired && f.Visible && answer != null && !answering.Contains(f))
+                else if (f != Form && f.Visible && answer != null && !answering.Contains(f))
                 {
                     answering.Add(f);
                     try
@@ -243,19 +244,27 @@ namespace TortaVel.Tests
         public void ChoosingAnotherMailboxInMappingUpdatesTheRow()
         {
             Directory.CreateDirectory(Path.Combine(Store, "bob@example.com"));
+            bool clicked = false;
             string offered = null;
             string mapped = null;
 
             Office365(login => LoginAs(login, "alice@example.com"), office =>
             {
-                // The list's aspect names are hidden strings, so its cells stay empty: the row is given
-                // the texts it would show (archive, mailbox) before a click opens Mapping on it.
                 var list = MigrationWindow.Field<Welbelix.FastObjectListView>(office, "olvFileInfo");
-                list.Items[0].Text = MigrationWindow.Archive;
-                list.Items[0].SubItems[1].Text = office.sourceFileListData.Single().Mailbox;
-                MigrationWindow.Call(office, "olvFileInfo_Click", list, EventArgs.Empty);
-                mapped = office.sourceFileListData.Single().Mailbox;
-                office.Close();
+                if (!clicked)
+                {
+                    // The list's aspect names are hidden strings, so its cells stay empty: the row is
+                    // given the texts it would show (archive, mailbox) before the click opens Mapping.
+                    list.Items[0].Text = MigrationWindow.Archive;
+                    list.Items[0].SubItems[1].Text = office.sourceFileListData.Single().Mailbox;
+                    office.BeginInvoke(new MethodInvoker(() => MigrationWindow.Call(office, "olvFileInfo_Click", list, EventArgs.Empty)));
+                    clicked = true;
+                }
+                else if (offered != null && MigrationWindow.Field<Mapping>(office, "mappingForm") == null)
+                {
+                    mapped = office.sourceFileListData.Single().Mailbox;
+                    office.Close();
+                }
             }, mapping =>
             {
                 var box = MigrationWindow.Field<ComboBox>(mapping, "cmbMailbox");

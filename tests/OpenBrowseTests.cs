@@ -28,6 +28,11 @@ namespace TortaVel.Tests
             var ready = new ManualResetEventSlim();
             var ui = new Thread(() =>
             {
+                // Mono posts BackgroundWorker completions through one process-wide control, which
+                // belongs to the thread that made the first one (another test's); the plain context
+                // completes them on the pool instead.
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
                 Form = new Form1();
                 Form.Show();
                 // Two timers: Mono does not fire a timer again while its Tick runs, and the dialog's
@@ -289,6 +294,15 @@ namespace TortaVel.Tests
             // szTYPE is "contact", never the hidden literal the dispatch compares with.
             Assert.Equal("contact", rows[0].szTYPE);
             Assert.Null(shown);
+            // The branch it would take writes the contact's preview into the archive's temp folder.
+            string preview = ui.Run(() =>
+            {
+                Call(form, "ShowContactItem", rows[0]);
+                string name = (string)typeof(Form1).Assembly.GetType("TortaVel.Resources").GetProperty("ItemContact", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(null);
+                return File.ReadAllText(Field<string>(form, "tempPath") + Path.DirectorySeparatorChar + name);
+            });
+            Assert.Contains("ada@example.com", preview);
+            Assert.Contains("Lovelace", preview);
         }
 
         [Fact]

@@ -2049,7 +2049,11 @@ namespace TortaVel
 			}
 			else
 			{
-				MessageBox.Show(Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(19332), pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				// The message is shown on the form's thread, like every other change of the UI here.
+				prBarOutput.Invoke(new MethodInvoker(delegate()
+				{
+					MessageBox.Show(Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(19332), this.pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				}));
 			}
 		}
 

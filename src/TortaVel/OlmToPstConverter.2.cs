@@ -34,7 +34,7 @@ namespace TortaVel
             message.DisplayCc = Addresses(info.CcEmailAddress);
             message.Subject = info.Subject ?? "";
             message.DeliveryTime = GetDateTime(info.ReceivedTime);
-            if (info.HasHTML == "1" && !string.IsNullOrEmpty(info.HTMLBody))
+            if (!string.IsNullOrEmpty(info.HTMLBody))
             {
                 message.BodyHtml = info.HTMLBody;
             }

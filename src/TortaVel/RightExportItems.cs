@@ -532,9 +532,8 @@ namespace TortaVel
                                         progressImage.Refresh();
                                     }
 
-                                    // File names come from this counter. The mail, calendar, task
-                                    // and note loops share it, and only the contact loop resets it
-                                    // to 0, so a later item can reuse an earlier item's number.
+                                    // File names come from this counter, which all the item loops
+                                    // share, so each written item gets its own number.
                                     int i = 0;
 
                                     if (progressbar1.InvokeRequired)
@@ -628,7 +627,6 @@ namespace TortaVel
 
                                             if (Detail.ContactInfo != null)
                                             {
-                                                i = 0;
                                                 foreach (ContactInfoData tempOlmContact in Detail.ContactInfo)
                                                 {
                                                     if (SoftwareAs.ToLower() != "excel" && i > 29)

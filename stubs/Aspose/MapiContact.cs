@@ -2,6 +2,7 @@
 // VCard writes a plain vCard 3.0 text; Msg writes the plain, readable stand-in of an Outlook .msg (the contact's properties).
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 namespace Aspose.Email.Mapi
@@ -160,7 +161,7 @@ namespace Aspose.Email.Mapi
 
         private static string Join(MapiContactPhysicalAddress a)
         {
-            return string.Join(", ", new[] { a.Street, a.City, a.StateOrProvince, a.PostalCode, a.Country }).Trim(',', ' ').Replace(", , ", ", ");
+            return string.Join(", ", new[] { a.Street, a.City, a.StateOrProvince, a.PostalCode, a.Country }.Where(part => !string.IsNullOrEmpty(part)));
         }
 
         public void Save(string fileName, ContactSaveFormat format)
