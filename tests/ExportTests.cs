@@ -37,7 +37,12 @@ namespace TortaVel.Tests
             Directory.CreateDirectory(Path.Combine(work, "dest"));
             closer.Tick += delegate
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                // Only this thread's boxes: forms of other tests stay untouched. A list changed
+                // meanwhile by another thread is read again on the next tick.
+                List<Form> boxes;
+                try { boxes = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && !f.InvokeRequired).ToList(); }
+                catch (InvalidOperationException) { return; }
+                foreach (Form box in boxes)
                 {
                     Shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                     box.Close();

@@ -78,13 +78,14 @@ namespace TortaVel.Tests
 
         /// <summary>
         /// Opens through btnOpenFile_Click: the dialog gets the folder's archives ("Add Folder"
-        /// scans it), then the test's look, then Start.
+        /// scans it) and a temp path of this test's own ("Change Path"), then the test's look, then Start.
         /// </summary>
         public void OpenFolder(string dir, Action<BrowseLoadDialog> look)
         {
             OnDialog = d =>
             {
                 Call(d, "FetchFilesFromFolder", dir);
+                d.tempPath = Path.Combine(Work, "temp");
                 look(d);
                 Click(d, "btnSelect");
             };

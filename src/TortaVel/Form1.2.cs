@@ -832,8 +832,10 @@ namespace TortaVel
                 this.olvColumn6.Text = "Subject";
             }
             // Empties the current file's temporary directory before reading, so no extracted files
-            // from an earlier folder are left behind.
+            // from an earlier folder are left behind; EraseDirectory removes the folder itself, so it
+            // is made again for the previews written there.
             EraseDirectory(tempPath + "\\", true);
+            Directory.CreateDirectory(tempPath);
             // Clears the stop flag. Every loop below checks it before each item, so setting it
             // elsewhere stops the listing after the current item.
             mXB0e50AHM = false;
