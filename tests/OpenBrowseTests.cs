@@ -109,6 +109,7 @@ namespace TortaVel.Tests
 
         public void Dispose()
         {
+            Form.Invoke(new MethodInvoker(Application.ExitThread));
             try { Directory.Delete(Work, true); } catch (IOException) { }
         }
     }
