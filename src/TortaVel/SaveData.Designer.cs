@@ -310,6 +310,23 @@ namespace TortaVel
             // 
             this.iFldProgIml.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("iFldProgIml.ImageStream")));
             this.iFldProgIml.TransparentColor = System.Drawing.Color.Transparent;
+            // The product's art is not available (SaveData.resx holds none): the list gets a blank
+            // image for each of the 11 keys below.
+            for (int i = this.iFldProgIml.Images.Count; i < 11; i++)
+            {
+                this.iFldProgIml.Images.Add(new System.Drawing.Bitmap(16, 16));
+            }
+            this.iFldProgIml.Images.SetKeyName(0, "folder_open.png");
+            this.iFldProgIml.Images.SetKeyName(1, "contacts.png");
+            this.iFldProgIml.Images.SetKeyName(2, "rss.png");
+            this.iFldProgIml.Images.SetKeyName(3, "briefcase-icon.png");
+            this.iFldProgIml.Images.SetKeyName(4, "file.png");
+            this.iFldProgIml.Images.SetKeyName(5, "mail.png");
+            this.iFldProgIml.Images.SetKeyName(6, "IPM.Note.WordMail.png");
+            this.iFldProgIml.Images.SetKeyName(7, "compromised-mail.png");
+            this.iFldProgIml.Images.SetKeyName(8, "journal-folder-icon.png");
+            this.iFldProgIml.Images.SetKeyName(9, "notes.png");
+            this.iFldProgIml.Images.SetKeyName(10, "tasks.png");
             // 
             // statusStrip1
             // 
@@ -528,7 +545,7 @@ namespace TortaVel
             this.olvPropertyList.AllowDrop = true;
             this.olvPropertyList.CellEditUseWholeCell = false;
             this.olvPropertyList.CheckBoxes = true;
-            this.olvPropertyList.CheckedAspectName = "currentSelected";
+            this.olvPropertyList.CheckedAspectName = "exportcheck";
             this.olvPropertyList.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
                 this.olvColumn1,
                 this.olvColumn2});
@@ -556,7 +573,7 @@ namespace TortaVel
             // 
             // olvColumn1
             // 
-            this.olvColumn1.AspectName = "FileName";
+            this.olvColumn1.AspectName = "ExportOption";
             this.olvColumn1.ButtonMaxWidth = 222;
             this.olvColumn1.Groupable = false;
             this.olvColumn1.HeaderCheckBoxUpdatesRowCheckBoxes = false;
@@ -566,7 +583,7 @@ namespace TortaVel
             // 
             // olvColumn2
             // 
-            this.olvColumn2.AspectName = "FilePath";
+            this.olvColumn2.AspectName = "ExportDesc";
             this.olvColumn2.FillsFreeSpace = true;
             this.olvColumn2.Text = "File path";
             this.olvColumn2.Width = 160;
