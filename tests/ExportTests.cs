@@ -40,7 +40,7 @@ namespace TortaVel.Tests
                 // Only this thread's boxes: forms of other tests stay untouched. A list changed
                 // meanwhile by another thread is read again on the next tick.
                 List<Form> boxes;
-                try { boxes = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && !f.InvokeRequired).ToList(); }
+                try { boxes = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated && !f.InvokeRequired).ToList(); }
                 catch (InvalidOperationException) { return; }
                 foreach (Form box in boxes)
                 {

@@ -73,7 +73,7 @@ namespace TortaVel.Tests
         private static void Tick()
         {
             // Only the forms of this thread: other tests' windows live on theirs.
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToList())
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated && !f.InvokeRequired).ToList())
             {
                 if (f.GetType().Name == "MessageBoxForm")
                 {

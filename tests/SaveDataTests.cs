@@ -29,7 +29,7 @@ namespace TortaVel.Tests
             Directory.CreateDirectory(Path.Combine(work, "dest"));
             closer.Tick += delegate
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form && !f.InvokeRequired).ToList())
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form && f.IsHandleCreated && !f.InvokeRequired).ToList())
                 {
                     if (box.GetType().Name == "MessageBoxForm")
                     {

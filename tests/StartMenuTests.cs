@@ -52,7 +52,7 @@ namespace TortaVel.Tests
             {
                 timer.Tick += delegate
                 {
-                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => !known.Contains(f) && !f.InvokeRequired && f.Visible).ToList())
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => !known.Contains(f) && f.IsHandleCreated && !f.InvokeRequired && f.Visible).ToList())
                     {
                         seen.Add(dialog.GetType().Name);
                         answer(dialog);
