@@ -109,7 +109,10 @@ namespace TortaVel.Tests
 
         public void Dispose()
         {
+            // The collection is done: its UI threads end, so no timer of theirs touches later tests' forms.
             Form.Invoke(new MethodInvoker(Application.ExitThread));
+            if (MigrationWindow.Form != null)
+                MigrationWindow.Form.Invoke(new MethodInvoker(Application.ExitThread));
             try { Directory.Delete(Work, true); } catch (IOException) { }
         }
     }
