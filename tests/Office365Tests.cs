@@ -56,7 +56,7 @@ namespace TortaVel.Tests
             ui.IsBackground = true;
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
-            ready.Wait();
+            Assert.True(ready.Wait(TimeSpan.FromSeconds(90)), "Form1 did not start");
             string dir = Path.Combine(Work, "archives");
             Archive = OlmArchiveBuilder.Sample()
                 .AddMail(Projects, "Kick-off", "Carl Jung <carl@example.com>", "owner@example.com", "Monday at nine")

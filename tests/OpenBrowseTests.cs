@@ -65,7 +65,7 @@ namespace TortaVel.Tests
             ui.IsBackground = true;
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
-            ready.Wait();
+            Assert.True(ready.Wait(TimeSpan.FromSeconds(90)), "Form1 did not start");
             string dir = Path.Combine(Work, "sample");
             Sample = OlmArchiveBuilder.Sample().Save(Path.Combine(dir, "Sample.olm"));
             OpenFolder(dir, d => { });
@@ -110,9 +110,10 @@ namespace TortaVel.Tests
         public void Dispose()
         {
             // The collection is done: its UI threads end, so no timer of theirs touches later tests' forms.
-            Form.Invoke(new MethodInvoker(Application.ExitThread));
+            // Not waited for: a thread still in a dialog must not hold the test run open.
+            Form.BeginInvoke(new MethodInvoker(Application.ExitThread));
             if (MigrationWindow.Form != null)
-                MigrationWindow.Form.Invoke(new MethodInvoker(Application.ExitThread));
+                MigrationWindow.Form.BeginInvoke(new MethodInvoker(Application.ExitThread));
             try { Directory.Delete(Work, true); } catch (IOException) { }
         }
     }
