@@ -12,7 +12,7 @@ namespace TortaVel.Tests
     /// (IMAP_HOST/IMAP_PORT, default 127.0.0.1:10143; user IMAP_TEST_USER / IMAP_TEST_PASSWORD,
     /// default tester@example.com / app-password). The program reads the same IMAP_HOST/IMAP_PORT.
     /// </summary>
-    [Collection("Form1")]
+    [Collection("Migration")]
     public class GmailTests
     {
         private static readonly string User = Environment.GetEnvironmentVariable("IMAP_TEST_USER") ?? "tester@example.com";

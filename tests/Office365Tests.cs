@@ -15,7 +15,8 @@ namespace TortaVel.Tests
     /// "alice@example.com.olm" (the sample plus mail folders Projects, Travel and Drafts) opened through its Open
     /// dialog, and the Exchange stand-in's mailboxes kept in a temporary folder. While a test runs a tool
     /// button, each dialog that opens is handed to its answer on every tick until it closes; message
-    /// boxes are closed.
+    /// boxes are closed. Its tests are a collection of their own, so that in a run of one class this is
+    /// the only UI thread and the worker completions come back to it, as in the program.
     /// </summary>
     internal static class MigrationWindow
     {
@@ -136,7 +137,7 @@ namespace TortaVel.Tests
     /// Issue 6 through Form1's Office 365 button: login, cancel, mapping, import, on the Exchange
     /// stand-in's mailboxes in a temporary folder.
     /// </summary>
-    [Collection("Form1")]
+    [Collection("Migration")]
     public class Office365Tests
     {
         public Office365Tests()
