@@ -109,11 +109,9 @@ namespace TortaVel.Tests
 
         public void Dispose()
         {
-            // The collection is done: its UI threads end, so no timer of theirs touches later tests' forms.
+            // The collection is done: its UI thread ends, so no timer of its touches later tests' forms.
             // Not waited for: a thread still in a dialog must not hold the test run open.
             Form.BeginInvoke(new MethodInvoker(Application.ExitThread));
-            if (MigrationWindow.Form != null)
-                MigrationWindow.Form.BeginInvoke(new MethodInvoker(Application.ExitThread));
             try { Directory.Delete(Work, true); } catch (IOException) { }
         }
     }
