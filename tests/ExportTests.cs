@@ -149,6 +149,8 @@ namespace TortaVel.Tests
             string text = AllText(dest, pattern);
             foreach (string expected in new[] { "Welcome", "ann@example.com", "Hello there", "Report", "bob@example.com", "See the file" })
                 Assert.Contains(expected, text);
+            // The folder's name keeps its letters, in the written paths or in the store.
+            Assert.Contains("com.microsoft.__Messages", string.Join("\n", Directory.GetFiles(dest, "*", SearchOption.AllDirectories)) + text);
         }
 
         [Theory]

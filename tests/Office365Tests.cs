@@ -219,25 +219,31 @@ namespace TortaVel.Tests
         }
 
         [Fact]
-        public void CancelLeavesNoServiceAndImportDoesNothing()
+        public void CancelOpensNoOffice365WindowAndTheNextClickOffersTheLoginAgain()
         {
             string[] before = Directory.Exists(Store) ? Directory.GetFileSystemEntries(Store, "*", SearchOption.AllDirectories) : new string[0];
-            ExchangeService service = null;
-            string status = "";
-
-            Office365(login => MigrationWindow.Click(login, "btnCancel"), office =>
+            var shown = new List<Form>();
+            Action<Form> answer = dialog =>
             {
-                service = office.exservices;
-                MigrationWindow.Click(office, "btnImportData");
-                Thread.Sleep(200);
-                Application.DoEvents();
-                status = office.sourceFileListData.Single().Status;
-                office.Close();
-            });
+                if (!shown.Contains(dialog))
+                {
+                    shown.Add(dialog);
+                }
+                if (dialog is LoginOffice365)
+                {
+                    MigrationWindow.Click(dialog, "btnCancel");
+                }
+                else
+                {
+                    dialog.Close();
+                }
+            };
 
-            Assert.Null(service);
+            Office365(login => answer(login), office => answer(office));
+            MigrationWindow.Press("Office 365", answer);
+
+            Assert.Equal(new[] { "LoginOffice365", "LoginOffice365" }, shown.Select(f => f.GetType().Name));
             Assert.Null(MigrationWindow.Form.exchange_client);
-            Assert.Null(status);
             Assert.Equal(before, Directory.Exists(Store) ? Directory.GetFileSystemEntries(Store, "*", SearchOption.AllDirectories) : new string[0]);
         }
 

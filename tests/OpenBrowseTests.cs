@@ -245,7 +245,7 @@ namespace TortaVel.Tests
 
         [Theory]
         [InlineData(Inbox, "Email", "Name Email Subject", "Ann Smith <ann@example.com>|Welcome")]
-        [InlineData("root\\Contacts\\Contacts\\", "contact", "First Name Email 1 Last Name", "ada@example.com|Ada|Lovelace")]
+        [InlineData("root\\Contacts\\Contacts\\", "contact", "First Name Email 1 Last Name", "Ada|ada@example.com|Lovelace")]
         [InlineData("root\\Calendar\\Calendar\\", "calendar", "Organizer Location Subject", "ann@example.com|Room 1|2024-03-04T09:00:00")]
         [InlineData("root\\Tasks\\Tasks\\", "task", "Name Note Subject", "Write report|Two pages|2024-03-08T17:00:00")]
         [InlineData("root\\Notes\\Notes\\", "Note", "Date Body Subject", "2024-03-02T08:00:00|Shopping|2024-03-02T08:30:00")]
@@ -299,6 +299,7 @@ namespace TortaVel.Tests
             Assert.Equal("contact", rows[0].szTYPE);
             Assert.Null(shown);
             // The branch it would take writes the contact's preview into the archive's temp folder.
+            rows[0].contactInfoData.OPFContactCopyOtherStreetAddress = "1 Side Lane";
             string preview = ui.Run(() =>
             {
                 Call(form, "ShowContactItem", rows[0]);
@@ -307,6 +308,7 @@ namespace TortaVel.Tests
             });
             Assert.Contains("ada@example.com", preview);
             Assert.Contains("Lovelace", preview);
+            Assert.Contains("Other Street Address: 1 Side Lane", preview);
         }
 
         [Fact]

@@ -959,14 +959,14 @@ namespace TortaVel
 
                                 msgHeader.Att = false;
                                 // The shared header fields carry per-type values. For contacts,
-                                // szFrom is the default email, szSubject the first name and szDate
+                                // szFrom is the first name, szSubject the default email and szDate
                                 // the last name, matching the relabelled columns.
                                 msgHeader.szTYPE =
                                     outlook_archiveMessageInfo.messagetype;
-                                msgHeader.szFrom = upR0cJaHbo.GetEmailAddress(
-                                    contactInfoData.OPFContactCopyDefaultEmailAddress);
-                                msgHeader.szSubject = upR0cJaHbo.GetText(
+                                msgHeader.szFrom = upR0cJaHbo.GetText(
                                     contactInfoData.OPFContactCopyFirstName);
+                                msgHeader.szSubject = upR0cJaHbo.GetEmailAddress(
+                                    contactInfoData.OPFContactCopyDefaultEmailAddress);
                                 msgHeader.szDate = upR0cJaHbo.GetText(
                                     contactInfoData.OPFContactCopyLastName);
                                 // Keeps the full contact record on the row, so details can be

@@ -744,7 +744,7 @@ namespace TortaVel
 
                 if (contactInfoData.OPFContactCopyOtherStreetAddress != null)
                 {
-                    line = global::TortaVel.Resources.OPFContactCopyHomeStreetAddress;
+                    line = global::TortaVel.Resources.OPFContactCopyOtherStreetAddress;
                     line += contactInfoData.OPFContactCopyOtherStreetAddress;
                     line += "\">\r";
                     line = quoteXMLCharacters(line);

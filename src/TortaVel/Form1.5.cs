@@ -313,14 +313,14 @@ namespace TortaVel
             }
 
             // connecting_thread becomes true only in login_close, so the login dialog is shown
-            // until a login dialog has closed once.
+            // until a login has left a service.
             if (!connecting_thread)
             {
                 MyLoginInformration();
             }
 
-            // This second check is needed because the login dialog may have been skipped or closed
-            // without login_close having set the flag. In that case the Office 365 form is not
+            // This second check is needed because the login dialog may have been cancelled or refused,
+            // and then login_close leaves the flag unset. In that case the Office 365 form is not
             // opened.
             if (!connecting_thread)
             {
@@ -356,12 +356,12 @@ namespace TortaVel
 
 
         /// <summary>
-        /// This runs on every close of the login dialog, whatever the outcome, and it sets the flag
-        /// that lets myOffice365_Click continue.
+        /// This runs on every close of the login dialog, and it sets the flag that lets
+        /// myOffice365_Click continue only when the login left a service.
         /// </summary>
         private void login_close(object sender, EventArgs e)
         {
-            connecting_thread = true;
+            connecting_thread = exchange_client != null;
         }
 
         private void objectListView1_SelectionChanged(object sender, EventArgs e)

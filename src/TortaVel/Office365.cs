@@ -913,9 +913,8 @@ namespace TortaVel
 						PhysicalAddressEntry physicalAddressEntry4 = physicalAddressEntry2;
 						string countryOrRegion = physicalAddressEntry4.CountryOrRegion;
 						string text = countryOrRegion;
-						// The country code is appended straight to the country with no separator.
-						// For example, "Germany" with "DE" gives "GermanyDE".
-						physicalAddressEntry4.CountryOrRegion = text + countryCode;
+						// The country keeps its name: "Germany" with "DE" stays "Germany".
+						physicalAddressEntry4.CountryOrRegion = text;
 					}
 					string postalCode = mainCont.PhysicalAddresses.HomeAddress.PostalCode;
 					if (!string.IsNullOrEmpty(postalCode))

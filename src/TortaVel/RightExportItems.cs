@@ -225,9 +225,9 @@ namespace TortaVel
                                 string SelectedFolderPath = SelectedFolder;
 
                                 // Strips the text that an object array produces through ToString,
-                                // plus commas, spaces and every lowercase "e". For example,
-                                // "System.Object[] Inbox" becomes "Inbox", and "Sent Items"
-                                // becomes "SntItms". The PST, folder and mbox branches all repeat
+                                // plus commas and spaces. For example, "System.Object[] Inbox"
+                                // becomes "Inbox", and "Sent Items" becomes "SentItems". The PST,
+                                // folder and mbox branches all repeat
                                 // this same sequence, so they all derive the same name.
                                 SelectedFolderPath = SelectedFolderPath.Replace("System.Object[]", "");
                                 SelectedFolderPath = SelectedFolderPath.Replace("System.Object", "");
@@ -235,7 +235,6 @@ namespace TortaVel
                                 SelectedFolderPath = SelectedFolderPath.Replace("zero", "");
                                 SelectedFolderPath = SelectedFolderPath.Replace(",", "");
                                 SelectedFolderPath = SelectedFolderPath.Replace(" ", "");
-                                SelectedFolderPath = SelectedFolderPath.Replace("e", "");
 
                                 // AddFolder creates any missing folders with a message class
                                 // guessed from each name. GetOrCreateFolder then walks the same
@@ -505,7 +504,6 @@ namespace TortaVel
                                 SelectedFolderPath = SelectedFolderPath.Replace("zero", "");
                                 SelectedFolderPath = SelectedFolderPath.Replace(",", "");
                                 SelectedFolderPath = SelectedFolderPath.Replace(" ", "");
-                                SelectedFolderPath = SelectedFolderPath.Replace("e", "");
 
                                 // RemoveExtraChar also drops characters that Windows does not
                                 // allow in a directory name, so CreateDirectory below gets a
@@ -638,7 +636,7 @@ namespace TortaVel
 
                                                     // In "Thunderbird", contacts are written in MSG
                                                     // format under an .eml name. In "VCF" they are
-                                                    // written as vCard under a .bin name. Other formats
+                                                    // written as vCard under a .vcf name. Other formats
                                                     // write nothing for contacts.
                                                     if (Export == ("Thunderbird"))
                                                     {
@@ -647,7 +645,7 @@ namespace TortaVel
                                                     }
                                                     else if (Export == ("VCF"))
                                                     {
-                                                        MapiMsg.Save(fullexportpath + Path.DirectorySeparatorChar + i.ToString() + ".bin", ContactSaveFormat.VCard);
+                                                        MapiMsg.Save(fullexportpath + Path.DirectorySeparatorChar + i.ToString() + ".vcf", ContactSaveFormat.VCard);
                                                         i++;
                                                     }
 
@@ -695,7 +693,7 @@ namespace TortaVel
                                                     MapiCalendar MapiCalendarMsg = olmtopst.GetAsMapiCalendarItem(tempOlmAppointment);
 
                                                     // Appointments are written as MSG under .eml for
-                                                    // "Thunderbird" and as iCalendar under .bin for
+                                                    // "Thunderbird" and as iCalendar under .ics for
                                                     // "ICS". No other format writes them.
                                                     if (Export == ("Thunderbird"))
                                                     {
@@ -704,7 +702,7 @@ namespace TortaVel
                                                     }
                                                     else if (Export == ("ICS"))
                                                     {
-                                                        MapiCalendarMsg.Save(fullexportpath + Path.DirectorySeparatorChar + i.ToString() + ".bin", AppointmentSaveFormat.Ics);
+                                                        MapiCalendarMsg.Save(fullexportpath + Path.DirectorySeparatorChar + i.ToString() + ".ics", AppointmentSaveFormat.Ics);
                                                         i++;
                                                     }
 
@@ -875,7 +873,6 @@ namespace TortaVel
                                 SelectedFolderPath = SelectedFolderPath.Replace("zero", "");
                                 SelectedFolderPath = SelectedFolderPath.Replace(",", "");
                                 SelectedFolderPath = SelectedFolderPath.Replace(" ", "");
-                                SelectedFolderPath = SelectedFolderPath.Replace("e", "");
 
                                 // Unlike the per-item branch, this does not apply RemoveExtraChar,
                                 // so a character that is invalid in a path fails CreateDirectory

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Aspose.Email;
 using Aspose.Email.Mapi;
@@ -30,14 +31,11 @@ namespace TortaVel
             // disabled or shown.
             if (sourceFileListData != null)
             {
-                // This catch swallows every exception from the whole run, including a bad
-                // split-size value and failures of the completion step, so nothing reaches the
-                // caller or the RunWorkerCompleted error.
+                // This catch swallows every exception from the whole run, including failures of
+                // the completion step, so nothing reaches the caller or the RunWorkerCompleted
+                // error.
                 try
                 {
-                    // This value is read from combtniOptionDrpDown but not used afterwards in this method.
-                    int converthtml = 1;
-
                     // The controls are locked before any conversion starts, so the user cannot
                     // change format, source or destination while a run is in progress.
                     if (btaccelerateBtn.InvokeRequired)
@@ -49,11 +47,6 @@ namespace TortaVel
                             groupBox.Enabled = false;
                             olvPropertyList.Enabled = false;
                             chklstFolders.Enabled = false;
-
-                            // Convert.ToInt32 throws FormatException on non-numeric text. Inside
-                            // Invoke that exception reaches the outer catch, so the run ends
-                            // before any folder is converted.
-                            converthtml = Convert.ToInt32(combtniOptionDrpDown.Text);
                             pnlCnvtr.Visible = true;
                             LoadingCircleControl2.Active = true;
                         }));
@@ -67,8 +60,6 @@ namespace TortaVel
                         groupBox.Enabled = false;
                         olvPropertyList.Enabled = false;
                         chklstFolders.Enabled = false;
-
-                        converthtml = Convert.ToInt32(combtniOptionDrpDown.Text);
                         pnlCnvtr.Visible = true;
                         LoadingCircleControl2.Active = true;
                     }
@@ -88,6 +79,12 @@ namespace TortaVel
                         // branch.
                         DestinationStoreName = x.FileName;
                         FolderList = x.FolderList;
+                        // Each folder's node is the dialog's node under this archive's node, keyed by
+                        // its tree path; a folder the dialog does not show gets an unchecked node.
+                        foreach (OLMFolderInfo FL in olmfolderInfo)
+                        {
+                            FL.TreeNode = chklstFolders.Nodes[x.FilePath].Nodes.Find(FL.FolderTreePath.TrimStart('\\') + "\\", true).FirstOrDefault() ?? new TreeNode();
+                        }
 
                         // PST branch. One store is created per source entry and released by
                         // ReleaseStore at the end of that entry.
@@ -253,14 +250,16 @@ namespace TortaVel
                                                         // filtered mails also count toward the trial cap of
                                                         // 30.
                                                         EnronEMLProgress = EnronEMLProgress + 1;
-                                                        // On the worker thread the subject is used without a
-                                                        // null check. On the UI thread the label is only
-                                                        // updated when the subject is not null.
+                                                        // On either thread the label is only updated when the
+                                                        // subject is not null.
                                                         if (lblTenInfo.InvokeRequired)
                                                         {
                                                             lblTenInfo.Invoke(new MethodInvoker(delegate
                                                             {
-                                                                lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                if (mailMessage.Subject != null)
+                                                                {
+                                                                    lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mailMessage.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
+                                                                }
                                                             }));
                                                         }
                                                         else if (mailMessage.Subject != null)
@@ -742,13 +741,11 @@ namespace TortaVel
 
                                                         if (ms.ContactInfo != null)
                                                         {
-                                                            // The reset makes contact file names start at 0
-                                                            // again in the same directory that mail files were
-                                                            // written to.
-                                                            EnronEMLProgress = 0;
+                                                            // Contact file names go on from the folder's counter,
+                                                            // so they do not reuse the mail files' numbers.
                                                             foreach (ContactInfoData contactInfoData in ms.ContactInfo)
                                                             {
-                                                                // The trial cap applies per contact list.
+                                                                // The trial cap applies to the folder's counter.
                                                                 if (SoftwareAs.ToLower() != UlrMn7P5x68jdRjSiq.HkUgpETMHX(4414) && EnronEMLProgress > 29)
                                                                 {
                                                                     break;
@@ -996,12 +993,12 @@ namespace TortaVel
                                 EnroneMboxWriter = new MboxrdStorageWriter(
                                        DestinationFileNameOLD, false);
                             }
-                            // This branch does not recompute the checked state, so the current
-                            // TreeNode.Checked value is used as it stands.
+                            // The same check-state recompute and temp reset as in the PST branch.
                             foreach (OLMFolderInfo FL in olmfolderInfo)
                             {
                                 try
                                 {
+                                    FL.TreeNode.Checked = IsFolderChecked(FL.TreeNode);
                                     EraseDirectory(tempPath, true);
                                     Directory.CreateDirectory(tempPath);
                                 }

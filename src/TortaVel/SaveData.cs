@@ -318,13 +318,11 @@ namespace TortaVel
             }
         }
         /// <summary>
-        /// Both bounds are exclusive, so a date equal to dt1 or dt2 is rejected. With dt1 at
-        /// midnight on one day and dt2 at midnight a week later, an item stamped exactly at either
-        /// midnight fails the check.
+        /// Both bounds are inclusive, so an item stamped exactly on dt1 or dt2 passes the check.
         /// </summary>
         bool CheckDateSelect(DateTime chkDate, DateTime dt1, DateTime dt2)
         {
-            return dt1 < chkDate && chkDate < dt2;
+            return dt1 <= chkDate && chkDate <= dt2;
         }
         /// <summary>
         /// Only the first node in listNode with a matching FullPath decides the result. An
