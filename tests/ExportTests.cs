@@ -119,9 +119,25 @@ namespace TortaVel.Tests
             return dest;
         }
 
-        private static string AllText(string dir, string pattern)
+        /// <summary>
+        /// The text of the files written; the upper "Windows Mail" (radiowinMail) writes Outlook .msg files,
+        /// which are read back through MsgKit as subject, sender, recipients and body.
+        /// </summary>
+        private static string AllText(string dir, string pattern, string radioButton = null)
         {
-            return string.Join("\n", Directory.GetFiles(dir, pattern, SearchOption.AllDirectories).Select(File.ReadAllText));
+            return string.Join("\n", Directory.GetFiles(dir, pattern, SearchOption.AllDirectories).Select(f => radioButton == "radiowinMail" ? MsgText(f) : File.ReadAllText(f)));
+        }
+
+        private static string MsgText(string file)
+        {
+            using (var msg = File.OpenRead(file))
+            using (var eml = new MemoryStream())
+            {
+                MsgKit.Converter.ConvertMsgToEml(msg, eml);
+                eml.Position = 0;
+                MimeKit.MimeMessage message = MimeKit.MimeMessage.Load(eml);
+                return message.Subject + "\n" + message.From + "\n" + message.To + "\n" + message.TextBody;
+            }
         }
 
         private static OlmArchiveBuilder Mails(int count)
@@ -146,7 +162,7 @@ namespace TortaVel.Tests
             string dest = Export(radioButton);
 
             Assert.Contains("Files converted successfully!", Shown);
-            string text = AllText(dest, pattern);
+            string text = AllText(dest, pattern, radioButton);
             foreach (string expected in new[] { "Welcome", "ann@example.com", "Hello there", "Report", "bob@example.com", "See the file" })
                 Assert.Contains(expected, text);
             // The folder's name keeps its letters, in the written paths or in the store.
@@ -160,7 +176,7 @@ namespace TortaVel.Tests
         {
             Open(OlmArchiveBuilder.Sample(), "/Contacts");
 
-            string text = AllText(Export(radioButton), pattern);
+            string text = AllText(Export(radioButton), pattern, radioButton);
 
             Assert.Contains("Ada Lovelace", text);
             Assert.Contains("Alan Turing", text);

@@ -1,5 +1,6 @@
 // Stand-in for Aspose.Email.Mapi's MapiCalendar and AppointmentSaveFormat (paid library, not served here).
-// Ics writes a plain iCalendar text (through Aspose.Email.Calendar); Msg writes the plain, readable stand-in of an .msg.
+// Ics writes a plain iCalendar text (through Aspose.Email.Calendar); Msg writes an Outlook .msg through MsgKit's Appointment
+// (subject, location, start, end, body).
 using System;
 using System.Collections.Generic;
 
@@ -41,7 +42,16 @@ namespace Aspose.Email.Mapi
         public void Save(string fileName, AppointmentSaveFormat format)
         {
             if (format == AppointmentSaveFormat.Msg)
-                SaveAsMsg(fileName);
+            {
+                using (var appointment = new MsgKit.Appointment(new MsgKit.Sender(Organizer ?? "", ""), Subject ?? ""))
+                {
+                    appointment.Location = Location;
+                    appointment.MeetingStart = StartDate;
+                    appointment.MeetingEnd = EndDate;
+                    appointment.BodyText = Body;
+                    appointment.Save(fileName);
+                }
+            }
             else
                 Aspose.Email.Calendar.IcsWriter.Write(fileName, "VEVENT", Subject, Body, Location, StartDate, EndDate, Organizer, Attendees);
         }

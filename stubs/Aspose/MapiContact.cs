@@ -1,5 +1,5 @@
 // Stand-in for Aspose.Email.Mapi's MapiContact, its property sets and ContactSaveFormat (paid library, not served here).
-// VCard writes a plain vCard 3.0 text; Msg writes the plain, readable stand-in of an Outlook .msg (the contact's properties).
+// VCard writes a plain vCard 3.0 text; Msg writes an Outlook .msg through MsgKit's Contact (names, addresses, phones, company).
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -168,7 +168,7 @@ namespace Aspose.Email.Mapi
         {
             if (format == ContactSaveFormat.Msg)
             {
-                SaveAsMsg(fileName);
+                SaveAsMsgKitContact(fileName);
                 return;
             }
             var card = new StringBuilder();
@@ -192,6 +192,40 @@ namespace Aspose.Email.Mapi
             Line(card, "NOTE", Esc(Body));
             card.Append("END:VCARD\r\n");
             File.WriteAllText(fileName, card.ToString(), new UTF8Encoding(false));
+        }
+
+        private void SaveAsMsgKitContact(string fileName)
+        {
+            using (var contact = new MsgKit.Contact(new MsgKit.Sender("", ""), nameInfo.DisplayName ?? Subject ?? ""))
+            {
+                contact.GivenName = nameInfo.GivenName;
+                contact.MiddleName = nameInfo.MiddleName;
+                contact.SurName = nameInfo.Surname;
+                contact.NickName = nameInfo.Nickname;
+                contact.CompanyMain = new MsgKit.ContactCompanyMain { Name = professionalInfo.CompanyName, TelephoneNumber = telephones.CompanyMainTelephoneNumber };
+                contact.DepartmentName = professionalInfo.DepartmentName;
+                contact.OfficeLocation = professionalInfo.OfficeLocation;
+                contact.Title = professionalInfo.Title;
+                contact.Assistant = new MsgKit.ContactAssistant { Name = professionalInfo.Assistant, TelephoneNumber = telephones.AssistantTelephoneNumber };
+                contact.SpouseName = personalInfo.SpouseName;
+                contact.Email1 = MsgKitAddress(electronicAddresses.Email1);
+                contact.Email2 = MsgKitAddress(electronicAddresses.Email2);
+                contact.Email3 = MsgKitAddress(electronicAddresses.Email3);
+                MapiContactPhysicalAddress work = physicalAddresses.WorkAddress, home = physicalAddresses.HomeAddress, other = physicalAddresses.OtherAddress;
+                contact.Business = new MsgKit.ContactBusiness { Street = work.Street, City = work.City, State = work.StateOrProvince, PostalCode = work.PostalCode, Country = work.Country, TelephoneNumber = telephones.BusinessTelephoneNumber, FaxNumber = electronicAddresses.BusinessFax.FaxNumber, HomePage = personalInfo.BusinessHomePage };
+                contact.Home = new MsgKit.ContactHome { Street = home.Street, City = home.City, State = home.StateOrProvince, PostalCode = home.PostalCode, Country = home.Country, TelephoneNumber = telephones.HomeTelephoneNumber, TelephoneNumber2 = telephones.Home2TelephoneNumber, FaxNumber = electronicAddresses.HomeFax.FaxNumber };
+                contact.Other = new MsgKit.ContactOther { Street = other.Street, City = other.City, State = other.StateOrProvince, PostalCode = other.PostalCode, Country = other.Country, TelephoneNumber = telephones.OtherTelephoneNumber };
+                contact.MobileTelephoneNumber = telephones.MobileTelephoneNumber;
+                contact.PagerTelephoneNumber = telephones.PagerTelephoneNumber;
+                contact.RadioTelephoneNumber = telephones.RadioTelephoneNumber;
+                contact.BodyText = Body;
+                contact.Save(fileName);
+            }
+        }
+
+        private static MsgKit.Address MsgKitAddress(MapiContactElectronicAddress address)
+        {
+            return string.IsNullOrEmpty(address.EmailAddress) ? null : new MsgKit.Address(address.EmailAddress, address.DisplayName ?? "");
         }
 
         private static void Address(StringBuilder card, string type, MapiContactPhysicalAddress a)

@@ -1,6 +1,7 @@
 // Stand-in for Aspose.Email.Mapi's MapiMessage, its item base (IMapiMessageItem), MapiAttachment and MapiAttachmentCollection
-// (paid library, not served here). No served package writes Outlook .msg files, so Save(string) writes a plain, readable file
-// of the item's properties; saving with SaveOptions goes through MailMessage (MimeKit).
+// (paid library, not served here). Save(string) writes an Outlook .msg: the MimeKit message of the EML path, turned into .msg
+// by MsgKit's converter; saving with SaveOptions goes through MailMessage (MimeKit). The item base keeps the plain, readable
+// text of an item that the PST stand-in and the note's .msg stand-in write.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -39,7 +40,7 @@ namespace Aspose.Email.Mapi
         }
     }
 
-    /// <summary>Common part of the MAPI items: what the plain .msg stand-in and the plain PST store write.</summary>
+    /// <summary>Common part of the MAPI items: what the plain note stand-in and the plain PST store write.</summary>
     public abstract class MapiMessageItemBase : IMapiMessageItem
     {
         private readonly MapiAttachmentCollection attachments = new MapiAttachmentCollection();
@@ -151,7 +152,13 @@ namespace Aspose.Email.Mapi
 
         public void Save(string fileName)
         {
-            SaveAsMsg(fileName);
+            using (var eml = new MemoryStream())
+            using (var msg = File.Create(fileName))
+            {
+                ToMailMessage().MimeMessage.WriteTo(eml);
+                eml.Position = 0;
+                MsgKit.Converter.ConvertEmlToMsg(eml, msg);
+            }
         }
 
         public void Save(string fileName, SaveOptions options)

@@ -1,5 +1,6 @@
 // Stand-in for Aspose.Email.Mapi's MapiTask, MapiNote, TaskSaveFormat and NoteSaveFormat (paid library, not served here).
-// Msg writes the plain, readable stand-in of an Outlook .msg (the item's properties).
+// A task's Msg is an Outlook .msg written through MsgKit's Task (subject, due date, body). MsgKit has no sticky-note class, so a
+// note's Msg stays the plain, readable stand-in of an .msg (the note's properties).
 using System;
 using System.Collections.Generic;
 
@@ -37,7 +38,12 @@ namespace Aspose.Email.Mapi
 
         public void Save(string fileName, TaskSaveFormat format)
         {
-            SaveAsMsg(fileName);
+            using (var task = new MsgKit.Task(new MsgKit.Sender("", ""), Subject ?? ""))
+            {
+                task.DueDate = DueDate == DateTime.MinValue ? (DateTime?)null : DueDate;
+                task.BodyText = Body;
+                task.Save(fileName);
+            }
         }
     }
 
