@@ -907,15 +907,6 @@ namespace TortaVel
 					{
 						physicalAddressEntry2.CountryOrRegion = country;
 					}
-					string countryCode = mainCont.PhysicalAddresses.HomeAddress.CountryCode;
-					if (!string.IsNullOrEmpty(countryCode))
-					{
-						PhysicalAddressEntry physicalAddressEntry4 = physicalAddressEntry2;
-						string countryOrRegion = physicalAddressEntry4.CountryOrRegion;
-						string text = countryOrRegion;
-						// The country keeps its name: "Germany" with "DE" stays "Germany".
-						physicalAddressEntry4.CountryOrRegion = text;
-					}
 					string postalCode = mainCont.PhysicalAddresses.HomeAddress.PostalCode;
 					if (!string.IsNullOrEmpty(postalCode))
 					{

@@ -227,8 +227,8 @@ namespace TortaVel
                                 // Strips the text that an object array produces through ToString,
                                 // plus commas and spaces. For example, "System.Object[] Inbox"
                                 // becomes "Inbox", and "Sent Items" becomes "SentItems". The PST,
-                                // folder and mbox branches all repeat
-                                // this same sequence, so they all derive the same name.
+                                // folder and mbox branches all repeat this same sequence, so they
+                                // all derive the same name.
                                 SelectedFolderPath = SelectedFolderPath.Replace("System.Object[]", "");
                                 SelectedFolderPath = SelectedFolderPath.Replace("System.Object", "");
                                 SelectedFolderPath = SelectedFolderPath.Replace("[]", "");
