@@ -101,17 +101,17 @@ namespace TortaVel.Tests
 
         /// <summary>
         /// Checks the radio button, leaves the destination as Browse leaves it, clicks Export and
-        /// waits until the dialog reports the end.
+        /// waits until the dialog reports the end: success or an error.
         /// </summary>
-        private string Export(string radioButton, bool chooseDestination = true)
+        private string Export(string radioButton, bool chooseDestination = true, string dest = null)
         {
             Control<RadioButton>(radioButton).Checked = true;
-            string dest = Path.Combine(work, "dest") + "/";
+            dest = dest ?? Path.Combine(work, "dest") + "/";
             if (chooseDestination)
                 typeof(RightExportItems).GetField("DestinationPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, dest);
             typeof(RightExportItems).GetMethod("Button4Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
             DateTime end = DateTime.Now.AddSeconds(60);
-            while (chooseDestination && !Shown.Contains("Files converted successfully!") && DateTime.Now < end)
+            while (chooseDestination && !Shown.Any(s => s != "User's message text") && DateTime.Now < end)
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
@@ -180,6 +180,32 @@ namespace TortaVel.Tests
 
             Assert.Contains("Ada Lovelace", text);
             Assert.Contains("Alan Turing", text);
+        }
+
+        [Fact]
+        public void PstKeepsEveryItemOfAListEntryPastTheBarAndAnUnnamedItem()
+        {
+            var tasks = new System.Xml.Linq.XElement("tasks", new System.Xml.Linq.XElement("task", new System.Xml.Linq.XElement("OPFTaskCopyNote", "unnamed")));
+            for (int i = 1; i <= 5; i++)
+                tasks.Add(new System.Xml.Linq.XElement("task", new System.Xml.Linq.XElement("OPFTaskCopyName", "Task " + i)));
+            Open(new OlmArchiveBuilder().AddFile("Local/com.microsoft.__Tasks/Tasks/message/tasks_00000.xml", tasks.ToString()), "/Tasks");
+
+            string text = AllText(Export("radioOLM"), "*.pst");
+
+            Assert.Contains("Files converted successfully!", Shown);
+            Assert.Contains("Task 5", text);
+        }
+
+        [Fact]
+        public void AStoreThatCannotBeCreatedIsReportedAndFreesTheDialog()
+        {
+            Open(Mails(1), "/Inbox");
+
+            Export("radioOLM", dest: Path.Combine(work, "missing") + "/");
+
+            Assert.Contains(Shown, s => s.Contains("missing"));
+            Assert.DoesNotContain("Files converted successfully!", Shown);
+            Assert.True(Control<Button>("btnExport").Enabled);
         }
 
         [Fact]

@@ -135,6 +135,16 @@ namespace TortaVel.Tests
         }
 
         [Fact]
+        public void AnInvalidServerCertificateIsRefusedEvenWhenTheUserContinues()
+        {
+            bool accepted = true;
+            var dialogs = WhileDialogs(() => accepted = System.Net.ServicePointManager.ServerCertificateValidationCallback(main, null, null,
+                System.Net.Security.SslPolicyErrors.RemoteCertificateNameMismatch), box => Press(box, "Yes"));
+            Assert.NotEmpty(dialogs);
+            Assert.False(accepted);
+        }
+
+        [Fact]
         public void UrlItemsWithoutAnOpenerDoNotCrash()
         {
             string path = Environment.GetEnvironmentVariable("PATH");

@@ -1188,7 +1188,6 @@ namespace TortaVel
 
                                 emailList.Add(msgHeader);
 
-                                toolStripStatusLabel1.Text = msgHeader.szSubject;
                                 if (treeView1.InvokeRequired)
                                 {
                                     treeView1.Invoke((MethodInvoker)delegate {
@@ -1470,6 +1469,7 @@ namespace TortaVel
                 }
                 catch
                 {
+                    throw;
                 }
             }
             catch (Exception ex)
@@ -1492,18 +1492,17 @@ namespace TortaVel
         {
             try
             {
-                FileStream fileStream = new FileStream(csPath,
-                    FileMode.Create, FileAccess.Write);
-
-                fileStream.Write(rawbytes, 0, rawbytes.Length);
-
-                fileStream.Close();
+                using (FileStream fileStream = new FileStream(csPath,
+                    FileMode.Create, FileAccess.Write))
+                {
+                    fileStream.Write(rawbytes, 0, rawbytes.Length);
+                }
                 return true;
             }
 
             catch (Exception e)
             {
-                Console.WriteLine("Textfile create error :", e.ToString());
+                Console.WriteLine("Textfile create error :{0}", e.ToString());
             }
 
             return false;
@@ -1524,7 +1523,10 @@ namespace TortaVel
 
             try
             {
-                text = new System.Windows.Forms.RichTextBox { Rtf = rtftext }.Text;
+                using (System.Windows.Forms.RichTextBox box = new System.Windows.Forms.RichTextBox { Rtf = rtftext })
+                {
+                    text = box.Text;
+                }
             }
             catch
             {

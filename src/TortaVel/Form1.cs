@@ -255,10 +255,11 @@ namespace TortaVel
             {
                 return true;
             }
-            // Otherwise let the user decide whether to continue.
+            // Otherwise the server is not bound; the user only decides whether to continue the
+            // application, and the certificate is refused either way.
             if (MessageBox.Show("The certificate is not valid for the endpoint, in such cases binding of server is not possible.Do you still want to continue the application.", "Security", System.Windows.Forms.MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
-                return true;
+                return false;
             }
             return false;
         }

@@ -1803,12 +1803,12 @@ namespace TortaVel
 																	// The bar's Maximum becomes the contact count, not
 																	// the entry count set earlier, so Value counts
 																	// contacts within this one entry.
-																	this.prBarOutput.Maximum = mailItemInfo.ContactInfo.Count;
+																	this.prBarOutput.Maximum = mailItemInfo.ContactInfo?.Count ?? 0;
 																}));
 															}
 															else
 															{
-																prBarOutput.Maximum = mailItemInfo.ContactInfo.Count;
+																prBarOutput.Maximum = mailItemInfo.ContactInfo?.Count ?? 0;
 															}
 															if (mailItemInfo.ContactInfo != null)
 															{

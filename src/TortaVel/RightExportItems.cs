@@ -281,6 +281,9 @@ namespace TortaVel
                                     }
                                     foreach (int index in ExportItemIndex)
                                     {
+                                        // Cancel stops the export before its next item.
+                                        if (suspendExport == 1)
+                                            break;
                                         #region FileLoop
                                         var item = FileList[index];
 
@@ -306,7 +309,7 @@ namespace TortaVel
                                             {
                                                 toolstrip_lbl_statitics.Invoke(new MethodInvoker(delegate
                                                 {
-                                                    progressbar1.Value = i;
+                                                    progressbar1.Value = Math.Min(i, progressbar1.Maximum);
                                                     // The label is only updated when a subject exists.
                                                     // In this Invoke path the progress bar still
                                                     // advances, but in the direct path below it does
@@ -330,16 +333,14 @@ namespace TortaVel
                                             {
                                                 toolstrip_lbl_statitics.Invoke(new MethodInvoker(delegate
                                                 {
-                                                    // The maximum is set from the contact count before
-                                                    // the null test below. If ContactInfo is null, that
-                                                    // read throws, and the outer catch ends the whole
-                                                    // PST loop.
-                                                    progressbar1.Maximum = Detail.ContactInfo.Count;
+                                                    // The maximum is set from the contact count; a null
+                                                    // ContactInfo gives 0 and adds nothing below.
+                                                    progressbar1.Maximum = Detail.ContactInfo?.Count ?? 0;
                                                 }));
                                             }
                                             else
                                             {
-                                                progressbar1.Maximum = Detail.ContactInfo.Count;
+                                                progressbar1.Maximum = Detail.ContactInfo?.Count ?? 0;
                                             }
                                             if (Detail.ContactInfo != null)
                                             {
@@ -361,17 +362,15 @@ namespace TortaVel
                                                     {
                                                         toolstrip_lbl_statitics.Invoke(new MethodInvoker(delegate
                                                         {
-                                                            progressbar1.Value = i;
-                                                            // Subject is dereferenced without a null check here,
-                                                            // unlike the mail path. A null subject throws inside
-                                                            // Invoke, and the surrounding catch ends the loop.
-                                                            toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiMsg.Subject.ToString() + "...";
+                                                            progressbar1.Value = Math.Min(i, progressbar1.Maximum);
+                                                            // A null subject shows as an empty name.
+                                                            toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiMsg.Subject + "...";
                                                         }));
                                                     }
                                                     else
                                                     {
-                                                        progressbar1.Value = i;
-                                                        toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiMsg.Subject.ToString() + "...";
+                                                        progressbar1.Value = Math.Min(i, progressbar1.Maximum);
+                                                        toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiMsg.Subject + "...";
                                                     }
                                                 }
                                             }
@@ -396,14 +395,14 @@ namespace TortaVel
                                                     {
                                                         toolstrip_lbl_statitics.Invoke(new MethodInvoker(delegate
                                                         {
-                                                            progressbar1.Value = i;
-                                                            toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiCalendarMsg.Subject.ToString() + "...";
+                                                            progressbar1.Value = Math.Min(i, progressbar1.Maximum);
+                                                            toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiCalendarMsg.Subject + "...";
                                                         }));
                                                     }
                                                     else
                                                     {
-                                                        progressbar1.Value = i;
-                                                        toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiCalendarMsg.Subject.ToString() + "...";
+                                                        progressbar1.Value = Math.Min(i, progressbar1.Maximum);
+                                                        toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiCalendarMsg.Subject + "...";
                                                     }
                                                 }
                                             }
@@ -428,14 +427,14 @@ namespace TortaVel
                                                     {
                                                         toolstrip_lbl_statitics.Invoke(new MethodInvoker(delegate
                                                         {
-                                                            progressbar1.Value = i;
-                                                            toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiTaskMsg.Subject.ToString() + "...";
+                                                            progressbar1.Value = Math.Min(i, progressbar1.Maximum);
+                                                            toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiTaskMsg.Subject + "...";
                                                         }));
                                                     }
                                                     else
                                                     {
-                                                        progressbar1.Value = i;
-                                                        toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiTaskMsg.Subject.ToString() + "...";
+                                                        progressbar1.Value = Math.Min(i, progressbar1.Maximum);
+                                                        toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiTaskMsg.Subject + "...";
                                                     }
                                                 }
                                             }
@@ -460,14 +459,14 @@ namespace TortaVel
                                                     {
                                                         toolstrip_lbl_statitics.Invoke(new MethodInvoker(delegate
                                                         {
-                                                            progressbar1.Value = i;
-                                                            toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiNoteMsg.Subject.ToString() + "...";
+                                                            progressbar1.Value = Math.Min(i, progressbar1.Maximum);
+                                                            toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiNoteMsg.Subject + "...";
                                                         }));
                                                     }
                                                     else
                                                     {
-                                                        progressbar1.Value = i;
-                                                        toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiNoteMsg.Subject.ToString() + "...";
+                                                        progressbar1.Value = Math.Min(i, progressbar1.Maximum);
+                                                        toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiNoteMsg.Subject + "...";
                                                     }
                                                 }
                                             }
@@ -481,10 +480,12 @@ namespace TortaVel
                                 }
                                 catch
                                 {
+                                    throw;
                                 }
                             }
                             catch
                             {
+                                throw;
                             }
                         }
                         #endregion
@@ -548,6 +549,9 @@ namespace TortaVel
 
                                     foreach (int index in ExportItemIndex)
                                     {
+                                        // Cancel stops the export before its next item.
+                                        if (suspendExport == 1)
+                                            break;
                                         var item = FileList[index];
 
                                         OLMMessageInfo Detail = olmtopst.GetOlmMessages(item, item.FileName);
@@ -599,7 +603,7 @@ namespace TortaVel
                                             {
                                                 toolstrip_lbl_statitics.Invoke(new MethodInvoker(delegate
                                                 {
-                                                    progressbar1.Value = i;
+                                                    progressbar1.Value = Math.Min(i, progressbar1.Maximum);
                                                     if (MapiMsg.Subject != null)
                                                         toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiMsg.Subject.ToString() + "...";
                                                 }));
@@ -615,12 +619,12 @@ namespace TortaVel
                                             {
                                                 toolstrip_lbl_statitics.Invoke(new MethodInvoker(delegate
                                                 {
-                                                    progressbar1.Maximum = Detail.ContactInfo.Count;
+                                                    progressbar1.Maximum = Detail.ContactInfo?.Count ?? 0;
                                                 }));
                                             }
                                             else
                                             {
-                                                progressbar1.Maximum = Detail.ContactInfo.Count;
+                                                progressbar1.Maximum = Detail.ContactInfo?.Count ?? 0;
                                             }
 
                                             if (Detail.ContactInfo != null)
@@ -658,7 +662,7 @@ namespace TortaVel
                                                         {
                                                             try
                                                             {
-                                                                progressbar1.Value = i;
+                                                                progressbar1.Value = Math.Min(i, progressbar1.Maximum);
                                                                 toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiMsg.Subject.ToString() + "...";
                                                             }
                                                             catch
@@ -670,7 +674,7 @@ namespace TortaVel
                                                     {
                                                         try
                                                         {
-                                                            progressbar1.Value = i;
+                                                            progressbar1.Value = Math.Min(i, progressbar1.Maximum);
                                                             toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiMsg.Subject.ToString() + "...";
                                                         }
                                                         catch
@@ -712,7 +716,7 @@ namespace TortaVel
                                                         {
                                                             try
                                                             {
-                                                                progressbar1.Value = i;
+                                                                progressbar1.Value = Math.Min(i, progressbar1.Maximum);
                                                                 toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiCalendarMsg.Subject.ToString() + "...";
                                                             }
                                                             catch
@@ -724,7 +728,7 @@ namespace TortaVel
                                                     {
                                                         try
                                                         {
-                                                            progressbar1.Value = i;
+                                                            progressbar1.Value = Math.Min(i, progressbar1.Maximum);
                                                             toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiCalendarMsg.Subject.ToString() + "...";
                                                         }
                                                         catch
@@ -759,7 +763,7 @@ namespace TortaVel
                                                         {
                                                             try
                                                             {
-                                                                progressbar1.Value = i;
+                                                                progressbar1.Value = Math.Min(i, progressbar1.Maximum);
                                                                 toolstrip_lbl_statitics.Text = "Saving " + i.ToString();
                                                             }
                                                             catch
@@ -771,7 +775,7 @@ namespace TortaVel
                                                     {
                                                         try
                                                         {
-                                                            progressbar1.Value = i;
+                                                            progressbar1.Value = Math.Min(i, progressbar1.Maximum);
                                                             toolstrip_lbl_statitics.Text = "Saving " + i.ToString();
                                                         }
                                                         catch
@@ -803,7 +807,7 @@ namespace TortaVel
                                                         {
                                                             try
                                                             {
-                                                                progressbar1.Value = i;
+                                                                progressbar1.Value = Math.Min(i, progressbar1.Maximum);
                                                                 toolstrip_lbl_statitics.Text = "Saving " + i.ToString();
                                                             }
                                                             catch
@@ -815,7 +819,7 @@ namespace TortaVel
                                                     {
                                                         try
                                                         {
-                                                            progressbar1.Value = i;
+                                                            progressbar1.Value = Math.Min(i, progressbar1.Maximum);
                                                             toolstrip_lbl_statitics.Text = "Saving " + i.ToString();
                                                         }
                                                         catch
@@ -917,6 +921,9 @@ namespace TortaVel
 
                                     foreach (int index in ExportItemIndex)
                                     {
+                                        // Cancel stops the export before its next item.
+                                        if (suspendExport == 1)
+                                            break;
                                         var item = FileList[index];
 
                                         OLMMessageInfo Detail = olmtopst.GetOlmMessages(item, item.FileName);
@@ -951,7 +958,7 @@ namespace TortaVel
                                                 {
                                                     toolstrip_lbl_statitics.Invoke(new MethodInvoker(delegate
                                                     {
-                                                        progressbar1.Value = i;
+                                                        progressbar1.Value = Math.Min(i, progressbar1.Maximum);
                                                         if (MapiMsg.Subject != null)
                                                             toolstrip_lbl_statitics.Text = "Saving " + i.ToString() + " of " + MapiMsg.Subject.ToString() + "...";
                                                     }));
@@ -983,8 +990,15 @@ namespace TortaVel
                         #endregion
                     }
 
-                    // Success is reported even when one of the swallowed exceptions above ended
-                    // the export early.
+                    // A cancelled export has closed the dialog: only the store is released.
+                    if (suspendExport == 1)
+                    {
+                        ReleaseStore();
+                        return;
+                    }
+
+                    // Success is reported once every branch ran to its end; a failure in the PST
+                    // loop goes to the catch below instead.
                     if (btnExport.InvokeRequired)
                     {
                         btnExport.Invoke(new MethodInvoker(delegate
@@ -1019,8 +1033,24 @@ namespace TortaVel
                     // that.
                     ReleaseStore();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    // The run ends here: the dialog is freed, the store released and the error
+                    // shown. Once the success step has freed the dialog, only opening the folder
+                    // can fail, and that is not reported.
+                    btnExport.Invoke(new MethodInvoker(delegate
+                    {
+                        if (!btnExport.Enabled)
+                        {
+                            btnExport.Enabled = true;
+                            progressbar1.Value = 0;
+                            progressImage.Text = "";
+                            panel2.Visible = false;
+                            loadingCircle1.Active = false;
+                            MessageBox.Show(ex.Message, pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
+                    }));
+                    ReleaseStore();
                 }
             }
         }
@@ -1034,30 +1064,29 @@ namespace TortaVel
             e = e.Replace(":", string.Empty);
             e = e.Replace("/", string.Empty);
             e = e.Replace("<", string.Empty);
-            e = e.Replace(":", string.Empty);
+            e = e.Replace(">", string.Empty);
             e = e.Replace("|", string.Empty);
             e = e.Replace("\"", string.Empty);
-            e = e.Replace(":", string.Empty);
-            e = e.Replace("/", string.Empty);
+            e = e.Replace("?", string.Empty);
+            e = e.Replace("*", string.Empty);
             e = e.Replace("*.*", string.Empty);
             return e.Replace(" ", string.Empty);
         }
 
         /// <summary>
         /// Writes the whole array to a new file, replacing any existing one. It returns false and
-        /// logs to the console on any failure. A failed Write leaves the stream open.
+        /// logs to the console on any failure.
         /// </summary>
         public Boolean ByteArrayToFile(string _FileName, byte[] _ByteArray)
         {
             try
             {
-                FileStream _FileStream = new FileStream(_FileName, FileMode.Create, System.IO.FileAccess.Write);
-                // Writes a block of bytes to this stream using data from
-                // a byte array.
-                _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
-
-                // close file stream
-                _FileStream.Close();
+                using (FileStream _FileStream = new FileStream(_FileName, FileMode.Create, System.IO.FileAccess.Write))
+                {
+                    // Writes a block of bytes to this stream using data from
+                    // a byte array.
+                    _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
+                }
 
                 return true;
             }
@@ -1371,7 +1400,7 @@ namespace TortaVel
         {
             // Characters outside the listed set become single spaces. RegexOptions.Compiled gives
             // a faster match at the cost of a one-time build.
-            return Regex.Replace(str, "[^., \\wtns\nr|isc()/?!\\-_}{#@$%[]}:;%^&*+=\"'()-]", " ", RegexOptions.Compiled);
+            return Regex.Replace(str, "[^., \\wtns\nr|isc()/?!\\-_}{#@$%[\\]}:;%^&*+=\"'()-]", " ", RegexOptions.Compiled);
         }
 
         private string Base64Decode(string @string)
@@ -1520,8 +1549,8 @@ namespace TortaVel
 
         /// <summary>
         /// Cancel button. After confirmation it sets the suspend flag, suspends Exportthread if it
-        /// is running, and closes the form. The BackgroundWorker started by Export is not stopped
-        /// here.
+        /// is running, and closes the form. The BackgroundWorker started by Export reads the flag
+        /// and stops before its next item.
         /// </summary>
         void Button3Click(object sender, EventArgs e)
         {

@@ -31,9 +31,9 @@ namespace TortaVel
             // disabled or shown.
             if (sourceFileListData != null)
             {
-                // This catch swallows every exception from the whole run, including failures of
-                // the completion step, so nothing reaches the caller or the RunWorkerCompleted
-                // error.
+                // The catch at the end shows any failure of the run and frees the controls; once
+                // the completion step has freed them, only opening the folder can fail, and that
+                // is not reported.
                 try
                 {
                     // The controls are locked before any conversion starts, so the user cannot
@@ -278,15 +278,13 @@ namespace TortaVel
                                                         {
                                                             lblTenInfo.Invoke(new MethodInvoker(delegate
                                                             {
-                                                                // ms.ContactInfo.Count is read before the null check
-                                                                // at the next step. A null list throws here and the
-                                                                // folder's catch abandons the rest of the folder.
-                                                                backgroundProgressBar.Maximum = ms.ContactInfo.Count;
+                                                                // A null contact list gives 0 and adds nothing.
+                                                                backgroundProgressBar.Maximum = ms.ContactInfo?.Count ?? 0;
                                                             }));
                                                         }
                                                         else
                                                         {
-                                                            backgroundProgressBar.Maximum = ms.ContactInfo.Count;
+                                                            backgroundProgressBar.Maximum = ms.ContactInfo?.Count ?? 0;
                                                         }
 
                                                         if (ms.ContactInfo != null)
@@ -329,7 +327,7 @@ namespace TortaVel
                                                                         // Value never exceeds Maximum here, since the
                                                                         // counter stops at the list count and Maximum was
                                                                         // set to that count.
-                                                                        backgroundProgressBar.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = Math.Min(EnronEMLProgress, backgroundProgressBar.Maximum);
 
                                                                         if (mapiMessageItem.Subject != null)
                                                                         {
@@ -339,7 +337,7 @@ namespace TortaVel
                                                                 }
                                                                 else
                                                                 {
-                                                                    backgroundProgressBar.Value = EnronEMLProgress;
+                                                                    backgroundProgressBar.Value = Math.Min(EnronEMLProgress, backgroundProgressBar.Maximum);
                                                                     if (mapiMessageItem.Subject != null)
                                                                     {
                                                                         lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiMessageItem.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
@@ -413,13 +411,12 @@ namespace TortaVel
                                                                 {
                                                                     lblTenInfo.Invoke(new MethodInvoker(delegate
                                                                     {
-                                                                        // Assigning Value above Maximum throws
-                                                                        // ArgumentOutOfRangeException in Windows Forms. The
-                                                                        // try keeps such a failure from abandoning the
+                                                                        // Value is held within Maximum; the try keeps any
+                                                                        // other label failure from abandoning the
                                                                         // remaining appointments.
                                                                         try
                                                                         {
-                                                                        backgroundProgressBar.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = Math.Min(EnronEMLProgress, backgroundProgressBar.Maximum);
                                                                         if (appointment.Subject != null)
                                                                         {
                                                                             lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31404) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (appointment.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
@@ -434,7 +431,7 @@ namespace TortaVel
                                                                 {
                                                                     try
                                                                     {
-                                                                        backgroundProgressBar.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = Math.Min(EnronEMLProgress, backgroundProgressBar.Maximum);
                                                                         if (appointment.Subject != null)
                                                                         {
                                                                             lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31404) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (appointment.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
@@ -465,16 +462,14 @@ namespace TortaVel
 
                                                                 // Maximum still holds the last value set for this
                                                                 // folder (entry count plus 2, or an earlier list
-                                                                // count). A Value above it throws, and that
-                                                                // exception reaches the folder's catch, which
-                                                                // abandons the folder.
+                                                                // count), so the Value is held within it.
                                                                 Newfolderinfo.AddMapiMessageItem(mapiTask);
                                                                 EnronEMLProgress = EnronEMLProgress + 1;
                                                                 if (lblTenInfo.InvokeRequired)
                                                                 {
                                                                     lblTenInfo.Invoke(new MethodInvoker(delegate
                                                                     {
-                                                                        backgroundProgressBar.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = Math.Min(EnronEMLProgress, backgroundProgressBar.Maximum);
                                                                         if (mapiTask.Subject != null)
                                                                         {
                                                                             lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31446) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiTask.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
@@ -483,7 +478,7 @@ namespace TortaVel
                                                                 }
                                                                 else
                                                                 {
-                                                                    backgroundProgressBar.Value = EnronEMLProgress;
+                                                                    backgroundProgressBar.Value = Math.Min(EnronEMLProgress, backgroundProgressBar.Maximum);
                                                                     if (mapiTask.Subject != null)
                                                                     {
                                                                         lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31446) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiTask.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
@@ -507,16 +502,15 @@ namespace TortaVel
                                                                 }
                                                                 Aspose.Email.Mapi.MapiNote mapiNote = OLMReader.GetOlmToNote(noteInfoData);
 
-                                                                // As with tasks, a progress value above the current
-                                                                // Maximum throws outside any local try and ends the
-                                                                // folder.
+                                                                // As with tasks, the progress value is held within
+                                                                // the current Maximum.
                                                                 Newfolderinfo.AddMapiMessageItem(mapiNote);
                                                                 EnronEMLProgress = EnronEMLProgress + 1;
                                                                 if (lblTenInfo.InvokeRequired)
                                                                 {
                                                                     lblTenInfo.Invoke(new MethodInvoker(delegate
                                                                     {
-                                                                        backgroundProgressBar.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = Math.Min(EnronEMLProgress, backgroundProgressBar.Maximum);
                                                                         if (mapiNote.Subject != null)
                                                                         {
                                                                             lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31474) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiNote.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
@@ -525,7 +519,7 @@ namespace TortaVel
                                                                 }
                                                                 else
                                                                 {
-                                                                    backgroundProgressBar.Value = EnronEMLProgress;
+                                                                    backgroundProgressBar.Value = Math.Min(EnronEMLProgress, backgroundProgressBar.Maximum);
                                                                     if (mapiNote.Subject != null)
                                                                     {
                                                                         lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31474) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiNote.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
@@ -728,15 +722,13 @@ namespace TortaVel
                                                         {
                                                             lblTenInfo.Invoke(new MethodInvoker(delegate
                                                             {
-                                                                // The count is read before the null check below, so
-                                                                // a null contact list ends the folder through the
-                                                                // catch.
-                                                                backgroundProgressBar.Maximum = ms.ContactInfo.Count;
+                                                                // A null contact list gives 0 and adds nothing.
+                                                                backgroundProgressBar.Maximum = ms.ContactInfo?.Count ?? 0;
                                                             }));
                                                         }
                                                         else
                                                         {
-                                                            backgroundProgressBar.Maximum = ms.ContactInfo.Count;
+                                                            backgroundProgressBar.Maximum = ms.ContactInfo?.Count ?? 0;
                                                         }
 
                                                         if (ms.ContactInfo != null)
@@ -768,7 +760,7 @@ namespace TortaVel
                                                                 {
                                                                     lblTenInfo.Invoke(new MethodInvoker(delegate
                                                                     {
-                                                                        backgroundProgressBar.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = Math.Min(EnronEMLProgress, backgroundProgressBar.Maximum);
                                                                         if (mapiMessageItem != null && mapiMessageItem.Subject != null)
                                                                         {
                                                                             lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(33506) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiMessageItem.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
@@ -779,7 +771,7 @@ namespace TortaVel
                                                                 {
                                                                     try
                                                                     {
-                                                                        backgroundProgressBar.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = Math.Min(EnronEMLProgress, backgroundProgressBar.Maximum);
                                                                         if (mapiMessageItem != null && mapiMessageItem.Subject != null)
                                                                         {
                                                                             lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(33506) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiMessageItem.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
@@ -820,15 +812,13 @@ namespace TortaVel
                                                                 }
 
                                                                 // Maximum was last set to the entry count plus 2 or
-                                                                // to a contact list count. The Value assignment can
-                                                                // exceed it, which throws. The try on this path
-                                                                // keeps the loop going; on the worker-thread path
-                                                                // the exception propagates from Invoke.
+                                                                // to a contact list count, so the Value is held
+                                                                // within it on both update paths.
                                                                 if (lblTenInfo.InvokeRequired)
                                                                 {
                                                                     lblTenInfo.Invoke(new MethodInvoker(delegate
                                                                     {
-                                                                        backgroundProgressBar.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = Math.Min(EnronEMLProgress, backgroundProgressBar.Maximum);
                                                                         if (appointment != null && appointment.Subject != null)
                                                                         {
                                                                             lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(33540) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (appointment.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
@@ -839,7 +829,7 @@ namespace TortaVel
                                                                 {
                                                                     try
                                                                     {
-                                                                        backgroundProgressBar.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = Math.Min(EnronEMLProgress, backgroundProgressBar.Maximum);
                                                                         if (appointment != null && appointment.Subject != null)
                                                                         {
                                                                             lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(33540) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (appointment.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
@@ -870,13 +860,13 @@ namespace TortaVel
                                                                     EnronEMLProgress = EnronEMLProgress + 1;
                                                                 }
 
-                                                                // The same Maximum overrun rule as for appointments
-                                                                // applies to both update paths.
+                                                                // As for appointments, the Value is held within
+                                                                // Maximum on both update paths.
                                                                 if (lblTenInfo.InvokeRequired)
                                                                 {
                                                                     lblTenInfo.Invoke(new MethodInvoker(delegate
                                                                     {
-                                                                        backgroundProgressBar.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = Math.Min(EnronEMLProgress, backgroundProgressBar.Maximum);
                                                                         if (mapiTask != null && mapiTask.Subject != null)
                                                                         {
                                                                             lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31446) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiTask.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
@@ -887,7 +877,7 @@ namespace TortaVel
                                                                 {
                                                                     try
                                                                     {
-                                                                        backgroundProgressBar.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = Math.Min(EnronEMLProgress, backgroundProgressBar.Maximum);
                                                                         if (mapiTask != null && mapiTask.Subject != null)
                                                                         {
                                                                             lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31446) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiTask.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
@@ -922,7 +912,7 @@ namespace TortaVel
                                                                 {
                                                                     lblTenInfo.Invoke(new MethodInvoker(delegate
                                                                     {
-                                                                        backgroundProgressBar.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = Math.Min(EnronEMLProgress, backgroundProgressBar.Maximum);
                                                                         if (mapiNote != null && mapiNote.Subject != null)
                                                                         {
                                                                             lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31474) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiNote.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
@@ -933,7 +923,7 @@ namespace TortaVel
                                                                 {
                                                                     try
                                                                     {
-                                                                        backgroundProgressBar.Value = EnronEMLProgress;
+                                                                        backgroundProgressBar.Value = Math.Min(EnronEMLProgress, backgroundProgressBar.Maximum);
                                                                         if (mapiNote != null && mapiNote.Subject != null)
                                                                         {
                                                                             lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(31474) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiNote.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
@@ -1020,9 +1010,14 @@ namespace TortaVel
 
                                         if (!FL.FolderPath.Contains(UlrMn7P5x68jdRjSiq.HkUgpETMHX(4178)) & !string.IsNullOrEmpty(FolderName))
                                         {
-                                            // The folder name is used here without
-                                            // RightExportItems.RemoveExtraChar, unlike the file export branch.
-                                            string DestinationFileName = savepath + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + FolderName;
+                                            // As in the file export branch, the folder name passes
+                                            // through RightExportItems.RemoveExtraChar, and a name
+                                            // that leads out of savepath is skipped.
+                                            string DestinationFileName = savepath + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + RightExportItems.RemoveExtraChar(FolderName);
+                                            if (!Path.GetFullPath(DestinationFileName).StartsWith(Path.GetFullPath(savepath)))
+                                            {
+                                                continue;
+                                            }
                                             Directory.CreateDirectory(DestinationFileName);
 
                                             // DirectoryInfo.Name gives the last path segment. For
@@ -1208,8 +1203,23 @@ namespace TortaVel
                         System.Diagnostics.Process.Start(savepath);
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    // A failure ends the run: the locked controls are freed and the error shown.
+                    btaccelerateBtn.Invoke(new MethodInvoker(delegate
+                    {
+                        if (!btaccelerateBtn.Enabled)
+                        {
+                            btaccelerateBtn.Enabled = true;
+                            olvPropertyList.Enabled = true;
+                            chklstFolders.Enabled = true;
+                            BrowserButton.Enabled = true;
+                            groupBox.Enabled = true;
+                            pnlCnvtr.Visible = false;
+                            LoadingCircleControl2.Active = false;
+                            MessageBox.Show(ex.Message, pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        }
+                    }));
                 }
             }
         }

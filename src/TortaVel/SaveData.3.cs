@@ -548,7 +548,7 @@ namespace TortaVel
 
             try
             {
-                // Any failure while filling the list or the tree is swallowed, leaving the form
+                // Any failure while filling the list or the tree is shown, and the form stays
                 // open in whatever state it reached.
                 this.olvPropertyList.AddObjects(this.objExportDataOption);
                 this.olvPropertyList.SelectedIndex = 0;
@@ -565,8 +565,9 @@ namespace TortaVel
                     this.chklstFolders.SelectedNode = this.chklstFolders.Nodes[0];
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
