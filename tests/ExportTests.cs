@@ -21,7 +21,7 @@ namespace TortaVel.Tests
     /// <summary>
     /// The Export dialog (RightExportItems) on an archive the test builds, opened the way Form1
     /// opens it and handed over the way Form1's Export tool item hands it over. The dialog's
-    /// message boxes are closed as they appear, and their texts kept in Shown.
+    /// message boxes are closed (questions answered Yes) as they appear, and their texts kept in Shown.
     /// </summary>
     [Collection("Export")]
     public class ExportTests : IDisposable
@@ -45,7 +45,11 @@ namespace TortaVel.Tests
                 foreach (Form box in boxes)
                 {
                     Shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                    box.Close();
+                    Button yes = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                    if (yes != null)
+                        yes.PerformClick();
+                    else
+                        box.Close();
                 }
             };
             closer.Start();
@@ -206,6 +210,31 @@ namespace TortaVel.Tests
             Assert.Contains(Shown, s => s.Contains("missing"));
             Assert.DoesNotContain("Files converted successfully!", Shown);
             Assert.True(Control<Button>("btnExport").Enabled);
+        }
+
+        [Fact]
+        public void CancelStopsTheExportWithoutReportingSuccess()
+        {
+            var archive = new OlmArchiveBuilder();
+            for (int i = 1; i <= 300; i++)
+                archive.AddContact("Contacts", "First" + i, "Last" + i, "c" + i + "@example.com");
+            Open(archive, "/Contacts");
+            // Form1 shows the dialog modally: closing hides it and keeps its controls.
+            form.FormClosing += (sender, e) => { e.Cancel = true; form.Hide(); };
+            typeof(RightExportItems).GetField("DestinationPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, Path.Combine(work, "dest") + "/");
+
+            typeof(RightExportItems).GetMethod("Button4Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            Control<Button>("btnRelease").PerformClick();
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+
+            Assert.Contains("Are u sure u wanna cancel the export anyway?", Shown);
+            Assert.DoesNotContain("Files converted successfully!", Shown);
+            Assert.DoesNotContain("First300", AllText(Path.Combine(work, "dest"), "*.pst"));
         }
 
         [Fact]
