@@ -162,8 +162,8 @@ namespace TortaVel
 
                     try
                     {
-                        // The worker has no completion or error handler. LoadData swallows its own
-                        // exceptions and reports success on the UI thread itself.
+                        // The worker has no completion or error handler. LoadData catches its own
+                        // exceptions and reports success, or the error, on the UI thread itself.
                         BackgroundWorker backgroundWorker1 = new BackgroundWorker();
                         backgroundWorker1.DoWork += new DoWorkEventHandler(LoadData);
                         backgroundWorker1.RunWorkerAsync();
