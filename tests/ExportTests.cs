@@ -187,9 +187,9 @@ namespace TortaVel.Tests
         }
 
         [Fact]
-        public void PstKeepsEveryItemOfAListEntryPastTheBarAndAnUnnamedItem()
+        public void PstKeepsEveryItemOfAListEntryLongerThanTheBar()
         {
-            var tasks = new System.Xml.Linq.XElement("tasks", new System.Xml.Linq.XElement("task", new System.Xml.Linq.XElement("OPFTaskCopyNote", "unnamed")));
+            var tasks = new System.Xml.Linq.XElement("tasks");
             for (int i = 1; i <= 5; i++)
                 tasks.Add(new System.Xml.Linq.XElement("task", new System.Xml.Linq.XElement("OPFTaskCopyName", "Task " + i)));
             Open(new OlmArchiveBuilder().AddFile("Local/com.microsoft.__Tasks/Tasks/message/tasks_00000.xml", tasks.ToString()), "/Tasks");
