@@ -1014,7 +1014,7 @@ namespace TortaVel
                                             // through RightExportItems.RemoveExtraChar, and a name
                                             // that leads out of savepath is skipped.
                                             string DestinationFileName = savepath + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + RightExportItems.RemoveExtraChar(FolderName);
-                                            if (!Path.GetFullPath(DestinationFileName).StartsWith(Path.GetFullPath(savepath)))
+                                            if (!Path.GetFullPath(DestinationFileName).StartsWith(Path.GetFullPath(savepath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar))
                                             {
                                                 continue;
                                             }
