@@ -190,6 +190,9 @@ namespace TortaVel
         /// </summary>
         public void LoadData(object sender, DoWorkEventArgs doWorkEventArgs)
         {
+            // The format chosen when Export was clicked holds for the whole run, even if a radio
+            // button changes meanwhile.
+            string Export = this.Export;
             if (File.Exists(OLMFilePath))
             {
                 try
