@@ -144,8 +144,9 @@ namespace TortaVel
                                             PSTExport.AddFolder(FolderName, "");
                                             // Newfolderinfo is the shared target for all items of this
                                             // folder and is replaced when a typed subfolder is
-                                            // created.
+                                            // created; mail always goes to the folder itself.
                                             Newfolderinfo = PSTExport.GetOrCreateFolder(FolderName.ToString());
+                                            FolderInfo mailFolderinfo = Newfolderinfo;
                                             try
                                             {
                                                 if (backgroundProgressBar.InvokeRequired)
@@ -242,7 +243,7 @@ namespace TortaVel
 
                                                         if (!CondtnRslt)
                                                         {
-                                                            Newfolderinfo.AddMessage(mailMessage);
+                                                            mailFolderinfo.AddMessage(mailMessage);
                                                         }
 
                                                         // The counter advances for every mail read,
@@ -293,7 +294,7 @@ namespace TortaVel
                                                             // current folder has another class, a subfolder
                                                             // named with the contact suffix and created with the
                                                             // contact class becomes the target for the rest of
-                                                            // this folder, including later mail entries.
+                                                            // this folder's items other than mail.
                                                             if (Newfolderinfo.ContainerClass != UlrMn7P5x68jdRjSiq.HkUgpETMHX(2446))
                                                             {
                                                                 // FolderName itself is extended, so a second contact
