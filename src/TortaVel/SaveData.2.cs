@@ -328,7 +328,7 @@ namespace TortaVel
                                                                         // Value never exceeds Maximum here, since the
                                                                         // counter stops at the list count and Maximum was
                                                                         // set to that count.
-                                                                        backgroundProgressBar.Value = Math.Min(EnronEMLProgress, backgroundProgressBar.Maximum);
+                                                                        backgroundProgressBar.Value = EnronEMLProgress;
 
                                                                         if (mapiMessageItem.Subject != null)
                                                                         {
@@ -338,7 +338,7 @@ namespace TortaVel
                                                                 }
                                                                 else
                                                                 {
-                                                                    backgroundProgressBar.Value = Math.Min(EnronEMLProgress, backgroundProgressBar.Maximum);
+                                                                    backgroundProgressBar.Value = EnronEMLProgress;
                                                                     if (mapiMessageItem.Subject != null)
                                                                     {
                                                                         lblTenInfo.Text = UlrMn7P5x68jdRjSiq.HkUgpETMHX(4426) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4460) + (mapiMessageItem.Subject).ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
