@@ -161,7 +161,7 @@ namespace TortaVel.Tests
         /// </summary>
         private List<clsMessageHeader> List(string key, out string columns)
         {
-            FieldInfo listing = typeof(Form1).GetField("hxq0gFAxwn", BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo listing = typeof(Form1).GetField("archiveLoaded", BindingFlags.NonPublic | BindingFlags.Instance);
             string[] captions = null;
             List<clsMessageHeader> rows = ui.Run(() =>
             {
@@ -202,7 +202,7 @@ namespace TortaVel.Tests
             Assert.Equal(new[] { "Mail", "Contacts", "Calendar", "Tasks", "Notes" }, archive.Nodes["root\\"].Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Single(archive.Nodes.Find(Inbox, true));
             Assert.Single(archive.Nodes.Find("root\\Mail\\" + OlmArchiveBuilder.Account + "\\Sent Items\\", true));
-            Assert.True(Field<bool>(form, "hxq0gFAxwn"));
+            Assert.True(Field<bool>(form, "archiveLoaded"));
         }
 
         [Fact]
@@ -267,7 +267,7 @@ namespace TortaVel.Tests
 
             Assert.Equal(new[] { "Welcome True False", "Report False True" }, rows.Select(r => r.szSubject + " " + r.isRead + " " + r.Att));
             Assert.Equal(new object[] { "MailReaded.ico", -1, "MailUnreaded.ico", "Attachment.ico" }, rows.SelectMany(r => new[] { Call(form, "FlagImageGetter", r), Call(form, "AttachmentImageGetter", r) }));
-            OlmToPstConverter reader = Field<OlmToPstConverter>(form, "upR0cJaHbo");
+            OlmToPstConverter reader = Field<OlmToPstConverter>(form, "olmReader");
             Attachments attachment = reader.GetOlmMessages(rows[1].entry, rows[1].entry.FileName).MessageInfo.EmailAttachments.Single();
             Assert.Contains(attachment.Attachment, a => a.Name == "OPFAttachmentName" && a.Value == "report.txt");
             string copy = reader.CopyAttachment(attachment.FullPath, Path.Combine(ui.Work, "copy", "report.txt"));

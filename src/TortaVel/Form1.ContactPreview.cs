@@ -901,7 +901,7 @@ namespace TortaVel
         /// </summary>
         private string cleanControlCharacters(System.Collections.Generic.List<OLMEmailAddress> addresses)
         {
-            return System.Text.RegularExpressions.Regex.Replace(upR0cJaHbo.GetEmailAddress(addresses), "[\\x00-\\x08\\x0B\\x0C\\x0E-\\x1F]", "");
+            return System.Text.RegularExpressions.Regex.Replace(olmReader.GetEmailAddress(addresses), "[\\x00-\\x08\\x0B\\x0C\\x0E-\\x1F]", "");
         }
 
         /// <summary>

@@ -680,7 +680,7 @@ namespace TortaVel
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            mXB0e50AHM = true;
+            stopListing = true;
         }
 
 
@@ -784,8 +784,8 @@ namespace TortaVel
         {
             // The reader is handed the current file and folder tables before any message is read,
             // because loadSelectedFolder may have switched to a different source file.
-            upR0cJaHbo.SetFileInfo(olmfileInfo);
-            upR0cJaHbo.SetFolderInfo(olmfolderInfo);
+            olmReader.SetFileInfo(olmfileInfo);
+            olmReader.SetFolderInfo(olmfolderInfo);
             if (this.treeView1.InvokeRequired)
             {
                 treeView1.Invoke((MethodInvoker)delegate {
@@ -813,9 +813,9 @@ namespace TortaVel
             }
 
             gl_archieFileInfo = new List<ArchiveFileInfo>();
-            // HsO0I3k6xX holds the archive folder path chosen in loadSelectedFolder. An empty
+            // selectedArchiveFolder holds the archive folder path chosen in loadSelectedFolder. An empty
             // result here leaves the list cleared with nothing added.
-            gl_archieFileInfo = getArchiveFileInfoData(HsO0I3k6xX);
+            gl_archieFileInfo = getArchiveFileInfoData(selectedArchiveFolder);
 
             if (treeView1.InvokeRequired)
             {
@@ -838,13 +838,13 @@ namespace TortaVel
             Directory.CreateDirectory(tempPath);
             // Clears the stop flag. Every loop below checks it before each item, so setting it
             // elsewhere stops the listing after the current item.
-            mXB0e50AHM = false;
+            stopListing = false;
 
             foreach (ArchiveFileInfo outlook_archiveFileInfo in
                 gl_archieFileInfo)
 
             {
-                if (mXB0e50AHM)
+                if (stopListing)
 
                 {
                     break;
@@ -853,7 +853,7 @@ namespace TortaVel
                 {
                     OLMMessageInfo outlook_archiveMessageInfo;
 
-                    outlook_archiveMessageInfo = upR0cJaHbo.GetOlmMessages(
+                    outlook_archiveMessageInfo = olmReader.GetOlmMessages(
                         outlook_archiveFileInfo,
                         outlook_archiveFileInfo.FileName);
 
@@ -891,11 +891,11 @@ namespace TortaVel
 
                         msgHeader.szTYPE =
                             outlook_archiveMessageInfo.messagetype;
-                        msgHeader.szFrom = upR0cJaHbo.GetEmailAddress(
+                        msgHeader.szFrom = olmReader.GetEmailAddress(
                             outlook_archiveMessageInfo.MessageInfo.FromEmailAddress);
-                        msgHeader.szSubject = upR0cJaHbo.GetText(
+                        msgHeader.szSubject = olmReader.GetText(
                             outlook_archiveMessageInfo.MessageInfo.Subject);
-                        msgHeader.szDate = upR0cJaHbo.GetDateTime(
+                        msgHeader.szDate = olmReader.GetDateTime(
                             outlook_archiveMessageInfo.MessageInfo.ReceivedTime).ToString();
 
 
@@ -948,7 +948,7 @@ namespace TortaVel
                                 outlook_archiveMessageInfo.ContactInfo)
 
                             {
-                                if (mXB0e50AHM)
+                                if (stopListing)
 
                                 {
                                     break;
@@ -963,11 +963,11 @@ namespace TortaVel
                                 // the last name, matching the relabelled columns.
                                 msgHeader.szTYPE =
                                     outlook_archiveMessageInfo.messagetype;
-                                msgHeader.szFrom = upR0cJaHbo.GetText(
+                                msgHeader.szFrom = olmReader.GetText(
                                     contactInfoData.OPFContactCopyFirstName);
-                                msgHeader.szSubject = upR0cJaHbo.GetEmailAddress(
+                                msgHeader.szSubject = olmReader.GetEmailAddress(
                                     contactInfoData.OPFContactCopyDefaultEmailAddress);
-                                msgHeader.szDate = upR0cJaHbo.GetText(
+                                msgHeader.szDate = olmReader.GetText(
                                     contactInfoData.OPFContactCopyLastName);
                                 // Keeps the full contact record on the row, so details can be
                                 // shown later without reading the archive again.
@@ -1021,7 +1021,7 @@ namespace TortaVel
                                 outlook_archiveMessageInfo.appointmentList)
 
                             {
-                                if (mXB0e50AHM)
+                                if (stopListing)
 
                                 {
                                     break;
@@ -1035,11 +1035,11 @@ namespace TortaVel
                                     outlook_archiveMessageInfo.messagetype;
                                 // For appointments, szFrom holds the organizer, szSubject the
                                 // location and szDate the modification date.
-                                msgHeader.szFrom = upR0cJaHbo.GetText(
+                                msgHeader.szFrom = olmReader.GetText(
                                     appointmentInfoData.OPFCalendarEventCopyOrganizer);
-                                msgHeader.szSubject = upR0cJaHbo.GetText(
+                                msgHeader.szSubject = olmReader.GetText(
                                     appointmentInfoData.OPFCalendarEventCopyLocation);
-                                msgHeader.szDate = upR0cJaHbo.GetText(
+                                msgHeader.szDate = olmReader.GetText(
                                     appointmentInfoData.OPFCalendarEventCopyModDate);
                                 msgHeader.appointmentInfoData =
                                     appointmentInfoData;
@@ -1091,7 +1091,7 @@ namespace TortaVel
                                 outlook_archiveMessageInfo.taskList)
 
                             {
-                                if (mXB0e50AHM)
+                                if (stopListing)
 
                                 {
                                     break;
@@ -1105,11 +1105,11 @@ namespace TortaVel
                                     outlook_archiveMessageInfo.messagetype;
                                 // For tasks, szFrom holds the name, szSubject the note and szDate
                                 // the due date.
-                                msgHeader.szFrom = upR0cJaHbo.GetText(
+                                msgHeader.szFrom = olmReader.GetText(
                                     taskInfoData.OPFTaskCopyName);
-                                msgHeader.szSubject = upR0cJaHbo.GetText(
+                                msgHeader.szSubject = olmReader.GetText(
                                     taskInfoData.OPFTaskCopyNote);
-                                msgHeader.szDate = upR0cJaHbo.GetText(
+                                msgHeader.szDate = olmReader.GetText(
                                     taskInfoData.OPFTaskCopyDueDateTime);
                                 msgHeader.taskInfoData = taskInfoData;
 
@@ -1160,7 +1160,7 @@ namespace TortaVel
                                 outlook_archiveMessageInfo.noteList)
 
                             {
-                                if (mXB0e50AHM)
+                                if (stopListing)
 
                                 {
                                     break;
@@ -1174,11 +1174,11 @@ namespace TortaVel
                                     outlook_archiveMessageInfo.messagetype;
                                 // For notes, szFrom holds the creation date, szSubject the title
                                 // and szDate the modification date.
-                                msgHeader.szFrom = upR0cJaHbo.GetText(
+                                msgHeader.szFrom = olmReader.GetText(
                                     noteInfoData.OPFNoteCopyCreationDate);
-                                msgHeader.szSubject = upR0cJaHbo.GetText(
+                                msgHeader.szSubject = olmReader.GetText(
                                     noteInfoData.OPFNoteCopyTitle);
-                                msgHeader.szDate = upR0cJaHbo.GetText(
+                                msgHeader.szDate = olmReader.GetText(
                                     noteInfoData.OPFNoteCopyModDate);
                                 msgHeader.noteInfoData = noteInfoData;
 
@@ -1315,7 +1315,7 @@ namespace TortaVel
 
         /// <summary>
         /// Finds the source file that the selected node belongs to and loads its temp path, folder
-        /// and file tables and zip file into the reader. It then sets HsO0I3k6xX to the matching
+        /// and file tables and zip file into the reader. It then sets selectedArchiveFolder to the matching
         /// archive folder path, or leaves it empty when nothing matches.
         /// </summary>
         private void loadSelectedFolder()
@@ -1337,20 +1337,20 @@ namespace TortaVel
 
                 FolderList = sourceFilePath.FolderList;
 
-                upR0cJaHbo.SetBoTemp(
+                olmReader.SetBoTemp(
                     tempPath = sourceFileData.tempPath);
 
                 SourceOLMPath = sourceFileData.FilePath;
 
 
 
-                upR0cJaHbo.SetFolderInfo(
+                olmReader.SetFolderInfo(
                     olmfolderInfo = sourceFileData.olmfolderInfo);
 
-                upR0cJaHbo.SetFileInfo(
+                olmReader.SetFileInfo(
                     olmfileInfo = sourceFileData.olmfileInfo);
 
-                upR0cJaHbo.SetExtractFile(
+                olmReader.SetExtractFile(
                     extractor = sourceFileData.zipfile);
 
                 g8t0Ts9kWP = false;
@@ -1361,7 +1361,7 @@ namespace TortaVel
 
                 String path = "";
 
-                HsO0I3k6xX = "";
+                selectedArchiveFolder = "";
 
                 path = node.FullPath;
 
@@ -1419,7 +1419,7 @@ namespace TortaVel
                             if (!(fileFolderInfo.FolderPath.Contains("\\all")))
 
                             {
-                                HsO0I3k6xX = fileFolderInfo.FolderPath;
+                                selectedArchiveFolder = fileFolderInfo.FolderPath;
                             }
 
                             found = true;
@@ -1438,8 +1438,8 @@ namespace TortaVel
         {
             try
             {
-                // Selection changes are ignored until the hxq0gFAxwn flag is set.
-                if (!hxq0gFAxwn)
+                // Selection changes are ignored until the archiveLoaded flag is set.
+                if (!archiveLoaded)
                 {
                     return;
                 }
@@ -1450,10 +1450,10 @@ namespace TortaVel
 
                     loadSelectedFolder();
 
-                    if (HsO0I3k6xX != "")
+                    if (selectedArchiveFolder != "")
 
                     {
-                        _selectedfolder = HsO0I3k6xX;
+                        _selectedfolder = selectedArchiveFolder;
 
 
 

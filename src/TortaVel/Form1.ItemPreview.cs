@@ -9,8 +9,8 @@ namespace TortaVel
     {
         private void objectListView_SelectedIndexChanged(object sender, EventArgs e)
         {
-            upR0cJaHbo.SetFolderInfo(olmfolderInfo);
-            upR0cJaHbo.SetExtractFile(extractor);
+            olmReader.SetFolderInfo(olmfolderInfo);
+            olmReader.SetExtractFile(extractor);
 
             var itemobject = (clsMessageHeader)(lvdata.SelectedObject);
             if (itemobject == null)
@@ -239,7 +239,7 @@ namespace TortaVel
                     aStr = "966TPbwjwRWLL29v2";
                     if (data.OPFCalendarEventCopyAttendeeList != null)
                     {
-                        string t1 = upR0cJaHbo.GetEmailAddress(data.OPFCalendarEventCopyAttendeeList);
+                        string t1 = olmReader.GetEmailAddress(data.OPFCalendarEventCopyAttendeeList);
                         aStr += t1;
                         aStr += "5LTox6iR6EXz0c1m1";
 

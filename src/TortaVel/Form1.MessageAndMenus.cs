@@ -14,8 +14,8 @@ namespace TortaVel
         {
             SevenZip.ArchiveFileInfo TempFile = _mheader.entry;
 
-                    upR0cJaHbo.SetFileInfo(olmfileInfo);
-                    OLMMessageInfo messageinfo = upR0cJaHbo.GetOlmMessages(TempFile, TempFile.FileName);
+                    olmReader.SetFileInfo(olmfileInfo);
+                    OLMMessageInfo messageinfo = olmReader.GetOlmMessages(TempFile, TempFile.FileName);
 
                     //Clear the List View
                     listView1.Items.Clear();
@@ -28,11 +28,11 @@ namespace TortaVel
                     if (messageinfo.messagetype == EncodedStrings.Decode(4400))
                     {
                         //Header Panel
-                        label7.Text = upR0cJaHbo.GetEmailAddress(messageinfo.MessageInfo.FromEmailAddress);
-                        label8.Text = upR0cJaHbo.GetText(messageinfo.MessageInfo.Subject);
-                        label9.Text = upR0cJaHbo.GetEmailAddress(messageinfo.MessageInfo.ToEmailAddress);
-                        label10.Text = upR0cJaHbo.GetEmailAddress(messageinfo.MessageInfo.CcEmailAddress);
-                        label11.Text = upR0cJaHbo.GetDateTime(messageinfo.MessageInfo.ReceivedTime).ToString();
+                        label7.Text = olmReader.GetEmailAddress(messageinfo.MessageInfo.FromEmailAddress);
+                        label8.Text = olmReader.GetText(messageinfo.MessageInfo.Subject);
+                        label9.Text = olmReader.GetEmailAddress(messageinfo.MessageInfo.ToEmailAddress);
+                        label10.Text = olmReader.GetEmailAddress(messageinfo.MessageInfo.CcEmailAddress);
+                        label11.Text = olmReader.GetDateTime(messageinfo.MessageInfo.ReceivedTime).ToString();
                         //Header Panel End
 
                         //Body Content with attachments
@@ -63,7 +63,7 @@ namespace TortaVel
                                             }
                                             else if (file.Name.ToLower().ToString() == EncodedStrings.Decode(20024))
                                             {
-                                                upR0cJaHbo.GetText(file.Value.ToString());
+                                                olmReader.GetText(file.Value.ToString());
                                             }
                                         }
 
@@ -85,7 +85,7 @@ namespace TortaVel
                                         // The path returned by CopyAttachment is the one used from
                                         // here on, so the icon is taken from the file actually
                                         // written.
-                                        file_path = upR0cJaHbo.CopyAttachment(attibute.FullPath, file_path);
+                                        file_path = olmReader.CopyAttachment(attibute.FullPath, file_path);
                                         #endregion
 
                                         #region "List View Creation"
@@ -131,7 +131,7 @@ namespace TortaVel
                             // The HTML file is written explicitly as UTF-8 so that the browser
                             // control reads non-ASCII characters the same way they were written.
                             StreamWriter sw = new StreamWriter(strFilePath, false, Encoding.UTF8);
-                            sw.Write(upR0cJaHbo.GetText(messageinfo.MessageInfo.HTMLBody));
+                            sw.Write(olmReader.GetText(messageinfo.MessageInfo.HTMLBody));
                             sw.Close();
                             // The browser control is pointed at the file only when it exists on
                             // disk, and new Uri needs an absolute path here.
@@ -148,7 +148,7 @@ namespace TortaVel
                             // Without an encoding argument, StreamWriter writes UTF-8 with no byte
                             // order mark.
                             StreamWriter sw = new StreamWriter(strFilePath);
-                            sw.Write(upR0cJaHbo.GetText(messageinfo.MessageInfo.TextBody));
+                            sw.Write(olmReader.GetText(messageinfo.MessageInfo.TextBody));
                             sw.Close();
                             if (File.Exists(strFilePath))
                             {
@@ -161,7 +161,7 @@ namespace TortaVel
                             strFilePath = tempPath + EncodedStrings.Decode(47810);
                             #region "Body Creation"
                             StreamWriter sw = new StreamWriter(strFilePath);
-                            sw.Write(upR0cJaHbo.GetText(messageinfo.MessageInfo.TextBody));
+                            sw.Write(olmReader.GetText(messageinfo.MessageInfo.TextBody));
                             sw.Close();
                             if (File.Exists(strFilePath))
                             {
@@ -243,13 +243,13 @@ namespace TortaVel
                     source.tempPath = Path.Combine(browseLoad.tempPath, Path.GetFileNameWithoutExtension(source.FilePath));
                     Directory.CreateDirectory(source.tempPath);
                     source.zipfile = new SevenZip.SevenZipExtractor(source.FilePath);
-                    upR0cJaHbo.ReadArchiveInfo(source);
+                    olmReader.ReadArchiveInfo(source);
                 }
                 treeView1.Nodes.Add(source.FilePath, source.FilePath);
             }
             selectFolderTreeView("mailbox");
             // From now on a selected folder is listed.
-            hxq0gFAxwn = true;
+            archiveLoaded = true;
         }
 
         private void saveToolStripMenuItem_Click(object sender, EventArgs e)

@@ -74,17 +74,17 @@ namespace TortaVel
          string current_registred_details = "";
          public ExchangeService exchange_client { get; set; }
          public string defaultusername { get; set; }
-        OlmToPstConverter upR0cJaHbo = new OlmToPstConverter();
+        OlmToPstConverter olmReader = new OlmToPstConverter();
         string tempPath;
         string SourceOLMPath;
         string DestinationStoreName { get { return Path.GetFileNameWithoutExtension(SourceOLMPath); } }
         string SoftwareAs = "";
-        string HsO0I3k6xX = "";
+        string selectedArchiveFolder = "";
         string _selectedfolder;
         string _folderclass;
-        bool mXB0e50AHM;
+        bool stopListing;
         bool g8t0Ts9kWP;
-        bool hxq0gFAxwn;
+        bool archiveLoaded;
         bool GridSelectFlage;
 
 
