@@ -304,7 +304,7 @@ namespace TortaVel
             this.chklstFolders.SelectedImageIndex = 0;
             this.chklstFolders.Size = new System.Drawing.Size(198, 527);
             this.chklstFolders.TabIndex = 20;
-            this.chklstFolders.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterCheck);
+            this.chklstFolders.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.chklstFolders_AfterCheck);
             // 
             // iFldProgIml
             // 
@@ -568,7 +568,7 @@ namespace TortaVel
             this.olvPropertyList.UseSubItemCheckBoxes = true;
             this.olvPropertyList.View = System.Windows.Forms.View.Details;
             this.olvPropertyList.VirtualMode = true;
-            this.olvPropertyList.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.ExportDataSelectionChanged);
+            this.olvPropertyList.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.ExportData_ItemChecked);
             this.olvPropertyList.SelectedIndexChanged += new System.EventHandler(this.ExportData_SelectedIndexChanged);
             // 
             // olvColumn1
@@ -649,7 +649,7 @@ namespace TortaVel
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "ObveNor Options";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.formclsingoption);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SaveData_FormClosing);
             this.Load += new System.EventHandler(this.SaveData_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();

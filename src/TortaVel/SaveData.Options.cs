@@ -14,11 +14,11 @@ namespace TortaVel
         #region Methods
 
         /// <summary>
-        /// Forms the closing event checking.
+        /// Pauses a running worker when the form closes.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The e.</param>
-        private void formclsingoption(object sender, FormClosingEventArgs e)
+        private void SaveData_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Any failure while checking or pausing the worker is swallowed, so the form always
             // goes on to close.
@@ -618,11 +618,11 @@ namespace TortaVel
         }
 
         /// <summary>
-        /// Gets the uspdr check checked.
+        /// Chooses splitting the PST by date.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The e.</param>
-        private void getsuspdrchecked(object sender, EventArgs e)
+        private void splitPstByDateCheckedChanged(object sender, EventArgs e)
         {
             this.ExportType = Resources.SPLIT_PST_Based_on_Date__day_2__1_6__1_9;
             this.groupBox.Enabled = false;
@@ -640,11 +640,11 @@ namespace TortaVel
         }
 
         /// <summary>
-        /// Gets the uspdr validating.
+        /// Checks the number in the drop-down.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The e.</param>
-        private void getsuspdrvalidating(object sender, EventArgs e)
+        private void splitPstByDateValidating(object sender, EventArgs e)
         {
             try
             {
@@ -668,51 +668,51 @@ namespace TortaVel
         }
 
         /// <summary>
-        /// Gets the uspdr text changed.
+        /// Splitting the PST by date: text changed.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The e.</param>
-        private void getsuspdrtextchanged(object sender, EventArgs e)
+        private void splitPstByDateTextChanged(object sender, EventArgs e)
         {
         }
 
         /// <summary>
-        /// Wvxnmos the drop down.
+        /// Separating mail by date: drop-down opened.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The e.</param>
-        private void wvxnmoDropDown(object sender, EventArgs e)
+        private void separateMailByDateDropDown(object sender, EventArgs e)
         {
         }
 
         /// <summary>
-        /// Wvxnmos the drop down closed.
+        /// Chooses separating mail by date.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The e.</param>
-        private void wvxnmoDropDownClosed(object sender, EventArgs e)
+        private void separateMailByDateDropDownClosed(object sender, EventArgs e)
         {
             this.ExportType = Resources.Separate_Mail_Based_on_date;
             this.groupBox.Enabled = false;
         }
 
         /// <summary>
-        /// Vlos the drop down closed.
+        /// Chooses multiple files.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The e.</param>
-        private void vloDropDownClosed(object sender, EventArgs e)
+        private void multipleDropDownClosed(object sender, EventArgs e)
         {
             this.ExportType = Resources.Multiple;
             this.groupBox.Enabled = false;
         }
 
         /// <summary>
-        /// Divos the drop down closed.
+        /// Chooses discarding on date.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The e.</param>
-        private void divoDropDownClosed(object sender, EventArgs e)
+        private void discardOnDateDropDownClosed(object sender, EventArgs e)
         {
             this.ExportType = Resources.Discard_On_Date;
             this.groupBox.Enabled = false;
@@ -728,22 +728,22 @@ namespace TortaVel
         }
 
         /// <summary>
-        /// Ss the sa the10 drop down closed.
+        /// Chooses separate folders.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The e.</param>
-        private void s5_10DropDownClosed(object sender, EventArgs e)
+        private void separateFoldersDropDownClosed(object sender, EventArgs e)
         {
             this.ExportType = Resources.Separate_Folders;
             this.groupBox.Enabled = false;
         }
 
         /// <summary>
-        /// The listview1_ item check.
+        /// Keeps one export option checked.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The e.</param>
-        private void ExportDataSelectionChanged(object sender, ItemCheckedEventArgs e)
+        private void ExportData_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
             // Only rows that carry an ObjectListView row object are handled; other items are
             // ignored.

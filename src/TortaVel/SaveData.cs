@@ -372,7 +372,7 @@ namespace TortaVel
         /// <summary>
         /// Mirrors a node's check state onto all of its descendants.
         /// </summary>
-        private void treeView1_AfterCheck(object sender, TreeViewEventArgs e)
+        private void chklstFolders_AfterCheck(object sender, TreeViewEventArgs e)
         {
             // Invoke runs synchronously, so update_Treeview_Box_Begin finishes before the cascade
             // starts and update_Treeview_Box_End runs only after it ends.
