@@ -173,11 +173,11 @@ namespace TortaVel
                                                 // entries.
                                                 currentFolder = FL.FolderPath;
 
-                                                List<SevenZip.ArchiveFileInfo> OLMMessageInfos = new List<SevenZip.ArchiveFileInfo>();
+                                                List<SevenZip.ArchiveFileInfo> folderEntries = new List<SevenZip.ArchiveFileInfo>();
                                                 // The empty list created on the line above is
                                                 // replaced at once by the result of
                                                 // GetCurrentFolderFile.
-                                                OLMMessageInfos = GetCurrentFolderFile(currentFolder);
+                                                folderEntries = GetCurrentFolderFile(currentFolder);
 
                                                 // One counter serves as the trial limit, the
                                                 // progress bar value and the number shown in the
@@ -194,12 +194,12 @@ namespace TortaVel
                                                         // never sets Value, so the bar only moves in the
                                                         // contact, calendar, task and note branches, which
                                                         // replace Maximum with their own list count.
-                                                        backgroundProgressBar.Maximum = OLMMessageInfos.Count + 2;
+                                                        backgroundProgressBar.Maximum = folderEntries.Count + 2;
                                                     }));
                                                 }
                                                 else
                                                 {
-                                                    backgroundProgressBar.Maximum = OLMMessageInfos.Count + 2;
+                                                    backgroundProgressBar.Maximum = folderEntries.Count + 2;
                                                 }
 
                                                 // Each archive entry is read into one OLMMessageInfo
@@ -207,9 +207,9 @@ namespace TortaVel
                                                 // Contact, calendar, task and note entries carry
                                                 // whole lists, while a mail entry is a single
                                                 // message.
-                                                foreach (SevenZip.ArchiveFileInfo OLMMessageInfox in OLMMessageInfos)
+                                                foreach (SevenZip.ArchiveFileInfo entry in folderEntries)
                                                 {
-                                                    OLMMessageInfo ms = OLMReader.GetOlmMessages(OLMMessageInfox, OLMMessageInfox.FileName);
+                                                    OLMMessageInfo ms = OLMReader.GetOlmMessages(entry, entry.FileName);
 
                                                     // Mail entry. It is added to the current PST folder
                                                     // unless the date filter excludes it.
@@ -225,23 +225,23 @@ namespace TortaVel
                                                             break;
                                                         }
                                                         Aspose.Email.MailMessage mailMessage = OLMReader.MailMessageFromOLM(ms);
-                                                        // CondtnRslt true means excluded. It only becomes
+                                                        // excludedByDate only becomes
                                                         // true when the date filter is on and CheckDateSelect
                                                         // returns false.
-                                                        bool CondtnRslt = false;
+                                                        bool excludedByDate = false;
                                                         if (chkApplyDefaultMail.Checked)
                                                         {
                                                             if (CheckDateSelect(mailMessage.DeliveryTime, dtpckrFrom.Value, dtpckrTo.Value))
                                                             {
-                                                                CondtnRslt = false;
+                                                                excludedByDate = false;
                                                             }
                                                             else
                                                             {
-                                                                CondtnRslt = true;
+                                                                excludedByDate = true;
                                                             }
                                                         }
 
-                                                        if (!CondtnRslt)
+                                                        if (!excludedByDate)
                                                         {
                                                             mailFolderinfo.AddMessage(mailMessage);
                                                         }
@@ -608,8 +608,8 @@ namespace TortaVel
 
                                                 currentFolder = FL.FolderPath;
 
-                                                List<SevenZip.ArchiveFileInfo> OLMMessageInfos = new List<SevenZip.ArchiveFileInfo>();
-                                                OLMMessageInfos = GetCurrentFolderFile(currentFolder);
+                                                List<SevenZip.ArchiveFileInfo> folderEntries = new List<SevenZip.ArchiveFileInfo>();
+                                                folderEntries = GetCurrentFolderFile(currentFolder);
 
                                                 // Numbering starts at 0 for each folder, so file
                                                 // names repeat across folders but each folder has
@@ -619,17 +619,17 @@ namespace TortaVel
                                                 {
                                                     backgroundProgressBar.Invoke(new MethodInvoker(delegate
                                                     {
-                                                        backgroundProgressBar.Maximum = OLMMessageInfos.Count + 2;
+                                                        backgroundProgressBar.Maximum = folderEntries.Count + 2;
                                                     }));
                                                 }
                                                 else
                                                 {
-                                                    backgroundProgressBar.Maximum = OLMMessageInfos.Count + 2;
+                                                    backgroundProgressBar.Maximum = folderEntries.Count + 2;
                                                 }
 
-                                                foreach (SevenZip.ArchiveFileInfo OLMMessageInfox in OLMMessageInfos)
+                                                foreach (SevenZip.ArchiveFileInfo entry in folderEntries)
                                                 {
-                                                    OLMMessageInfo ms = OLMReader.GetOlmMessages(OLMMessageInfox, OLMMessageInfox.FileName);
+                                                    OLMMessageInfo ms = OLMReader.GetOlmMessages(entry, entry.FileName);
                                                     // Mail entry: saved in the format matching
                                                     // ExportType, unless excluded by date.
                                                     if (ms.messagetype == UlrMn7P5x68jdRjSiq.HkUgpETMHX(4400))
@@ -643,16 +643,16 @@ namespace TortaVel
                                                             break;
                                                         }
                                                         Aspose.Email.MailMessage mailMessage = OLMReader.MailMessageFromOLM(ms);
-                                                        bool CondtnRslt = false;
+                                                        bool excludedByDate = false;
                                                         if (chkApplyDefaultMail.Checked)
                                                         {
                                                             if (CheckDateSelect(mailMessage.DeliveryTime, dtpckrFrom.Value, dtpckrTo.Value))
                                                             {
-                                                                CondtnRslt = false;
+                                                                excludedByDate = false;
                                                             }
                                                             else
                                                             {
-                                                                CondtnRslt = true;
+                                                                excludedByDate = true;
                                                             }
                                                         }
 
@@ -660,7 +660,7 @@ namespace TortaVel
                                                         // ExportType without a mail case, mails are
                                                         // converted but not written and the counter stays
                                                         // put.
-                                                        if (!CondtnRslt)
+                                                        if (!excludedByDate)
                                                         {
                                                             if (ExportType == UlrMn7P5x68jdRjSiq.HkUgpETMHX(31504))
                                                             {
@@ -975,14 +975,14 @@ namespace TortaVel
                         {
                             // The merged output path is used only when chkOpt is checked.
                             // Otherwise the variable is overwritten per folder below.
-                            string DestinationFileNameOLD = savepath + UlrMn7P5x68jdRjSiq.HkUgpETMHX(33576);
-                            MboxStorageWriter EnroneMboxWriter = null;
+                            string mboxFilePath = savepath + UlrMn7P5x68jdRjSiq.HkUgpETMHX(33576);
+                            MboxStorageWriter mboxWriter = null;
                             // Merged mode opens one writer for all folders of this source entry
                             // and disposes it after the folder loop.
                             if (chkOpt.Checked)
                             {
-                                EnroneMboxWriter = new MboxrdStorageWriter(
-                                       DestinationFileNameOLD, false);
+                                mboxWriter = new MboxrdStorageWriter(
+                                       mboxFilePath, false);
                             }
                             // The same check-state recompute and temp reset as in the PST branch.
                             foreach (OLMFolderInfo FL in olmfolderInfo)
@@ -1026,14 +1026,14 @@ namespace TortaVel
                                             // file becomes ...\Inbox\Work\Work plus the extension.
                                             var folderInfo = new DirectoryInfo(DestinationFileName);
                                             string nm = folderInfo.Name;
-                                            DestinationFileNameOLD = DestinationFileName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + nm + UlrMn7P5x68jdRjSiq.HkUgpETMHX(31804);
+                                            mboxFilePath = DestinationFileName + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + nm + UlrMn7P5x68jdRjSiq.HkUgpETMHX(31804);
                                             // Per-folder mode opens a new writer for each folder
                                             // and disposes it at the end of that folder. The
                                             // second argument false is the same in both modes.
                                             if (!chkOpt.Checked)
                                             {
-                                                EnroneMboxWriter = new MboxrdStorageWriter(
-                                               DestinationFileNameOLD, false);
+                                                mboxWriter = new MboxrdStorageWriter(
+                                               mboxFilePath, false);
                                             }
                                             try
                                             {
@@ -1055,25 +1055,25 @@ namespace TortaVel
 
                                                 currentFolder = FL.FolderPath;
 
-                                                List<SevenZip.ArchiveFileInfo> OLMMessageInfos = new List<SevenZip.ArchiveFileInfo>();
-                                                OLMMessageInfos = GetCurrentFolderFile(currentFolder);
+                                                List<SevenZip.ArchiveFileInfo> folderEntries = new List<SevenZip.ArchiveFileInfo>();
+                                                folderEntries = GetCurrentFolderFile(currentFolder);
 
                                                 int EnronEMLProgress = 0;
                                                 if (backgroundProgressBar.InvokeRequired)
                                                 {
                                                     backgroundProgressBar.Invoke(new MethodInvoker(delegate
                                                     {
-                                                        backgroundProgressBar.Maximum = OLMMessageInfos.Count + 2;
+                                                        backgroundProgressBar.Maximum = folderEntries.Count + 2;
                                                     }));
                                                 }
                                                 else
                                                 {
-                                                    backgroundProgressBar.Maximum = OLMMessageInfos.Count + 2;
+                                                    backgroundProgressBar.Maximum = folderEntries.Count + 2;
                                                 }
 
-                                                foreach (SevenZip.ArchiveFileInfo OLMMessageInfox in OLMMessageInfos)
+                                                foreach (SevenZip.ArchiveFileInfo entry in folderEntries)
                                                 {
-                                                    OLMMessageInfo ms = OLMReader.GetOlmMessages(OLMMessageInfox, OLMMessageInfox.FileName);
+                                                    OLMMessageInfo ms = OLMReader.GetOlmMessages(entry, entry.FileName);
                                                     // Only mail entries are handled; every other message
                                                     // type falls through and is dropped.
                                                     if (ms.messagetype == UlrMn7P5x68jdRjSiq.HkUgpETMHX(4400))
@@ -1092,20 +1092,20 @@ namespace TortaVel
                                                         {
                                                             Aspose.Email.MailMessage mailMessage = OLMReader.MailMessageFromOLM(ms);
 
-                                                            bool CondtnRslt = false;
+                                                            bool excludedByDate = false;
                                                             if (chkApplyDefaultMail.Checked)
                                                             {
                                                                 if (CheckDateSelect(mailMessage.DeliveryTime, dtpckrFrom.Value, dtpckrTo.Value))
                                                                 {
-                                                                    CondtnRslt = false;
+                                                                    excludedByDate = false;
                                                                 }
                                                                 else
                                                                 {
-                                                                    CondtnRslt = true;
+                                                                    excludedByDate = true;
                                                                 }
                                                             }
 
-                                                            if (!CondtnRslt)
+                                                            if (!excludedByDate)
                                                             {
                                                                 // Each mail is saved as EML into the temp folder,
                                                                 // loaded back and then written to the MBOX, so the
@@ -1113,10 +1113,10 @@ namespace TortaVel
                                                                 // file is deleted afterwards.
                                                                 string tempMessageName = tempPath + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966) + EnronEMLProgress.ToString() + UlrMn7P5x68jdRjSiq.HkUgpETMHX(3936);
                                                                 mailMessage.Save(tempMessageName, SaveOptions.DefaultEml);
-                                                                // EnroneMboxWriter is never null here: merged mode
+                                                                // mboxWriter is never null here: merged mode
                                                                 // opened it before the loop and per-folder mode
                                                                 // opened it above.
-                                                                EnroneMboxWriter.WriteMessage(Aspose.Email.MailMessage.Load(tempMessageName));
+                                                                mboxWriter.WriteMessage(Aspose.Email.MailMessage.Load(tempMessageName));
                                                                 File.Delete(tempMessageName);
                                                             }
                                                             EnronEMLProgress = EnronEMLProgress + 1;
@@ -1153,7 +1153,7 @@ namespace TortaVel
                                             // that folder's MBOX file.
                                             if (!chkOpt.Checked)
                                             {
-                                                EnroneMboxWriter.Dispose();
+                                                mboxWriter.Dispose();
                                             }
                                         }
                                     }
@@ -1166,7 +1166,7 @@ namespace TortaVel
                             // of this source entry.
                             if (chkOpt.Checked)
                             {
-                                EnroneMboxWriter.Dispose();
+                                mboxWriter.Dispose();
                             }
                         }
 
