@@ -707,28 +707,28 @@ namespace TortaVel
 		{
 			try
 			{
-				string text = tempPath + Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(3922) + GetFormNumber() + Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(3936);
-				message.Save(text, Aspose.Email.SaveOptions.DefaultEml);
+				string emlPath = tempPath + Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(3922) + GetTempFileNumber() + Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(3936);
+				message.Save(emlPath, Aspose.Email.SaveOptions.DefaultEml);
 				EmailMessage emailMessage = new EmailMessage(exservices);
 				ExtendedPropertyDefinition extendedPropertyDefinition;
-				using (FileStream fileStream = new FileStream(text, FileMode.Open, FileAccess.Read))
+				using (FileStream fileStream = new FileStream(emlPath, FileMode.Open, FileAccess.Read))
 				{
 					// Stream.Read may return fewer bytes than asked for, so the loop repeats until
 					// the whole length is read or Read returns 0 at end of file.
-					byte[] array = new byte[fileStream.Length];
-					int num = (int)fileStream.Length;
-					int num2 = 0;
-					while (num > 0)
+					byte[] content = new byte[fileStream.Length];
+					int remaining = (int)fileStream.Length;
+					int offset = 0;
+					while (remaining > 0)
 					{
-						int num3 = fileStream.Read(array, num2, num);
-						if (num3 == 0)
+						int read = fileStream.Read(content, offset, remaining);
+						if (read == 0)
 						{
 							break;
 						}
-						num2 += num3;
-						num -= num3;
+						offset += read;
+						remaining -= read;
 					}
-					emailMessage.MimeContent = new MimeContent(Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(18834), array);
+					emailMessage.MimeContent = new MimeContent(Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(18834), content);
 					fileStream.Close();
 				}
 				// 3590 and 3591 are the MAPI tags 0x0E06 and 0x0E07, delivery time and message
@@ -740,7 +740,7 @@ namespace TortaVel
 				try
 				{
 					emailMessage.Save(folderId);
-					System.IO.File.Delete(text);
+					System.IO.File.Delete(emlPath);
 				}
 				catch (Exception)
 				{
@@ -756,7 +756,7 @@ namespace TortaVel
 		/// For example, words 1, 2, 3 and 4 give 1^2^3^4 = 4. Collisions are possible but unlikely
 		/// for a single temp file name.
 		/// </summary>
-		public string GetFormNumber()
+		public string GetTempFileNumber()
 		{
 			byte[] byteArray = Guid.NewGuid().ToByteArray();
 			uint num = BitConverter.ToUInt32(byteArray, 0) ^ BitConverter.ToUInt32(byteArray, 4) ^ BitConverter.ToUInt32(byteArray, 8) ^ BitConverter.ToUInt32(byteArray, 12);
@@ -1187,14 +1187,14 @@ namespace TortaVel
 			try
 			{
 				Appointment appointment = new Appointment(exservices);
-				MapiCalendar _mtsg = new MapiCalendar();
+				MapiCalendar mapiCalendar = new MapiCalendar();
 				try
 				{
-					_mtsg = (MapiCalendar)message.ToMapiMessageItem();
-					appointment.Body = _mtsg.Body;
-					if (_mtsg.Attachments.Count > 0)
+					mapiCalendar = (MapiCalendar)message.ToMapiMessageItem();
+					appointment.Body = mapiCalendar.Body;
+					if (mapiCalendar.Attachments.Count > 0)
 					{
-						foreach (MapiAttachment mapiAttachment in _mtsg.Attachments)
+						foreach (MapiAttachment mapiAttachment in mapiCalendar.Attachments)
 						{
 							try
 							{
@@ -1205,10 +1205,10 @@ namespace TortaVel
 							}
 						}
 					}
-					appointment.Start = _mtsg.StartDate;
-					appointment.Subject = _mtsg.Subject;
-					appointment.Location = _mtsg.Location;
-					appointment.End = _mtsg.EndDate;
+					appointment.Start = mapiCalendar.StartDate;
+					appointment.Subject = mapiCalendar.Subject;
+					appointment.Location = mapiCalendar.Location;
+					appointment.End = mapiCalendar.EndDate;
 				}
 				catch
 				{
@@ -1363,9 +1363,9 @@ namespace TortaVel
 		{
 			try
 			{
-				bool flag = false;
-				bool flag2 = false;
-				string[] array = folderPath.Split(new string[]
+				bool isContactsPath = false;
+				bool isCalendarPath = false;
+				string[] segments = folderPath.Split(new string[]
 				{
 					Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(3966),
 					Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(3954)
@@ -1394,11 +1394,11 @@ namespace TortaVel
 				}
 				if (folderPath.ToLower().Contains(Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2886)))
 				{
-					flag = true;
+					isContactsPath = true;
 				}
 				else if (folderPath.ToLower().Contains(Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2904)))
 				{
-					flag2 = true;
+					isCalendarPath = true;
 				}
 				Microsoft.Exchange.WebServices.Data.Folder folder = null;
 				FolderId folderId = null;
@@ -1460,64 +1460,64 @@ namespace TortaVel
 					folder = Microsoft.Exchange.WebServices.Data.Folder.Bind(exservices, WellKnownFolderName.Tasks);
 					return folder;
 				}
-				foreach (string text in array)
+				foreach (string segment in segments)
 				{
-					if (!string.IsNullOrEmpty(text) && exservices != null)
+					if (!string.IsNullOrEmpty(segment) && exservices != null)
 					{
 						try
 						{
 							// int.MaxValue asks for every child in one page. Only direct children
 							// are returned, since FolderView uses a shallow traversal by default.
 							FindFoldersResults findFoldersResults = exservices.FindFolders(folderId, new FolderView(int.MaxValue));
-							bool flag3 = false;
-							foreach (Microsoft.Exchange.WebServices.Data.Folder folder2 in findFoldersResults)
+							bool found = false;
+							foreach (Microsoft.Exchange.WebServices.Data.Folder child in findFoldersResults)
 							{
-								if (flag)
+								if (isContactsPath)
 								{
-									if (folder2.FolderClass == Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2446))
+									if (child.FolderClass == Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2446))
 									{
-										contactsFolder = folder2;
+										contactsFolder = child;
 									}
 								}
-								else if (flag2 && folder2.FolderClass == Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2518))
+								else if (isCalendarPath && child.FolderClass == Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2518))
 								{
-									calendarFolder = folder2;
+									calendarFolder = child;
 								}
-								if (folder2.DisplayName == text)
+								if (child.DisplayName == segment)
 								{
-									flag3 = true;
-									folder = folder2;
-									folderId = folder2.Id;
+									found = true;
+									folder = child;
+									folderId = child.Id;
 								}
 							}
 							// folderClass is only chosen while it is still empty. The class picked
 							// for the first created segment is then reused for every deeper
 							// segment created on the same path.
-							if (!flag3)
+							if (!found)
 							{
 								if (folderClass == "")
 								{
-									if (text == Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2220))
+									if (segment == Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2220))
 									{
 										folderClass = Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(3882);
 									}
-									else if (text == Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2426))
+									else if (segment == Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2426))
 									{
 										folderClass = Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2446);
 									}
-									else if (text == Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2498))
+									else if (segment == Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2498))
 									{
 										folderClass = Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2518);
 									}
-									else if (text == Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2664))
+									else if (segment == Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2664))
 									{
 										folderClass = Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(18894);
 									}
-									else if (text == Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2586))
+									else if (segment == Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2586))
 									{
 										folderClass = Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2600);
 									}
-									else if (text == Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(18952))
+									else if (segment == Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(18952))
 									{
 										folderClass = Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(2780);
 									}
@@ -1526,14 +1526,14 @@ namespace TortaVel
 										folderClass = Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(3882);
 									}
 								}
-								Microsoft.Exchange.WebServices.Data.Folder folder3 = new Microsoft.Exchange.WebServices.Data.Folder(exservices);
-								folder3.DisplayName = text;
-								folder3.FolderClass = folderClass;
+								Microsoft.Exchange.WebServices.Data.Folder newFolder = new Microsoft.Exchange.WebServices.Data.Folder(exservices);
+								newFolder.DisplayName = segment;
+								newFolder.FolderClass = folderClass;
 								// The new folder is saved under the current parent, and its Id
 								// becomes the parent for the next segment.
-								folder3.Save(folderId);
-								folder = folder3;
-								folderId = folder3.Id;
+								newFolder.Save(folderId);
+								folder = newFolder;
+								folderId = newFolder.Id;
 							}
 						}
 						catch (Exception ex)
