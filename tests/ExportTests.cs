@@ -113,7 +113,7 @@ namespace TortaVel.Tests
             dest = dest ?? Path.Combine(work, "dest") + "/";
             if (chooseDestination)
                 typeof(RightExportItems).GetField("DestinationPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, dest);
-            typeof(RightExportItems).GetMethod("Button4Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            typeof(RightExportItems).GetMethod("BtnExportClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
             DateTime end = DateTime.Now.AddSeconds(60);
             while (chooseDestination && !Shown.Any(s => s != "User's message text") && DateTime.Now < end)
             {
@@ -223,7 +223,7 @@ namespace TortaVel.Tests
             form.FormClosing += (sender, e) => { e.Cancel = true; form.Hide(); };
             typeof(RightExportItems).GetField("DestinationPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, Path.Combine(work, "dest") + "/");
 
-            typeof(RightExportItems).GetMethod("Button4Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            typeof(RightExportItems).GetMethod("BtnExportClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
             Control<Button>("btnRelease").PerformClick();
             DateTime end = DateTime.Now.AddSeconds(10);
             while (DateTime.Now < end)

@@ -72,7 +72,7 @@ namespace TortaVel
 
         /// <summary>
         /// Only checked and suspended by the cancel and closing handlers. The export itself runs on
-        /// a BackgroundWorker started in Button4Click.
+        /// a BackgroundWorker started in BtnExportClick.
         /// </summary>
         Thread Exportthread = null;
         private ThreadStart threadStart;
@@ -129,7 +129,7 @@ namespace TortaVel
         /// Despite the handler name, this selects the "Apple Mail" format: single .eml files
         /// written with the default EML options.
         /// </summary>
-        void Button1Click(object sender, EventArgs e)
+        void RadioEMLCheckedChanged(object sender, EventArgs e)
         {
             Export = "Apple Mail";
         }
@@ -138,7 +138,7 @@ namespace TortaVel
         /// Export button. It validates the destination, then runs LoadData on a worker thread so
         /// the window keeps repainting while items are written.
         /// </summary>
-        void Button4Click(object sender, EventArgs e)
+        void BtnExportClick(object sender, EventArgs e)
         {
             try
             {
@@ -1470,7 +1470,7 @@ namespace TortaVel
         /// Browse handler. It always creates a new subfolder named after the current local time, so
         /// repeated exports do not mix output.
         /// </summary>
-        void Button1Click1(object sender, EventArgs e)
+        void Button1Click(object sender, EventArgs e)
         {
             FolderBrowserDialog label = new FolderBrowserDialog();
             if (label.ShowDialog() == DialogResult.OK)
@@ -1511,7 +1511,7 @@ namespace TortaVel
             return fullPath;
         }
 
-        void Button1Click2(object sender, EventArgs e)
+        void RadioOLMCheckedChanged(object sender, EventArgs e)
         {
             Export = "Outlook";
         }
@@ -1520,7 +1520,7 @@ namespace TortaVel
         /// Wired to the radio button labelled "Windows Mail" in the lower row, not to one labelled
         /// Maildir.
         /// </summary>
-        void Button1Click3(object sender, EventArgs e)
+        void AsciitypeCheckedChanged(object sender, EventArgs e)
         {
             Export = "Maildir";
         }
@@ -1528,7 +1528,7 @@ namespace TortaVel
         /// <summary>
         /// Wired to the radio button labelled "Mac OLM Type". "EML" selects the single-mbox export.
         /// </summary>
-        void Button1Click4(object sender, EventArgs e)
+        void UnicodeTypeCheckedChanged(object sender, EventArgs e)
         {
             Export = "EML";
         }
@@ -1537,7 +1537,7 @@ namespace TortaVel
         /// Wired to the upper "Windows Mail" radio button, so that choice writes Thunderbird-style
         /// .eml files.
         /// </summary>
-        void Button1Click5(object sender, EventArgs e)
+        void RadiowinMailCheckedChanged(object sender, EventArgs e)
         {
             Export = "Thunderbird";
         }
@@ -1545,7 +1545,7 @@ namespace TortaVel
         /// <summary>
         /// Wired to "Export Multi Mbox". The "Windows Mail" export writes HTML files.
         /// </summary>
-        void Button1Click9(object sender, EventArgs e)
+        void MultiMailboxCheckedChanged(object sender, EventArgs e)
         {
             Export = "Windows Mail";
         }
@@ -1555,7 +1555,7 @@ namespace TortaVel
         /// is running, and closes the form. The BackgroundWorker started by Export reads the flag
         /// and stops before its next item.
         /// </summary>
-        void Button3Click(object sender, EventArgs e)
+        void BtnReleaseClick(object sender, EventArgs e)
         {
             if (MessageBox.Show("Are u sure u wanna cancel the export anyway?", "Export", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
@@ -1599,7 +1599,7 @@ namespace TortaVel
         /// "Export All Grid Items" selects every index of FileList. It also fires when the button
         /// is unchecked, because CheckedChanged is raised on both changes.
         /// </summary>
-        void Button1Click6(object sender, EventArgs e)
+        void RadiopreviewCheckedChanged(object sender, EventArgs e)
         {
             List<int> ExportItemIndex = new List<int>();
             int i = 0;
@@ -1615,7 +1615,7 @@ namespace TortaVel
         /// "Export Selected Items Only" takes the selected row positions in the list view. These
         /// are used directly as FileList indices, so the view order must match FileList.
         /// </summary>
-        void Button1Click7(object sender, EventArgs e)
+        void RadioOctCheckedChanged(object sender, EventArgs e)
         {
             List<int> ExportItemIndex = new List<int>();
             foreach (int index in objectListView1.SelectedIndices)
@@ -1654,7 +1654,7 @@ namespace TortaVel
         /// <summary>
         /// Uses the no field of each checked row as the FileList index. This button is hidden.
         /// </summary>
-        void Button1Click8(object sender, EventArgs e)
+        void RadiomanagerCheckedChanged(object sender, EventArgs e)
         {
             List<int> ExportItemIndex = new List<int>();
             foreach (clsMessageHeader curfile in objectListView1.CheckedObjects)
@@ -1728,7 +1728,7 @@ namespace TortaVel
             this.radioOLM.TabStop = true;
             this.radioOLM.Text = "Outlook PST";
             this.radioOLM.UseVisualStyleBackColor = true;
-            this.radioOLM.CheckedChanged += new System.EventHandler(this.Button1Click2);
+            this.radioOLM.CheckedChanged += new System.EventHandler(this.RadioOLMCheckedChanged);
             // 
             // radioEML
             // 
@@ -1739,7 +1739,7 @@ namespace TortaVel
             this.radioEML.TabIndex = 2;
             this.radioEML.Text = "Export EML";
             this.radioEML.UseVisualStyleBackColor = true;
-            this.radioEML.CheckedChanged += new System.EventHandler(this.Button1Click);
+            this.radioEML.CheckedChanged += new System.EventHandler(this.RadioEMLCheckedChanged);
             // 
             // radiowinMail
             // 
@@ -1750,7 +1750,7 @@ namespace TortaVel
             this.radiowinMail.TabIndex = 3;
             this.radiowinMail.Text = "Windows Mail";
             this.radiowinMail.UseVisualStyleBackColor = true;
-            this.radiowinMail.CheckedChanged += new System.EventHandler(this.Button1Click5);
+            this.radiowinMail.CheckedChanged += new System.EventHandler(this.RadiowinMailCheckedChanged);
             // 
             // textBox1
             // 
@@ -1784,7 +1784,7 @@ namespace TortaVel
             this.multiMailbox.TabIndex = 6;
             this.multiMailbox.Text = "Export Multi Mbox";
             this.multiMailbox.UseVisualStyleBackColor = true;
-            this.multiMailbox.CheckedChanged += new System.EventHandler(this.Button1Click9);
+            this.multiMailbox.CheckedChanged += new System.EventHandler(this.MultiMailboxCheckedChanged);
             // 
             // unicodeType
             // 
@@ -1795,7 +1795,7 @@ namespace TortaVel
             this.unicodeType.TabIndex = 5;
             this.unicodeType.Text = "Mac OLM Type";
             this.unicodeType.UseVisualStyleBackColor = true;
-            this.unicodeType.CheckedChanged += new System.EventHandler(this.Button1Click4);
+            this.unicodeType.CheckedChanged += new System.EventHandler(this.UnicodeTypeCheckedChanged);
             // 
             // asciitype
             // 
@@ -1806,7 +1806,7 @@ namespace TortaVel
             this.asciitype.TabIndex = 4;
             this.asciitype.Text = "Windows Mail";
             this.asciitype.UseVisualStyleBackColor = true;
-            this.asciitype.CheckedChanged += new System.EventHandler(this.Button1Click3);
+            this.asciitype.CheckedChanged += new System.EventHandler(this.AsciitypeCheckedChanged);
             // 
             // groupBox3
             // 
@@ -1828,7 +1828,7 @@ namespace TortaVel
             this.button1.Text = "Browse";
             this.button1.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.Button1Click1);
+            this.button1.Click += new System.EventHandler(this.Button1Click);
             // 
             // logoimage
             // 
@@ -1898,7 +1898,7 @@ namespace TortaVel
             this.btnRelease.Text = "Cancel";
             this.btnRelease.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.btnRelease.UseVisualStyleBackColor = true;
-            this.btnRelease.Click += new System.EventHandler(this.Button3Click);
+            this.btnRelease.Click += new System.EventHandler(this.BtnReleaseClick);
             // 
             // btnExport
             // 
@@ -1910,7 +1910,7 @@ namespace TortaVel
             this.btnExport.Text = "Export";
             this.btnExport.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.btnExport.UseVisualStyleBackColor = true;
-            this.btnExport.Click += new System.EventHandler(this.Button4Click);
+            this.btnExport.Click += new System.EventHandler(this.BtnExportClick);
             // 
             // groupBox1
             // 
@@ -1935,7 +1935,7 @@ namespace TortaVel
             this.radiomanager.Text = "Export Checked Items";
             this.radiomanager.UseVisualStyleBackColor = true;
             this.radiomanager.Visible = false;
-            this.radiomanager.CheckedChanged += new System.EventHandler(this.Button1Click8);
+            this.radiomanager.CheckedChanged += new System.EventHandler(this.RadiomanagerCheckedChanged);
             // 
             // radiopreview
             // 
@@ -1948,7 +1948,7 @@ namespace TortaVel
             this.radiopreview.TabStop = true;
             this.radiopreview.Text = "Export All Grid Items, \r\n";
             this.radiopreview.UseVisualStyleBackColor = true;
-            this.radiopreview.CheckedChanged += new System.EventHandler(this.Button1Click6);
+            this.radiopreview.CheckedChanged += new System.EventHandler(this.RadiopreviewCheckedChanged);
             // 
             // radioOct
             // 
@@ -1959,7 +1959,7 @@ namespace TortaVel
             this.radioOct.TabIndex = 0;
             this.radioOct.Text = "Export Selected Items Only";
             this.radioOct.UseVisualStyleBackColor = true;
-            this.radioOct.CheckedChanged += new System.EventHandler(this.Button1Click7);
+            this.radioOct.CheckedChanged += new System.EventHandler(this.RadioOctCheckedChanged);
             // 
             // panel2
             // 
