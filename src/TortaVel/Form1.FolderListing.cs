@@ -1337,7 +1337,7 @@ namespace TortaVel
 
                 FolderList = sourceFilePath.FolderList;
 
-                olmReader.SetBoTemp(
+                olmReader.SetTempPath(
                     tempPath = sourceFileData.tempPath);
 
                 SourceOLMPath = sourceFileData.FilePath;

@@ -142,7 +142,7 @@ namespace TortaVel
                 foreach (KeyValuePair<sourceFileList, OLMFolderInfo> pair in folders)
                 {
                     sourceFileList source = pair.Key;
-                    reader.SetBoTemp(source.tempPath);
+                    reader.SetTempPath(source.tempPath);
                     reader.SetFileInfo(source.olmfileInfo);
                     reader.SetFolderInfo(source.olmfolderInfo);
                     reader.SetExtractFile(source.zipfile);

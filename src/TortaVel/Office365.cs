@@ -430,7 +430,7 @@ namespace TortaVel
 			// The reader is first given the state of the form's initial archive.
 			// ImportWorker_DoWork re-points it for each archive.
 			olmReader = new OlmToPstConverter();
-			olmReader.SetBoTemp(tempPath);
+			olmReader.SetTempPath(tempPath);
 			olmReader.SetFileInfo(olmfileInfo);
 			olmReader.SetFolderInfo(olmfolderInfo);
 			olmReader.SetExtractFile(zipfile);
@@ -1656,7 +1656,7 @@ namespace TortaVel
 						// the same value to the reader in one step. The reader must be re-pointed
 						// at this archive's temp path, folder list, file list and extractor before
 						// any entry is read, or it would read from the previous archive.
-						olmReader.SetBoTemp(tempPath = sfileInfo.tempPath);
+						olmReader.SetTempPath(tempPath = sfileInfo.tempPath);
 						List<OLMFolderInfo> list;
 						olmReader.SetFolderInfo(list = sfileInfo.olmfolderInfo);
 						olmfolderInfo = list;

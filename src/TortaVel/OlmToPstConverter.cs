@@ -34,7 +34,7 @@ namespace TortaVel
         private List<OLMFolderInfo> olmfolderInfo;
         private SevenZipExtractor zipfile;
 
-        public void SetBoTemp(string tempPath)
+        public void SetTempPath(string tempPath)
         {
             this.tempPath = tempPath;
         }

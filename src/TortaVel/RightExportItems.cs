@@ -1645,7 +1645,7 @@ namespace TortaVel
             this.ExportItemIndex = ExportItemIndex;
 
             olmtopst = new OlmToPstConverter();
-            olmtopst.SetBoTemp(tempPath);
+            olmtopst.SetTempPath(tempPath);
             olmtopst.SetFileInfo(olmfileInfo);
             olmtopst.SetFolderInfo(olmfolderInfo);
             olmtopst.SetExtractFile(zipfile);

@@ -71,7 +71,7 @@ namespace TortaVel
                         // The assignment inside the argument sets the form field and passes the
                         // same value to OLMReader, keeping the two in step for later calls such as
                         // GetCurrentFolderFile and EraseDirectory.
-                        OLMReader.SetBoTemp(tempPath = x.tempPath);
+                        OLMReader.SetTempPath(tempPath = x.tempPath);
                         OLMReader.SetFolderInfo(olmfolderInfo = x.olmfolderInfo);
                         OLMReader.SetFileInfo(olmfileInfo = x.olmfileInfo);
                         OLMReader.SetExtractFile(zipfile = x.zipfile);

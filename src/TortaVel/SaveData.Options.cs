@@ -471,7 +471,7 @@ namespace TortaVel
 
             this.combtniOptionDrpDown.Enabled = false;
             this.OLMReader = new OlmToPstConverter();
-            this.OLMReader.SetBoTemp(this.tempPath);
+            this.OLMReader.SetTempPath(this.tempPath);
             this.OLMReader.SetFileInfo(this.olmfileInfo);
             this.OLMReader.SetFolderInfo(this.olmfolderInfo);
             this.OLMReader.SetExtractFile(this.zipfile);
