@@ -76,7 +76,7 @@ namespace TortaVel.Tests
             new OlmToPstConverter().ReadArchiveInfo(source);
             OLMFolderInfo folder = source.olmfolderInfo.First(f => f.FolderPath.EndsWith(folderEnd));
             List<ArchiveFileInfo> files = source.olmfileInfo.Where(f => f.FolderPath == folder.FolderPath).Select(f => f.entry).ToList();
-            var list = new Welbelix.FastObjectListView();
+            var list = new BrightIdeasSoftware.FastObjectListView();
             foreach (ArchiveFileInfo entry in files)
                 list.AddObject(new clsMessageHeader { entry = entry });
             form = new RightExportItems

@@ -257,7 +257,7 @@ namespace TortaVel.Tests
 
             Office365(login => LoginAs(login, "alice@example.com"), office =>
             {
-                var list = MigrationWindow.Field<Welbelix.FastObjectListView>(office, "olvFileInfo");
+                var list = MigrationWindow.Field<BrightIdeasSoftware.FastObjectListView>(office, "olvFileInfo");
                 if (!clicked)
                 {
                     // The list's aspect names are hidden strings, so its cells stay empty: the row is
@@ -303,7 +303,7 @@ namespace TortaVel.Tests
                 else if (button.Enabled && office.sourceFileListData.Single().Status == "[2864]")
                 {
                     last = MigrationWindow.Field<string>(office, "currentFolderPath");
-                    enabled = MigrationWindow.Field<Welbelix.FastObjectListView>(office, "olvFileInfo").Enabled;
+                    enabled = MigrationWindow.Field<BrightIdeasSoftware.FastObjectListView>(office, "olvFileInfo").Enabled;
                     office.Close();
                 }
             });

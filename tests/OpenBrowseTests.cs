@@ -172,7 +172,7 @@ namespace TortaVel.Tests
                 Call(form, "loadSelectedFolder");
                 Call(form, "backgroundWorker_DoWork", null, null);
                 captions = new[] { "olvColumn4", "olvColumn5", "olvColumn6" }.Select(c => Field<ColumnHeader>(form, c).Text).ToArray();
-                return Field<Welbelix.FastObjectListView>(form, "lvdata").Objects.Cast<clsMessageHeader>().ToList();
+                return Field<BrightIdeasSoftware.FastObjectListView>(form, "lvdata").Objects.Cast<clsMessageHeader>().ToList();
             });
             columns = string.Join(" ", captions);
             return rows;
@@ -290,7 +290,7 @@ namespace TortaVel.Tests
 
             Uri shown = ui.Run(() =>
             {
-                Field<Welbelix.FastObjectListView>(form, "lvdata").Items[0].Selected = true;
+                Field<BrightIdeasSoftware.FastObjectListView>(form, "lvdata").Items[0].Selected = true;
                 Call(form, "objectListView_SelectedIndexChanged", null, EventArgs.Empty);
                 return Field<WebBrowser>(form, "webBrowser1").Url;
             });

@@ -116,7 +116,7 @@ namespace TortaVel.Tests
             Assert.True(Node(tree.Nodes, "Inbox").Checked);
             Assert.True(Node(tree.Nodes, "Sent Items").Checked);
             Assert.False(Node(tree.Nodes, "Contacts").Checked);
-            Assert.Equal(12, Control<Welbelix.FastObjectListView>("olvPropertyList").Objects.Cast<ExportDataOption>().Count());
+            Assert.Equal(12, Control<BrightIdeasSoftware.FastObjectListView>("olvPropertyList").Objects.Cast<ExportDataOption>().Count());
         }
 
         [Fact]

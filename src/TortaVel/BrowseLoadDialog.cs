@@ -1,4 +1,4 @@
-using Welbelix;
+using BrightIdeasSoftware;
 using System;
 using System.Collections;
 using System.Collections.Generic;

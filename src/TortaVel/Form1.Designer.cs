@@ -48,13 +48,13 @@ namespace TortaVel
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.imageList2 = new System.Windows.Forms.ImageList(this.components);
             this.panel2 = new System.Windows.Forms.Panel();
-            this.lvdata = new Welbelix.FastObjectListView();
-            this.olvColumn1 = new Welbelix.OLVColumn();
-            this.attachmentColumn = new Welbelix.OLVColumn();
-            this.flagColumn = new Welbelix.OLVColumn();
-            this.olvColumn4 = new Welbelix.OLVColumn();
-            this.olvColumn5 = new Welbelix.OLVColumn();
-            this.olvColumn6 = new Welbelix.OLVColumn();
+            this.lvdata = new BrightIdeasSoftware.FastObjectListView();
+            this.olvColumn1 = new BrightIdeasSoftware.OLVColumn();
+            this.attachmentColumn = new BrightIdeasSoftware.OLVColumn();
+            this.flagColumn = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumn4 = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumn5 = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumn6 = new BrightIdeasSoftware.OLVColumn();
             this.panel6 = new System.Windows.Forms.Panel();
             this.loadingCircle1 = new MRG.Controls.UI.LoadingCircle();
             this.label12 = new System.Windows.Forms.Label();
@@ -253,7 +253,7 @@ namespace TortaVel
             this.panel2.Controls.Add(this.lvdata);
             this.panel2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel2.Name = "panel2";
-            this.lvdata.AllColumns.AddRange(new Welbelix.OLVColumn[] {
+            this.lvdata.AllColumns.AddRange(new BrightIdeasSoftware.OLVColumn[] {
             this.flagColumn,
             this.attachmentColumn,
             this.olvColumn4,

@@ -12,7 +12,7 @@ using Aspose.Email.Storage.Pst;
 using Aspose.Email.Mapi;
 using SevenZip;
 using MRG.Controls.UI;
-using Welbelix;
+using BrightIdeasSoftware;
 
 namespace TortaVel
 {

@@ -15,7 +15,7 @@ using Aspose.Email.Calendar;
 using Aspose.Email.Storage.Pst;
 using Aspose.Email.Storage.Mbox;
 using System.Collections.Generic;
-using Welbelix;
+using BrightIdeasSoftware;
 using MRG.Controls.UI;
 
 namespace TortaVel
@@ -66,7 +66,7 @@ namespace TortaVel
         /// </summary>
         public List<int> ExportItemIndex { get; set; }
 
-        public Welbelix.FastObjectListView objectListView1 { get; set; }
+        public BrightIdeasSoftware.FastObjectListView objectListView1 { get; set; }
 
         public Product pd { get; set; }
 

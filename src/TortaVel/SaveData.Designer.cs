@@ -47,9 +47,9 @@ namespace TortaVel
             this.lblDateFrom = new System.Windows.Forms.Label();
             this.dtpckrTo = new System.Windows.Forms.DateTimePicker();
             this.dtpckrFrom = new System.Windows.Forms.DateTimePicker();
-            this.olvPropertyList = new Welbelix.FastObjectListView();
-            this.olvColumn1 = new Welbelix.OLVColumn();
-            this.olvColumn2 = new Welbelix.OLVColumn();
+            this.olvPropertyList = new BrightIdeasSoftware.FastObjectListView();
+            this.olvColumn1 = new BrightIdeasSoftware.OLVColumn();
+            this.olvColumn2 = new BrightIdeasSoftware.OLVColumn();
             this.panel1 = new System.Windows.Forms.Panel();
             this.pctLogo = new System.Windows.Forms.PictureBox();
             this.pctLogo2 = new System.Windows.Forms.PictureBox();

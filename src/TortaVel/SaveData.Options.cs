@@ -4,7 +4,7 @@ namespace TortaVel
     using System.Collections.Generic;
     using System.Threading;
     using System.Windows.Forms;
-    using Welbelix;
+    using BrightIdeasSoftware;
 
     /// <summary>
     /// The save data.

@@ -1,7 +1,7 @@
 using Aspose.Email;
 using Aspose.Email.Storage.Pst;
 using MRG.Controls.UI;
-using Welbelix;
+using BrightIdeasSoftware;
 using SevenZip;
 using System;
 using System.ComponentModel;

@@ -1,9 +1,9 @@
-// Stand-in for Welbelix.OLVColumn (ObjectListView library, also called Paravit in the sources): a column header
+// Stand-in for BrightIdeasSoftware.OLVColumn (ObjectListView library): a column header
 // whose cell text is the row object's property or field named by AspectName.
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Welbelix
+namespace BrightIdeasSoftware
 {
     public class OLVColumn : ColumnHeader
     {

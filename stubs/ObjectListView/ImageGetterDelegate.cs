@@ -1,6 +1,6 @@
-// Stand-in for Welbelix.ImageGetterDelegate (ObjectListView library, also called Paravit in the sources):
+// Stand-in for BrightIdeasSoftware.ImageGetterDelegate (ObjectListView library):
 // returns the image of a cell for a row object, as an image key (string) or an image index (int).
-namespace Welbelix
+namespace BrightIdeasSoftware
 {
     public delegate object ImageGetterDelegate(object rowObject);
 }

@@ -1,8 +1,8 @@
-// Stand-in for Welbelix.OLVListItem (ObjectListView library, also called Paravit in the sources): a list row that
+// Stand-in for BrightIdeasSoftware.OLVListItem (ObjectListView library): a list row that
 // holds the model object it shows.
 using System.Windows.Forms;
 
-namespace Welbelix
+namespace BrightIdeasSoftware
 {
     public class OLVListItem : ListViewItem
     {

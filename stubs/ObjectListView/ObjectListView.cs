@@ -1,4 +1,4 @@
-// Stand-in for Welbelix.ObjectListView (ObjectListView library, also called Paravit in the sources): a ListView
+// Stand-in for BrightIdeasSoftware.ObjectListView (ObjectListView library): a ListView
 // that shows model objects. Each row is an OLVListItem holding its object; the text of each column is the
 // object's member named by the column's AspectName; check boxes are read back as CheckedObjects and, when
 // CheckedAspectName names a bool member of the object, kept in step with it. Only the members the program uses;
@@ -11,7 +11,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
-namespace Welbelix
+namespace BrightIdeasSoftware
 {
     public class ObjectListView : ListView, ISupportInitialize
     {

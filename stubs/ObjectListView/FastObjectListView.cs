@@ -1,6 +1,6 @@
-// Stand-in for Welbelix.FastObjectListView (ObjectListView library, also called Paravit in the sources).
+// Stand-in for BrightIdeasSoftware.FastObjectListView (ObjectListView library).
 // The real one is a virtual list; here it is an ObjectListView whose rows are ordinary items.
-namespace Welbelix
+namespace BrightIdeasSoftware
 {
     public class FastObjectListView : ObjectListView
     {
