@@ -8,7 +8,7 @@ using Xunit;
 namespace TortaVel.Tests
 {
     /// <summary>
-    /// Issue 7 through Form1's Gmail button against the local IMAP server that .ci/dovecot.sh starts
+    /// Through Form1's Gmail button against the local IMAP server that .ci/dovecot.sh starts
     /// (IMAP_HOST/IMAP_PORT, default 127.0.0.1:10143; user IMAP_TEST_USER / IMAP_TEST_PASSWORD,
     /// default tester@example.com / app-password). The program reads the same IMAP_HOST/IMAP_PORT.
     /// </summary>

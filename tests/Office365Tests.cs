@@ -134,7 +134,7 @@ namespace TortaVel.Tests
     }
 
     /// <summary>
-    /// Issue 6 through Form1's Office 365 button: login, cancel, mapping, import, on the Exchange
+    /// Through Form1's Office 365 button: login, cancel, mapping, import, on the Exchange
     /// stand-in's mailboxes in a temporary folder.
     /// </summary>
     [Collection("Migration")]

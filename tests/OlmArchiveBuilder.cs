@@ -19,7 +19,7 @@ namespace TortaVel.Tests
         private readonly Dictionary<string, byte[]> entries = new Dictionary<string, byte[]>();
 
         /// <summary>
-        /// The archive of issue 3: mail in Inbox (one read, one unread with an attachment) and in
+        /// The sample archive: mail in Inbox (one read, one unread with an attachment) and in
         /// Sent Items (one mail and a malformed item), two contacts, an appointment, a task and a note.
         /// </summary>
         public static OlmArchiveBuilder Sample()

@@ -11,7 +11,7 @@ using Xunit;
 namespace TortaVel.Tests
 {
     /// <summary>
-    /// One Form1, built on its own UI thread, for the tests of issue 3. Message boxes are closed as
+    /// One Form1, built on its own UI thread, for the open and browse tests. Message boxes are closed as
     /// they appear and their texts kept in Shown; a BrowseLoadDialog, when it shows, gets OnDialog.
     /// The sample archive is opened once through the Open dialog.
     /// </summary>
@@ -122,7 +122,7 @@ namespace TortaVel.Tests
     }
 
     /// <summary>
-    /// Issue 3 on the fixture's Form1: open an archive the test builds, filter the tree with the
+    /// On the fixture's Form1: open an archive the test builds, filter the tree with the
     /// outlook bar, list a folder, select an item; then the reader's rules.
     /// </summary>
     [Collection("Form1")]

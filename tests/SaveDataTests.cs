@@ -143,8 +143,6 @@ namespace TortaVel.Tests
         public void ExportRunsTheWorkerAndEndsWithControlsEnabledAndProgressReset()
         {
             ChooseDestination();
-            // The worker reads a number from the count drop-down first; Load leaves it empty.
-            Control<ComboBox>("combtniOptionDrpDown").SelectedIndex = 3;
             Control<ProgressBar>("backgroundProgressBar").Value = 1;
             // As Export does (when its caption is the export caption), on a BackgroundWorker.
 

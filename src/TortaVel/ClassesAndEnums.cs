@@ -1,9 +1,7 @@
 namespace TortaVel
 {
-	// Token: 0x02000003 RID: 3
 	public interface ISplashForm
 	{
-		// Token: 0x06000001 RID: 1
 		void SetStatusInfo(string NewStatusInfo);
 	}
 	/// <summary>
@@ -11,15 +9,10 @@ namespace TortaVel
 	/// </summary>
 	public enum AuthType
 	{
-		// Token: 0x04000079 RID: 121
 		Plain,
-		// Token: 0x0400007A RID: 122
 		APOP,
-		// Token: 0x0400007B RID: 123
 		LOGIN,
-		// Token: 0x0400007C RID: 124
 		CRAM_MD5,
-		// Token: 0x0400007D RID: 125
 		DIGEST_MD5
 	}
 
@@ -28,13 +21,9 @@ namespace TortaVel
 	/// </summary>
 	public enum ContentDisposition_enum
 	{
-		// Token: 0x040000C5 RID: 197
 		Attachment,
-		// Token: 0x040000C6 RID: 198
 		Inline,
-		// Token: 0x040000C7 RID: 199
 		NotSpecified = 30,
-		// Token: 0x040000C8 RID: 200
 		Unknown = 40
 	}
 }
