@@ -200,10 +200,9 @@ namespace TortaVel
             if (e.Button != MouseButtons.Left)
                 return;
             BrowseLoadDialog.ReleaseCapture();
-            // 161 is WM_NCLBUTTONDOWN (0xA1) and 2 is HT_CAPTION. Releasing the mouse capture and
-            // then sending this message makes Windows treat the press as a click on the title bar,
-            // so dragging the panel moves the whole form.
-            BrowseLoadDialog.SendMessage(this.Handle, 161, 2, 0);
+            // Releasing the mouse capture and then sending this message makes Windows treat the
+            // press as a click on the title bar, so dragging the panel moves the whole form.
+            BrowseLoadDialog.SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
         }
 
         private void panel2_MouseDown(object sender, MouseEventArgs e)
@@ -212,7 +211,7 @@ namespace TortaVel
                 return;
             BrowseLoadDialog.ReleaseCapture();
             // Same title-bar drag trick as panel1, so the form can be dragged from either panel.
-            BrowseLoadDialog.SendMessage(this.Handle, 161, 2, 0);
+            BrowseLoadDialog.SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
         }
 
         /// <summary>

@@ -180,7 +180,7 @@ namespace TortaVel
             OpenUrl(pd.pd_about_url);
         }
 
-        private void purchaseToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void ShowSaveData(object sender, EventArgs e)
         {
             // The dialog receives the same archive state the main form holds: paths, folder and
             // file info, and the open extractor.
@@ -254,9 +254,8 @@ namespace TortaVel
 
         private void saveToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Save reuses the purchase handler, which opens the SaveData dialog. The null sender
-            // and arguments are never read there.
-            purchaseToolStripMenuItem1_Click(null, null);
+            // The null sender and arguments are never read in ShowSaveData.
+            ShowSaveData(null, null);
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)

@@ -5,7 +5,7 @@ namespace TortaVel
     /// <summary>
     /// One folder of an archive. FolderPath is the folder's path inside the zip without the trailing
     /// slash ("Accounts/a@b.com/com.microsoft.__Messages/Inbox"); FolderTreePath is the path the tree
-    /// shows under the archive's node ("Mail\Inbox", with "\" between levels).
+    /// shows under the archive's node ("\root\Mail\a@b.com\Inbox", with "\" between levels).
     /// </summary>
     public class OLMFolderInfo
     {

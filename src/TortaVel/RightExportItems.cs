@@ -93,8 +93,8 @@ namespace TortaVel
         private int folderCount;
 
         /// <summary>
-        /// Raised to 1 by the cancel handler and reset to 0 on each export. The export loops never
-        /// read it.
+        /// Raised to 1 by the cancel handler and reset to 0 on each export. The export loops read it
+        /// before each item and stop.
         /// </summary>
         private int suspendExport = 0;
         private int itemCount;
@@ -868,7 +868,7 @@ namespace TortaVel
                         // directory. Non-mail entries are skipped.
                         if (Export == "EML")
                         {
-                            MboxStorageWriter emlmailWriter = null;
+                            MboxStorageWriter mboxWriter = null;
 
                             try
                             {
@@ -888,7 +888,7 @@ namespace TortaVel
                                 Directory.CreateDirectory(fullexportpath);
                                 string dirName = new DirectoryInfo(fullexportpath).Name;
 
-                                emlmailWriter = new MboxrdStorageWriter(fullexportpath + Path.DirectorySeparatorChar + dirName + ".mbox", false);
+                                mboxWriter = new MboxrdStorageWriter(fullexportpath + Path.DirectorySeparatorChar + dirName + ".mbox", false);
 
                                 try
                                 {
@@ -948,12 +948,12 @@ namespace TortaVel
                                                 // writer takes MailMessage objects, not MapiMessage
                                                 // objects. The file name reuses the counter, so it
                                                 // is deleted before the next message is saved.
-                                                string samplefile = tempPath + Path.DirectorySeparatorChar + i.ToString() + ".eml";
-                                                MapiMsg.Save(samplefile, Aspose.Email.SaveOptions.DefaultEml);
-                                                MailMessage mM = MailMessage.Load(samplefile);
-                                                emlmailWriter.WriteMessage(mM); // write  object to the mbox  stream
+                                                string tempEmlFile = tempPath + Path.DirectorySeparatorChar + i.ToString() + ".eml";
+                                                MapiMsg.Save(tempEmlFile, Aspose.Email.SaveOptions.DefaultEml);
+                                                MailMessage mailMessage = MailMessage.Load(tempEmlFile);
+                                                mboxWriter.WriteMessage(mailMessage); // write  object to the mbox  stream
 
-                                                File.Delete(samplefile);
+                                                File.Delete(tempEmlFile);
 
                                                 i++;
 
@@ -984,7 +984,7 @@ namespace TortaVel
                                 }
                                 // Disposing closes the mbox file. Any exception thrown before this
                                 // point skips it and leaves the writer open.
-                                emlmailWriter.Dispose();
+                                mboxWriter.Dispose();
                             }
                             catch
                             {
@@ -1111,30 +1111,30 @@ namespace TortaVel
         {
             try
             {
-                string[] path1 = path.Split(Path.DirectorySeparatorChar);
+                string[] parts = path.Split(Path.DirectorySeparatorChar);
                 // Reads pst before the null check in the loop, so a null store throws here and the
                 // method returns the previous CreatedFolder.
-                Aspose.Email.Storage.Pst.FolderInfo fldr1 = pst.RootFolder;
-                foreach (string a in path1)
+                Aspose.Email.Storage.Pst.FolderInfo folder = pst.RootFolder;
+                foreach (string name in parts)
                 {
                     if (pst != null)
                     {
                         try
                         {
-                            var x = fldr1.EnumerateFolders();
+                            var subFolders = folder.EnumerateFolders();
 
-                            var qaz = false;
-                            foreach (var y in x)
+                            var found = false;
+                            foreach (var subFolder in subFolders)
                             {
-                                if (y.DisplayName == a)
+                                if (subFolder.DisplayName == name)
                                 {
-                                    qaz = true;
-                                    fldr1 = y;
+                                    found = true;
+                                    folder = subFolder;
                                 }
                             }
-                            if (!qaz)
+                            if (!found)
                             {
-                                fldr1 = fldr1.AddSubFolder(a);
+                                folder = folder.AddSubFolder(name);
                             }
                         }
                         catch
@@ -1144,7 +1144,7 @@ namespace TortaVel
                 }
                 // Both the field and the return value hold the resulting folder. If an exception
                 // occurs, the previous folder is returned unchanged.
-                CreatedFolder = fldr1;
+                CreatedFolder = folder;
             }
             catch
             {
@@ -1210,7 +1210,7 @@ namespace TortaVel
         /// </summary>
         public string AddFolder(string folderPath, string FolderType)
         {
-            string[] path = folderPath.Split(Path.DirectorySeparatorChar);
+            string[] parts = folderPath.Split(Path.DirectorySeparatorChar);
             // Maps the caller's type names to MAPI container classes. Unknown non-empty values are
             // passed through unchanged.
             if (FolderType == ("Appointment") || FolderType == ("Calendar") || FolderType == ("Appointments"))
@@ -1234,53 +1234,53 @@ namespace TortaVel
                 FolderType = "IPF.Contact";
             }
 
-            Aspose.Email.Storage.Pst.FolderInfo fldr1 = pst.RootFolder;
-            foreach (string a in path)
+            Aspose.Email.Storage.Pst.FolderInfo folder = pst.RootFolder;
+            foreach (string name in parts)
             {
                 if (pst != null)
                 {
                     try
                     {
-                        var x = fldr1.EnumerateFolders();
+                        var subFolders = folder.EnumerateFolders();
 
-                        var qaz = false;
-                        foreach (var y in x)
+                        var found = false;
+                        foreach (var subFolder in subFolders)
                         {
-                            if (y.DisplayName == a)
+                            if (subFolder.DisplayName == name)
                             {
-                                qaz = true;
-                                fldr1 = y;
+                                found = true;
+                                folder = subFolder;
                             }
                         }
-                        if (!qaz)
+                        if (!found)
                         {
                             if (FolderType == "")
                             {
-                                if (a == ("Inbox"))
+                                if (name == ("Inbox"))
                                 {
                                     FolderType = "IPF.Note";
                                 }
-                                else if (a == ("Contacts"))
+                                else if (name == ("Contacts"))
                                 {
                                     FolderType = "IPF.Contact";
                                 }
-                                else if (a == ("Contact"))
+                                else if (name == ("Contact"))
                                 {
                                     FolderType = "IPF.Contact";
                                 }
-                                else if (a == ("Calendar"))
+                                else if (name == ("Calendar"))
                                 {
                                     FolderType = "IPF.Appointment";
                                 }
-                                else if (a == ("Journal"))
+                                else if (name == ("Journal"))
                                 {
                                     FolderType = "IPF.Journal";
                                 }
-                                else if (a == ("Notes"))
+                                else if (name == ("Notes"))
                                 {
                                     FolderType = "IPF.StickyNote";
                                 }
-                                else if (a == ("Tasks"))
+                                else if (name == ("Tasks"))
                                 {
                                     FolderType = "IPF.Task";
                                 }
@@ -1289,7 +1289,7 @@ namespace TortaVel
                                     FolderType = "IPF.Note";
                                 }
                             }
-                            fldr1 = fldr1.AddSubFolder(a, FolderType);
+                            folder = folder.AddSubFolder(name, FolderType);
                         }
                     }
                     catch
