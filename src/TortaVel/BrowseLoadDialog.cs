@@ -165,7 +165,7 @@ namespace TortaVel
         {
             // pd must be set before this runs, because its title is used for the message box
             // caption.
-            if (Enumerable.Count<sourceFileList>((IEnumerable<sourceFileList>)this.sourceFileListData) == 0)
+            if (this.sourceFileListData.Count == 0)
                 MessageBox.Show("No OLM file. Please add a file!", this.pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             else
             {

@@ -15,7 +15,7 @@ namespace TortaVel
             // Title reads as product name, then "  -  Version : ", the version_status value, "  Build
             // " and pd.pd_version; PdName is refreshed first so other code reading it sees the
             // same name.
-            this.Text = Form1.PdName + System.Convert.ToString("  -  Version : ") + version_status + System.Convert.ToString("  Build ") + pd.pd_version;
+            this.Text = Form1.PdName + "  -  Version : " + version_status + "  Build " + pd.pd_version;
         }
 
         private void changeSortIcons()
@@ -80,33 +80,33 @@ namespace TortaVel
         {
             // Each initListColumn variant relabels the same three columns; the third caption stays
             // "Date Modified" in every layout.
-            this.olvColumn4.Text = System.Convert.ToString("Name");
-            this.olvColumn5.Text = System.Convert.ToString("Type");
-            this.olvColumn6.Text = System.Convert.ToString("Date Modified");
+            this.olvColumn4.Text = "Name";
+            this.olvColumn5.Text = "Type";
+            this.olvColumn6.Text = "Date Modified";
         }
         private void initListColumn1()
         {
-            this.olvColumn4.Text = System.Convert.ToString("Sender");
-            this.olvColumn5.Text = System.Convert.ToString("Subject");
-            this.olvColumn6.Text = System.Convert.ToString("Date Modified");
+            this.olvColumn4.Text = "Sender";
+            this.olvColumn5.Text = "Subject";
+            this.olvColumn6.Text = "Date Modified";
         }
         private void initListColumn2()
         {
-            this.olvColumn4.Text = System.Convert.ToString("Sent Date");
-            this.olvColumn5.Text = System.Convert.ToString("Recipients");
-            this.olvColumn6.Text = System.Convert.ToString("Date Modified");
+            this.olvColumn4.Text = "Sent Date";
+            this.olvColumn5.Text = "Recipients";
+            this.olvColumn6.Text = "Date Modified";
         }
         private void initListColumn3()
         {
-            this.olvColumn4.Text = System.Convert.ToString("Subject");
-            this.olvColumn5.Text = System.Convert.ToString("Received Date");
-            this.olvColumn6.Text = System.Convert.ToString("Date Modified");
+            this.olvColumn4.Text = "Subject";
+            this.olvColumn5.Text = "Received Date";
+            this.olvColumn6.Text = "Date Modified";
         }
         private void initListColumn4()
         {
-            this.olvColumn4.Text = System.Convert.ToString("Name");
-            this.olvColumn5.Text = System.Convert.ToString("Email");
-            this.olvColumn6.Text = System.Convert.ToString("Date Modified");
+            this.olvColumn4.Text = "Name";
+            this.olvColumn5.Text = "Email";
+            this.olvColumn6.Text = "Date Modified";
         }
     }
 }

@@ -371,7 +371,7 @@ namespace TortaVel
 							{
 								'@'
 							});
-							if (Enumerable.Count<string>(array) > 1)
+							if (array.Length > 1)
 							{
 								destination = array[0];
 							}
@@ -384,7 +384,7 @@ namespace TortaVel
 									{
 										'@'
 									});
-									if (Enumerable.Count<string>(array2) > 1)
+									if (array2.Length > 1)
 									{
 										text = array2[0];
 									}
@@ -1705,8 +1705,7 @@ namespace TortaVel
 									if (!folderInfo.FolderPath.Contains(Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(4178)) & !string.IsNullOrEmpty(folderName))
 									{
 										currentFolderPath = folderInfo.FolderPath;
-										List<ArchiveFileInfo> entries = new List<ArchiveFileInfo>();
-										entries = GetMessageEntries(currentFolderPath);
+										List<ArchiveFileInfo> entries = GetMessageEntries(currentFolderPath);
 										if (entries.Count > 0)
 										{
 											// An empty class lets FindOrCreateFolder choose the
@@ -1724,7 +1723,7 @@ namespace TortaVel
 														this.lblOutput.Text = Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(50876);
 														this.lblOutput.Text = Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(4322) + folderName + Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
 														this.lblOutput.Refresh();
-														this.prBarOutput.Maximum = Enumerable.Count<ArchiveFileInfo>(entries);
+														this.prBarOutput.Maximum = entries.Count;
 													}));
 												}
 												else
@@ -1732,7 +1731,7 @@ namespace TortaVel
 													lblOutput.Text = Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(4288);
 													lblOutput.Text = Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(4322) + folderName + Cve6rF1y4fA4YJjOa5.UlrMn7P5x68jdRjSiq.HkUgpETMHX(4380);
 													lblOutput.Refresh();
-													prBarOutput.Maximum = Enumerable.Count<ArchiveFileInfo>(entries);
+													prBarOutput.Maximum = entries.Count;
 												}
 												// num is reset before the item loop, so the progress
 												// value counts from the first item of this folder.

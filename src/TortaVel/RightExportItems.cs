@@ -1564,7 +1564,7 @@ namespace TortaVel
                 {
                     // The ThreadState read happens before the null test, so a null thread throws,
                     // and the catch skips the suspend.
-                    if (Exportthread.ThreadState.ToString() == ThreadState.Running.ToString() && Exportthread != null)
+                    if (Exportthread.ThreadState == ThreadState.Running && Exportthread != null)
                     {
                         Exportthread.Suspend();
                         threadStart = null;
@@ -1584,7 +1584,7 @@ namespace TortaVel
         {
             try
             {
-                if (Exportthread.ThreadState.ToString() == ThreadState.Running.ToString() && Exportthread != null)
+                if (Exportthread.ThreadState == ThreadState.Running && Exportthread != null)
                 {
                     Exportthread.Suspend();
                     threadStart = null;
@@ -1620,7 +1620,7 @@ namespace TortaVel
             List<int> ExportItemIndex = new List<int>();
             foreach (int index in objectListView1.SelectedIndices)
             {
-                int no = int.Parse(index.ToString());
+                int no = index;
                 ExportItemIndex.Add(no);
             }
             this.ExportItemIndex = ExportItemIndex;
@@ -1659,7 +1659,7 @@ namespace TortaVel
             List<int> ExportItemIndex = new List<int>();
             foreach (clsMessageHeader curfile in objectListView1.CheckedObjects)
             {
-                int no = int.Parse(curfile.no.ToString());
+                int no = curfile.no;
                 ExportItemIndex.Add(no);
             }
             this.ExportItemIndex = ExportItemIndex;

@@ -26,12 +26,9 @@ namespace TortaVel
             {
                 if (this.unzipthread != null)
                 {
-                    // The state is compared as text, so only a thread whose state is exactly
-                    // Running matches; a worker that is sleeping, waiting or already stopped is
-                    // left alone.
-                    string ThreadsState = this.unzipthread.ThreadState.ToString();
-
-                    if (ThreadsState == ThreadState.Running.ToString() && this.unzipthread != null)
+                    // Only a thread whose state is exactly Running matches; a worker that is
+                    // sleeping, waiting or already stopped is left alone.
+                    if (this.unzipthread.ThreadState == ThreadState.Running && this.unzipthread != null)
                     {
                         // The worker is paused rather than ended, and the reference in Unzip
                         // is dropped right after.

@@ -231,7 +231,7 @@ namespace TortaVel
                 // Passing false makes an unknown ProgID return null instead of throwing, which
                 // leads to the registry fallback.
                 type = Type.GetTypeFromProgID("<ProgID>", false);
-                if (type == (Type)null)
+                if (type == null)
                 {
                     RegistryKey registryKey = null;
                     try
@@ -270,7 +270,7 @@ namespace TortaVel
             catch
             {
             }
-            return type != (Type)null;
+            return type != null;
         }
         private void btaccelerateBtn_Click(object sender, EventArgs e)
         {
