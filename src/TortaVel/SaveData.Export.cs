@@ -173,11 +173,7 @@ namespace TortaVel
                                                 // entries.
                                                 currentFolder = FL.FolderPath;
 
-                                                List<SevenZip.ArchiveFileInfo> folderEntries = new List<SevenZip.ArchiveFileInfo>();
-                                                // The empty list created on the line above is
-                                                // replaced at once by the result of
-                                                // GetCurrentFolderFile.
-                                                folderEntries = GetCurrentFolderFile(currentFolder);
+                                                List<SevenZip.ArchiveFileInfo> folderEntries = GetCurrentFolderFile(currentFolder);
 
                                                 // One counter serves as the trial limit, the
                                                 // progress bar value and the number shown in the
@@ -608,8 +604,7 @@ namespace TortaVel
 
                                                 currentFolder = FL.FolderPath;
 
-                                                List<SevenZip.ArchiveFileInfo> folderEntries = new List<SevenZip.ArchiveFileInfo>();
-                                                folderEntries = GetCurrentFolderFile(currentFolder);
+                                                List<SevenZip.ArchiveFileInfo> folderEntries = GetCurrentFolderFile(currentFolder);
 
                                                 // Numbering starts at 0 for each folder, so file
                                                 // names repeat across folders but each folder has
@@ -1055,8 +1050,7 @@ namespace TortaVel
 
                                                 currentFolder = FL.FolderPath;
 
-                                                List<SevenZip.ArchiveFileInfo> folderEntries = new List<SevenZip.ArchiveFileInfo>();
-                                                folderEntries = GetCurrentFolderFile(currentFolder);
+                                                List<SevenZip.ArchiveFileInfo> folderEntries = GetCurrentFolderFile(currentFolder);
 
                                                 int EnronEMLProgress = 0;
                                                 if (backgroundProgressBar.InvokeRequired)
