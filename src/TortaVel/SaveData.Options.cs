@@ -7,7 +7,7 @@ namespace TortaVel
     using BrightIdeasSoftware;
 
     /// <summary>
-    /// The save data.
+    /// The export dialog.
     /// </summary>
     public partial class SaveData : Form
     {
@@ -43,7 +43,7 @@ namespace TortaVel
         }
 
         /// <summary>
-        /// Nodes the icon or image.
+        /// Picks the image of a folder node from its name and path.
         /// </summary>
         /// <param name="nodename">The nodename.</param>
         /// <param name="nodepath">The nodepath.</param>
@@ -447,7 +447,7 @@ namespace TortaVel
         }
 
         /// <summary>
-        /// Buttons the cancel the click.
+        /// Closes the dialog.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The e.</param>
@@ -569,7 +569,7 @@ namespace TortaVel
         }
 
         /// <summary>
-        /// Multiples the check checked changed.
+        /// Chooses the export mode.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The e.</param>
@@ -582,7 +582,7 @@ namespace TortaVel
         }
 
         /// <summary>
-        /// Nos me check checked changed.
+        /// Chooses no split.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The e.</param>
@@ -593,7 +593,7 @@ namespace TortaVel
         }
 
         /// <summary>
-        /// Singles the check checked changed.
+        /// Chooses a single file.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The e.</param>
@@ -604,7 +604,7 @@ namespace TortaVel
         }
 
         /// <summary>
-        /// Separates the check checked changed.
+        /// Chooses separate folders.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The e.</param>
@@ -716,7 +716,7 @@ namespace TortaVel
         }
 
         /// <summary>
-        /// Greater5sa the10 drop down closed.
+        /// A drop-down closed; nothing to do.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The e.</param>
