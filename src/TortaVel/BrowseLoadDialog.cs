@@ -192,7 +192,7 @@ namespace TortaVel
             if (this.sourceFileListData == null)
                 this.sourceFileListData = new List<sourceFileList>();
             else
-                this.olvfilelist.AddObjects((ICollection)this.sourceFileListData);
+                this.olvfilelist.AddObjects(this.sourceFileListData);
         }
 
         private void panel1_MouseDown(object sender, MouseEventArgs e)
@@ -310,14 +310,14 @@ namespace TortaVel
                                         // list view may only be touched on the thread that owns
                                         // it.
                                         if (this.InvokeRequired)
-                                            this.Invoke((Delegate)new MethodInvoker(invoker.AddToList));
+                                            this.Invoke(new MethodInvoker(invoker.AddToList));
                                         else
                                         {
                                             // The item is added to the view before the data list,
                                             // matching the order used in FileAddInvoker.AddToList.
-                                            this.olvfilelist.AddObject((object)invoker.FileItem);
+                                            this.olvfilelist.AddObject(invoker.FileItem);
                                             this.sourceFileListData.Add(invoker.FileItem);
-                                            this.olvfilelist.RefreshObject((object)invoker.FileItem);
+                                            this.olvfilelist.RefreshObject(invoker.FileItem);
                                         }
                                     }
                                     catch
@@ -359,7 +359,7 @@ namespace TortaVel
                                 _sourceFileList.FilePath = fullName;
                                 _sourceFileList.FileName = name;
                                 this.sourceFileListData.Add(_sourceFileList);
-                                this.olvfilelist.AddObjects((ICollection)this.sourceFileListData);
+                                this.olvfilelist.AddObjects(this.sourceFileListData);
                             }
                             catch
                             {
@@ -387,7 +387,7 @@ namespace TortaVel
                         // entries added earlier stay and the new folder's files are appended.
                         this.olvfilelist.ClearObjects();
                         this.FetchFilesFromFolder(selectedPath);
-                        this.olvfilelist.AddObjects((ICollection)this.sourceFileListData);
+                        this.olvfilelist.AddObjects(this.sourceFileListData);
                     }
                     catch (Exception ex)
                     {
@@ -580,10 +580,10 @@ namespace TortaVel
             this.olvPath.FillsFreeSpace = true;
             this.olvPath.Text = "OLM File Path";
             this.olvPath.Width = 260;
-            this.panel1.Controls.Add((Control)this.olvfilelist);
-            this.panel1.Controls.Add((Control)this.btnClear);
-            this.panel1.Controls.Add((Control)this.btnmailBox);
-            this.panel1.Controls.Add((Control)this.btnBrowse);
+            this.panel1.Controls.Add(this.olvfilelist);
+            this.panel1.Controls.Add(this.btnClear);
+            this.panel1.Controls.Add(this.btnmailBox);
+            this.panel1.Controls.Add(this.btnBrowse);
             this.panel1.Location = new System.Drawing.Point(12, 117);
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(612, 265);
@@ -607,11 +607,11 @@ namespace TortaVel
             this.label3.TabIndex = 33;
             this.label3.Text = "Please Select Files to Convert";
             this.panel2.BackColor = Color.FromArgb(240, 240, 240);
-            this.panel2.Controls.Add((Control)this.btnchangepath);
-            this.panel2.Controls.Add((Control)this.btnSearch);
-            this.panel2.Controls.Add((Control)this.label2);
-            this.panel2.Controls.Add((Control)this.btnSelect);
-            this.panel2.Controls.Add((Control)this.txtInput);
+            this.panel2.Controls.Add(this.btnchangepath);
+            this.panel2.Controls.Add(this.btnSearch);
+            this.panel2.Controls.Add(this.label2);
+            this.panel2.Controls.Add(this.btnSelect);
+            this.panel2.Controls.Add(this.txtInput);
             this.panel2.Location = new System.Drawing.Point(0, 395);
             this.panel2.Name = "panel2";
             this.panel2.Size = new System.Drawing.Size(631, 101);
@@ -620,10 +620,10 @@ namespace TortaVel
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
             this.ClientSize = new System.Drawing.Size(630, 496);
-            this.Controls.Add((Control)this.panel2);
-            this.Controls.Add((Control)this.label3);
-            this.Controls.Add((Control)this.pictureBox1);
-            this.Controls.Add((Control)this.panel1);
+            this.Controls.Add(this.panel2);
+            this.Controls.Add(this.label3);
+            this.Controls.Add(this.pictureBox1);
+            this.Controls.Add(this.panel1);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.Icon = (Icon)componentResourceManager.GetObject("$this.Icon");
             this.MaximizeBox = false;
@@ -656,9 +656,9 @@ namespace TortaVel
             /// </summary>
             internal void AddToList()
             {
-                this.Owner.olvfilelist.AddObject((object)this.FileItem);
+                this.Owner.olvfilelist.AddObject(this.FileItem);
                 this.Owner.sourceFileListData.Add(this.FileItem);
-                this.Owner.olvfilelist.RefreshObject((object)this.FileItem);
+                this.Owner.olvfilelist.RefreshObject(this.FileItem);
             }
         }
     }

@@ -1474,7 +1474,7 @@ namespace TortaVel
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString(), "BlazeOLMConverter",
+                MessageBox.Show(ex.Message, "BlazeOLMConverter",
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }

@@ -57,13 +57,13 @@ namespace TortaVel
                                             // If several nodes carry the matching name, the last
                                             // one wins, because each match overwrites
                                             // AttachmentFileName.
-                                            if (file.Name.ToLower().ToString() == EncodedStrings.Decode(19986))
+                                            if (file.Name.ToLower() == EncodedStrings.Decode(19986))
                                             {
-                                                AttachmentFileName = file.Value.ToString();
+                                                AttachmentFileName = file.Value;
                                             }
-                                            else if (file.Name.ToLower().ToString() == EncodedStrings.Decode(20024))
+                                            else if (file.Name.ToLower() == EncodedStrings.Decode(20024))
                                             {
-                                                olmReader.GetText(file.Value.ToString());
+                                                olmReader.GetText(file.Value);
                                             }
                                         }
 
