@@ -365,32 +365,32 @@ namespace TortaVel
 					{
 						try
 						{
-							bool flag = false;
-							string destination = sourceFileList.FileName;
-							string[] array = destination.Split(new char[]
+							bool matched = false;
+							string archiveUser = sourceFileList.FileName;
+							string[] fileParts = archiveUser.Split(new char[]
 							{
 								'@'
 							});
-							if (array.Length > 1)
+							if (fileParts.Length > 1)
 							{
-								destination = array[0];
+								archiveUser = fileParts[0];
 							}
 							foreach (string mailbox in MailBoxList)
 							{
 								try
 								{
-									string text = "";
-									string[] array2 = mailbox.Split(new char[]
+									string mailboxUser = "";
+									string[] mailboxParts = mailbox.Split(new char[]
 									{
 										'@'
 									});
-									if (array2.Length > 1)
+									if (mailboxParts.Length > 1)
 									{
-										text = array2[0];
+										mailboxUser = mailboxParts[0];
 									}
-									if (destination.ToLower() == text.ToLower())
+									if (archiveUser.ToLower() == mailboxUser.ToLower())
 									{
-										flag = true;
+										matched = true;
 										sourceFileList.Mailbox = mailbox;
 										break;
 									}
@@ -399,7 +399,7 @@ namespace TortaVel
 								{
 								}
 							}
-							if (!flag)
+							if (!matched)
 							{
 								sourceFileList.Mailbox = username;
 							}
