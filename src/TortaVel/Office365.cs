@@ -1187,10 +1187,9 @@ namespace TortaVel
 			try
 			{
 				Appointment appointment = new Appointment(exservices);
-				MapiCalendar mapiCalendar = new MapiCalendar();
 				try
 				{
-					mapiCalendar = (MapiCalendar)message.ToMapiMessageItem();
+					MapiCalendar mapiCalendar = (MapiCalendar)message.ToMapiMessageItem();
 					appointment.Body = mapiCalendar.Body;
 					if (mapiCalendar.Attachments.Count > 0)
 					{
